@@ -11,6 +11,12 @@ using System.Globalization;
 using System.Threading;
 
 
+public class UdpState
+{
+    public System.Net.IPEndPoint EndPoint;
+    public System.Net.Sockets.UdpClient udpClient;
+}
+
 /// <summary>
 /// namespace IPDiscovery
 /// IP Discovery window 

@@ -273,7 +273,14 @@ namespace Misc
             this.DialogResult = DialogResult.OK;
         }
 
-
+        private void btnDemo_Click(object sender, EventArgs e)
+        {
+            cfg.strLicName = "Demo version";
+            cfg.strLicKey = "";
+            cfg.strInstDate = DateTime.Today.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+            cfg.iLanguange = combLanguage.SelectedIndex;
+            this.DialogResult = DialogResult.OK;
+        }
 
 
 	}

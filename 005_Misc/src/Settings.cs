@@ -455,6 +455,12 @@ namespace Misc
             }
         }
 
+        public int checkLic(ResourceManager rm, string strName, string strKey)
+        {
+            // The key scheme is not part of this code, so every key is refused.
+            return 1;
+        }
+
         public char[] enCrypt(string strInput, byte uchKey)
         {
             int iGen;

@@ -21,12 +21,6 @@ public class PrintSelect
     public bool bUsersPrint;
 }
 
-public class UdpState
-{
-    public System.Net.IPEndPoint EndPoint;
-    public System.Net.Sockets.UdpClient udpClient;
-}
-
 public class SockStateMLLite
 {
     /// <summary>

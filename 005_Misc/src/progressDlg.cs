@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
 
-namespace LiteML
+namespace Misc
 {
 	/// <summary>
 	/// Summary description for ProgressDlg.

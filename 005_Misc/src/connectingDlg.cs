@@ -1,4 +1,4 @@
-namespace DLM600
+namespace Misc
 {
 	using System;
 	using System.Drawing;
@@ -15,9 +15,15 @@ namespace DLM600
 		private System.Windows.Forms.Button btnCancel;
 		private System.Windows.Forms.Label lbWaitTxt;
 		private System.ComponentModel.Container components;
+		private Form parentForm;
 
-		public ConnectingDlg(byte uchConnection, ResourceManager rm)
+		public ConnectingDlg(byte uchConnection, ResourceManager rm) : this(uchConnection, rm, null)
 		{
+		}
+
+		public ConnectingDlg(byte uchConnection, ResourceManager rm, Form parent)
+		{
+			parentForm = parent;
 			InitializeComponent();
 
 			if (uchConnection == 0)
@@ -90,12 +96,12 @@ namespace DLM600
 		#endregion
 
 		/// <summary>
-		/// The connection is closed through the main window before this dialog closes. parentDLM600
-		/// must be a DLM600Dlg, or the cast gives null and the call throws.
+		/// The connection is closed through the programmer's window (the one given, else the
+		/// owner) before this dialog closes.
 		/// </summary>
 		private void btnCancel_Click(object sender, System.EventArgs e)
 		{
-			(GlobalVarsDLM600.parentDLM600 as DLM600Dlg).closeConnection();
+			((IPanelLink)(parentForm ?? Owner)).disconnect_from_panel();
 			this.Close();
 		}
 
@@ -110,5 +116,13 @@ namespace DLM600
 		{
 			lbWaitTxt.Text = str;
 		}
+	}
+
+	/// <summary>
+	/// A programmer window whose connection the connecting dialog can cancel.
+	/// </summary>
+	public interface IPanelLink
+	{
+		void disconnect_from_panel();
 	}
 }

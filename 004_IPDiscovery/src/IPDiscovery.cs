@@ -33,7 +33,18 @@ namespace IPDiscovery
     {
         ALL = 0,
         ML = 1,
-        XL = 2
+        XL = 2,
+        // The programmers' searches return an ML panel's address.
+        middleware = ML,
+        DJLtpAvFind = ML
+    }
+
+    /// <summary>
+    /// The discovery port
+    /// </summary>
+    public enum BroadcastPort
+    {
+        AvFind = 43726
     }
 
 

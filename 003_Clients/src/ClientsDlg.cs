@@ -180,6 +180,8 @@ namespace Clients
       // toolStripTextBoxKeyword
       // 
       resources.ApplyResources(this.toolStripTextBoxKeyword, "toolStripTextBoxKeyword");
+      // Mono sizes a tool strip text box by its text, so the width is held by the hosted box.
+      this.toolStripTextBoxKeyword.TextBox.MinimumSize = this.toolStripTextBoxKeyword.Size;
       this.toolStripTextBoxKeyword.Name = "toolStripTextBoxKeyword";
       // 
       // toolStripButtonSearch

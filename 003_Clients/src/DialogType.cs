@@ -38,6 +38,11 @@ namespace Clients
         /// <summary>
         /// Dialog used for DL600l type connections.
         /// </summary>
-        DLM600
+        DLM600,
+
+        /// <summary>
+        /// Dialog that selects any client, whatever its type.
+        /// </summary>
+        ESELECT_CLIENT
     }
 }

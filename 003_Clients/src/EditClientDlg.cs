@@ -76,6 +76,14 @@ namespace Clients
 			{
 				this.strArrConnTypes[i] = this.comboBoxConnection.Items[i].ToString();
 			}
+			this.textBoxFilename.Text = editClientVals.strClientFilename.Trim();
+			this.textBoxComment.Text = editClientVals.strClientRemark.Trim();
+			// This fires combDeveiceType_SelectedIndexChanged while iLiteVersion is still 0, so
+			// the non-lite branch rebuilds the connection list. The stored call method on the next
+			// line must be a valid index into that reduced list.
+			this.combDeveiceType.SelectedIndex = editClientVals.iClientDeveiceType;
+			this.comboBoxConnection.SelectedIndex = editClientVals.iClientCallMethod;
+			// The codes follow the device type, whose masks Mono's MaskedTextBox sets by clearing the text.
 			// Only an exactly empty stored code falls back to the configured default. A code saved
 			// as " " by buttonOk_Click is not "", so it stays blank after the Trim instead of
 			// taking the default.
@@ -95,13 +103,6 @@ namespace Clients
 			{
 				this.maskedTextBoxDownloadcode.Text = editClientVals.strClientDownloadcode.Trim();
 			}
-			this.textBoxFilename.Text = editClientVals.strClientFilename.Trim();
-			this.textBoxComment.Text = editClientVals.strClientRemark.Trim();
-			// This fires combDeveiceType_SelectedIndexChanged while iLiteVersion is still 0, so
-			// the non-lite branch rebuilds the connection list. The stored call method on the next
-			// line must be a valid index into that reduced list.
-			this.combDeveiceType.SelectedIndex = editClientVals.iClientDeveiceType;
-			this.comboBoxConnection.SelectedIndex = editClientVals.iClientCallMethod;
 			this.mtbRemPortNbr.Text = editClientVals.strClientRemPort;
 			this.tbIpKey.Text = editClientVals.strIpKey;
 			iLiteVersion = iLiteMode;
@@ -320,7 +321,6 @@ namespace Clients
 			// 
 			// buttonOk
 			// 
-			this.buttonOk.DialogResult = System.Windows.Forms.DialogResult.OK;
 			resources.ApplyResources(this.buttonOk, "buttonOk");
 			this.buttonOk.Name = "buttonOk";
 			this.buttonOk.UseVisualStyleBackColor = true;
@@ -526,8 +526,8 @@ namespace Clients
 					if (iLiteVersion == 0)
 					{
 						MessageBox.Show(this, rm.GetString("warningClnt17"), "AlphaTool", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-						// The OK button has DialogResult.OK set, so resetting this to None is what
-						// keeps the dialog open after a warning.
+						// The dialog closes with OK only once every check has passed (Mono closes a
+						// dialog whose OK button set the result, even when it is reset to None).
 						this.DialogResult = DialogResult.None;
 						return;
 					}
@@ -593,6 +593,7 @@ namespace Clients
 					{
 						this.editClientVals.strIpKey = " ";
 					}
+					this.DialogResult = DialogResult.OK;
 				}
 				else
 				{

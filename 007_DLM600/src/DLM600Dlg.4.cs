@@ -46,7 +46,7 @@ namespace DLM600
 		private void pd_PrintLog(object sender, PrintPageEventArgs e)
 		{
 			List<string> lines = new List<string>();
-			Font font = new Font(FontFamily.GenericMonospace, 8);
+			Font font = new Font(FontFamily.GenericMonospace, 7);
 			float fLineHeight = font.GetHeight(e.Graphics);
 			float y = e.MarginBounds.Top;
 
@@ -90,7 +90,7 @@ namespace DLM600
 			lines.Add(page.Text);
 			string str = "";
 			foreach (DataGridViewColumn col in dgv.Columns)
-				str += col.HeaderText.PadRight(col.Width / 7 + 1);
+				str += col.HeaderText.PadRight(col.Width / 10 + 1).Substring(0, col.Width / 10 + 1);
 			lines.Add(str);
 			foreach (DataGridViewRow row in dgv.Rows)
 			{
@@ -98,7 +98,7 @@ namespace DLM600
 				foreach (DataGridViewCell cell in row.Cells)
 				{
 					string strVal = cell.Value is bool ? ((bool)cell.Value ? "x" : "-") : Convert.ToString(cell.Value);
-					str += strVal.PadRight(cell.OwningColumn.Width / 7 + 1);
+					str += strVal.PadRight(cell.OwningColumn.Width / 10 + 1);
 				}
 				lines.Add(str);
 			}

@@ -1,0 +1,255 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Resources;
+using System.Threading;
+using System.Windows.Forms;
+using Clients;
+using DLM600;
+using Misc;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The DLM600 programmer opened as the start opens it, against the DLM600 stand-in behind a socat pty
+    /// (/dev/ttyUSB12 direct, /dev/ttyUSB13 modem). Every dialog it shows is answered as a user would
+    /// (OK, Yes, Save) and its text kept in shown.
+    /// </summary>
+    public class DLM600Tests : IDisposable
+    {
+        private const string Direct = "/dev/ttyUSB12", Modem = "/dev/ttyUSB13";
+        private readonly List<Process> standIns = new List<Process>();
+        private readonly List<string> shown = new List<string>();
+        private readonly System.Windows.Forms.Timer answerer = new System.Windows.Forms.Timer { Interval = 100 };
+        private readonly string strImage = StartupDir.PathOf("data", "standin.img");
+        private readonly Settings cfg = new Settings();
+        private readonly ResourceManager rm = new ResourceManager("Misc.MiscRes", typeof(Settings).Assembly);
+        private readonly ClientVals client = new ClientVals { strClientName = "Test", iClientCallMethod = 0, strClientDeviceNbr = "5551234" };
+        private DLM600Dlg dlg;
+
+        public DLM600Tests()
+        {
+            cfg.defaultSettings(cfg);
+            cfg.strDefaultDirectComPort = Direct;
+            cfg.strDefaultModemComPort = Modem;
+            File.Delete(strImage);
+            dlg = Open(client);
+            answerer.Tick += delegate
+            {
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o != dlg && o.Visible && o.Modal);
+                if (f == null)
+                    return;
+                FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                shown.Add(fi != null ? (string)fi.GetValue(f) : f.GetType().Name);
+                Button accept = f.AcceptButton as Button;
+                foreach (Control c in All(f))
+                    if (c is Button && (((Button)c).DialogResult == DialogResult.Yes || accept == null && ((Button)c).DialogResult == DialogResult.OK))
+                        accept = (Button)c;
+                f.BeginInvoke((Action)accept.PerformClick);
+            };
+            answerer.Start();
+        }
+
+        public void Dispose()
+        {
+            answerer.Stop();
+            foreach (Process p in standIns)
+                if (!p.HasExited)
+                    p.Kill();
+            dlg.Dispose();
+        }
+
+        private DLM600Dlg Open(ClientVals c)
+        {
+            DLM600Dlg d = new DLM600Dlg(cfg, rm, new ResourceManager("DLM600.DLM600Res", typeof(DLM600Dlg).Assembly), c);
+            d.Show();
+            return d;
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control child in All(c))
+                    yield return child;
+            }
+        }
+
+        private T Get<T>(string strName, object o = null)
+        {
+            return (T)typeof(DLM600Dlg).GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o ?? dlg);
+        }
+
+        private void Call(string strHandler, object args)
+        {
+            typeof(DLM600Dlg).GetMethod(strHandler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { dlg, args });
+        }
+
+        private void Click(string strButton)
+        {
+            Get<ToolStripButton>(strButton).PerformClick();
+        }
+
+        private static void WaitFor(Func<bool> cond, int iMs = 20000)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!cond())
+            {
+                Assert.True(sw.ElapsedMilliseconds < iMs, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>One session of the stand-in: socat waits for the port to be opened, then starts it.</summary>
+        private void StandIn(string strMode, string strDev)
+        {
+            string strPanels = Path.GetFullPath(Path.Combine(StartupDir.Root, "..", "..", "..", "bin", "stubs", "Panels.exe"));
+            File.Delete(strDev);
+            standIns.Add(Process.Start("socat", "pty,link=" + strDev + ",raw,echo=0,waitslave \"EXEC:mono " + strPanels + " DLM600 " + strMode + " " + strImage + "\""));
+            WaitFor(() => File.Exists(strDev));
+        }
+
+        private void Connect(string strMode, string strDev)
+        {
+            StandIn(strMode, strDev);
+            Click("toolStripBtnConnect");
+            WaitFor(() => Get<bool>("bConnected"));
+        }
+
+        private void Transfer(string strButton)
+        {
+            Click(strButton);
+            WaitFor(() => Get<byte>("uchSerialCommState") == 12 && Get<ToolStripButton>("toolStripBtnUpload").Enabled);
+        }
+
+        private DataGridView Grid(string strName)
+        {
+            return Get<DataGridView>(strName);
+        }
+
+        [Fact]
+        public void ConnectDirectRefusesAWrongInstallerCodeThenShowsLiveStatusAndDisconnects()
+        {
+            client.strClientInstallercode = "9999";
+            StandIn("direct", Direct);
+            Click("toolStripBtnConnect");
+            WaitFor(() => shown.Contains(rm.GetString("warning26")));
+            Assert.False(Get<bool>("bConnected"));
+
+            Get<ConnectCfg>("connectCfg").strInstallerCode = "1234";
+            Connect("direct", Direct);
+            Assert.StartsWith("DLM600 stand-in", Get<ToolStripStatusLabel>("toolStripLbVersion").Text);
+            Get<TabControl>("tabControl").SelectedIndex = 1;
+            WaitFor(() => Get<Label>("lb230VVoltage").Text == "230 V");
+            Assert.Equal(rm.GetString("txtClosed"), Get<Label>("lbStatusInput1").Text);
+            Assert.Equal("13.2 V", Get<Label>("lbAccuVoltage").Text);
+
+            Click("toolStripBttnDisconnect");
+            object port = Get<object>("serialPort");
+            Assert.False((bool)port.GetType().GetProperty("IsOpen").GetValue(port));
+            Assert.True(Get<ToolStripButton>("toolStripBtnConnect").Enabled);
+            Assert.Equal(rm.GetString("info6"), Get<ToolStripStatusLabel>("statusBarL1").Text);
+        }
+
+        [Fact]
+        public void ConnectsThroughAModem()
+        {
+            client.iClientCallMethod = 1;
+            Connect("modem", Modem);
+            Assert.Equal(rm.GetString("info3"), Get<ToolStripStatusLabel>("statusBarL1").Text);
+        }
+
+        [Fact]
+        public void AnEditUploadedIsKeptByTheUnitAndAWrongOutputIsRefused()
+        {
+            client.strClientFilename = StartupDir.PathOf("data", "download.dlm");
+            File.Delete(client.strClientFilename);
+            Connect("direct", Direct);
+            Transfer("toolStripBtnDownl");
+            DataGridView zones = Grid("dataGridViewZones");
+            Assert.Equal(7, zones.Rows.Count);
+            Assert.Equal("MAINS", zones.Rows[4].Cells[1].Value);
+            Assert.Equal(8200, new FileInfo(client.strClientFilename).Length);
+
+            zones.Rows[0].Cells[5].Value = "1X3";
+            var args = (DataGridViewCellValidatingEventArgs)Activator.CreateInstance(typeof(DataGridViewCellValidatingEventArgs),
+                BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance, null, new object[] { 5, 0, "1X3" }, null);
+            Call("dataGridViewZones_CellValidating", args);
+            Assert.True(args.Cancel);
+            Assert.Contains(rm.GetString("warning50"), shown);
+            zones.Rows[0].Cells[5].Value = "123";
+            zones.Rows[0].Cells[1].Value = "FRONT DOOR";
+            Grid("dataGridViewDailer").Rows[0].Cells[1].Value = "0123456";
+            Get<ComboBox>("combUitgang1").SelectedIndex = 1;
+            Transfer("toolStripBtnUpload");
+
+            zones.Rows[0].Cells[1].Value = "OTHER";
+            Transfer("toolStripBtnDownl");
+            Assert.Contains(rm.GetString("warning7"), shown);
+            Assert.Equal("FRONT DOOR", zones.Rows[0].Cells[1].Value);
+            Assert.Equal("123", zones.Rows[0].Cells[5].Value);
+            Assert.Equal("0123456", Grid("dataGridViewDailer").Rows[0].Cells[1].Value);
+            Assert.Equal(1, Get<ComboBox>("combUitgang1").SelectedIndex);
+        }
+
+        [Fact]
+        public void NewLoadsTheDefaultAndASavedFileLoadsAtStart()
+        {
+            client.strClientFilename = StartupDir.PathOf("data", "saved.dlm");
+            File.Delete(client.strClientFilename);
+            Click("nieuwToolStripButton");
+            Assert.True(Get<bool>("bProgLoaded"));
+            Assert.Equal("1234", Get<MaskedTextBox>("mTBInstallerCode").Text);
+            Grid("dataGridViewZones").Rows[0].Cells[1].Value = "HALL";
+            Click("saveToolStripButton");
+            Assert.False(Get<bool>("bProgChanged"));
+
+            DLM600Dlg second = Open(new ClientVals { strClientFilename = client.strClientFilename });
+            Assert.Equal(0, second.LoadStartUpProgramming());
+            Assert.Equal("HALL", ((DataGridView)Get<DataGridView>("dataGridViewZones", second)).Rows[0].Cells[1].Value);
+            Assert.EndsWith(client.strClientFilename, second.Text);
+            second.Dispose();
+        }
+
+        [Fact]
+        public void PrintsToThePdfPrinter()
+        {
+            string strPdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Click("nieuwToolStripButton");
+            Click("printToolStripButton");
+            WaitFor(() => Directory.Exists(strPdfDir) && new DirectoryInfo(strPdfDir).GetFiles("*.pdf").Any(f => f.LastWriteTime > start && f.Length > 0), 30000);
+        }
+
+        [Fact]
+        public void SettingsAboutAndHelpPagesOpen()
+        {
+            Get<ToolStripMenuItem>("instellingenToolStripMenuItem").PerformClick();
+            Get<ToolStripMenuItem>("infoToolStripMenuItem1").PerformClick();
+            Assert.Equal(new[] { "settingsDlg", "AboutDlg" }, shown.ToArray());
+            Get<ToolStripMenuItem>("sIACIDCodesToolStripMenuItem").PerformClick();
+            Get<ToolStripMenuItem>("toolStripMenuItem5").PerformClick();
+            Assert.Equal(2, Application.OpenForms.Cast<Form>().ToList().FindAll(f => f is HelpDlg).Count);
+        }
+
+        [Fact]
+        public void RecordingStartsTheSpeechToolWithSlotAndLanguage()
+        {
+            string strArgs = StartupDir.PathOf("DSP_REC", "args.txt");
+            File.WriteAllText(StartupDir.PathOf("DSP_REC", "AlphaDSPSpeech.exe"), "#!/bin/sh\necho \"$@\" > '" + strArgs + "'\n");
+            Process.Start("chmod", "+x " + StartupDir.PathOf("DSP_REC", "AlphaDSPSpeech.exe")).WaitForExit();
+            cfg.iLanguange = 1;
+            Click("nieuwToolStripButton");
+            DataGridView speech = Grid("dvgSpeech");
+            speech.Rows[2].Cells[2].Value = Get<DataGridViewComboBoxColumn>("dgv_speech_Text_Alarm").Items[128];
+            Call("dvgSpeech_CellClick", new DataGridViewCellEventArgs(3, 2));
+            WaitFor(() => File.Exists(strArgs) && File.ReadAllText(strArgs) == "2 1\n");
+        }
+    }
+}

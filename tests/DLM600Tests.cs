@@ -128,6 +128,16 @@ namespace Tests
             WaitFor(() => Get<byte>("uchSerialCommState") == 12 && Get<ToolStripButton>("toolStripBtnUpload").Enabled);
         }
 
+        /// <summary>Types a value into a cell of row 0 and moves on to another column, as a user does.</summary>
+        private void Type(string strGrid, int iColumn, string strValue, int iNextColumn)
+        {
+            DataGridView grid = Grid(strGrid);
+            grid.CurrentCell = grid.Rows[0].Cells[iColumn];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = strValue;
+            grid.CurrentCell = grid.Rows[0].Cells[iNextColumn];
+        }
+
         private DataGridView Grid(string strName)
         {
             return Get<DataGridView>(strName);
@@ -177,15 +187,13 @@ namespace Tests
             Assert.Equal("MAINS", zones.Rows[4].Cells[1].Value);
             Assert.Equal(8200, new FileInfo(client.strClientFilename).Length);
 
-            zones.Rows[0].Cells[5].Value = "1X3";
-            var args = (DataGridViewCellValidatingEventArgs)Activator.CreateInstance(typeof(DataGridViewCellValidatingEventArgs),
-                BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance, null, new object[] { 5, 0, "1X3" }, null);
-            Call("dataGridViewZones_CellValidating", args);
-            Assert.True(args.Cancel);
+            Type("dataGridViewZones", 5, "1X3", 6);
             Assert.Contains(rm.GetString("warning50"), shown);
-            zones.Rows[0].Cells[5].Value = "123";
-            zones.Rows[0].Cells[1].Value = "FRONT DOOR";
-            Grid("dataGridViewDailer").Rows[0].Cells[1].Value = "0123456";
+            Assert.Equal(5, zones.CurrentCell.ColumnIndex);
+            Type("dataGridViewZones", 5, "123", 6);
+            Assert.Equal(6, zones.CurrentCell.ColumnIndex);
+            Type("dataGridViewZones", 1, "FRONT DOOR", 2);
+            Type("dataGridViewDailer", 1, "0123456", 2);
             Get<ComboBox>("combUitgang1").SelectedIndex = 1;
             Transfer("toolStripBtnUpload");
 

@@ -300,7 +300,7 @@ namespace DLM600
 			this.lbBackupGPRSStatus = new System.Windows.Forms.Label();
 			this.lbGPRSBufferStatus = new System.Windows.Forms.Label();
 			this.lbPSTNBufferStatus = new System.Windows.Forms.Label();
-			this.dataGridViewZones = new System.Windows.Forms.DataGridView();
+			this.dataGridViewZones = new System.Windows.Forms.NetDataGridView();
 			this.dataGvInput_Type = new System.Windows.Forms.DataGridViewComboBoxColumn();
 			this.dataGvInput_Acceptance = new System.Windows.Forms.DataGridViewComboBoxColumn();
 			this.combUitgang1 = new System.Windows.Forms.ComboBox();
@@ -315,7 +315,7 @@ namespace DLM600
 			this.numOC2Timer = new System.Windows.Forms.NumericUpDown();
 			this.numOC3Timer = new System.Windows.Forms.NumericUpDown();
 			this.numOC4Timer = new System.Windows.Forms.NumericUpDown();
-			this.dataGridViewDailer = new System.Windows.Forms.DataGridView();
+			this.dataGridViewDailer = new System.Windows.Forms.NetDataGridView();
 			this.telDataView_Protocoll = new System.Windows.Forms.DataGridViewComboBoxColumn();
 			this.telDataView_Atempts = new System.Windows.Forms.DataGridViewComboBoxColumn();
 			this.telDataView_Test = new System.Windows.Forms.DataGridViewComboBoxColumn();

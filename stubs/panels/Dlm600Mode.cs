@@ -1,7 +1,8 @@
 // Stand-in for the DLM600 dialer on its serial line (not a device): Panels.exe DLM600 direct|modem IMAGEFILE.
 // It talks on stdin/stdout, run by socat behind a pty linked as /dev/ttyUSBn (see README), and speaks the
 // frames 02 CMD LEN payload CHK 03 (CHK = XOR of CMD, LEN and payload) as the DLM600 programmer does.
-// Its programming (8192 bytes) is kept in IMAGEFILE: codes checked at login come from it, reads serve it,
+// Its programming (8192 bytes) is kept in IMAGEFILE, an 8200-byte file as the programmer saves one (key byte,
+// 'G', six spare bytes, the programming XOR the key): codes checked at login come from it, reads serve it,
 // writes replace it. Direct: it sends I S at once. Modem: it answers AT lines (OK, ATDT with CONNECT) first.
 using System;
 using System.IO;
@@ -27,8 +28,13 @@ namespace Panels
                 return 2;
             }
             string strImage = args[1];
-            image = File.Exists(strImage) ? File.ReadAllBytes(strImage) : FactoryImage();
-            Array.Resize(ref image, ImageSize);
+            image = FactoryImage();
+            if (File.Exists(strImage))
+            {
+                byte[] file = File.ReadAllBytes(strImage);
+                for (int i = 0; i < ImageSize && i + 8 < file.Length; i++)
+                    image[i] = (byte)(file[i + 8] ^ file[0]);
+            }
             Stream input = Console.OpenStandardInput();
             output = Console.OpenStandardOutput();
             bDataMode = args[0] != "modem";
@@ -127,7 +133,10 @@ namespace Panels
                 if (p[1] == ImageSize / 128)
                 {
                     Array.Copy(writeImage, image, ImageSize);
-                    File.WriteAllBytes(strImage, image);
+                    byte[] file = new byte[ImageSize + 8];
+                    file[1] = (byte)'G';
+                    Array.Copy(image, 0, file, 8, ImageSize);
+                    File.WriteAllBytes(strImage, file);
                 }
                 Send('W', new byte[] { (byte)'O', p[1] });
             }

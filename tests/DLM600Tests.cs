@@ -192,7 +192,7 @@ namespace Tests
             Assert.Equal(5, zones.CurrentCell.ColumnIndex);
             Type("dataGridViewZones", 5, "123", 6);
             Assert.Equal(6, zones.CurrentCell.ColumnIndex);
-            Type("dataGridViewZones", 1, "FRONT DOOR", 2);
+            Type("dataGridViewZones", 1, "Front door", 2);
             Type("dataGridViewDailer", 1, "0123456", 2);
             Get<ComboBox>("combUitgang1").SelectedIndex = 1;
             Transfer("toolStripBtnUpload");

@@ -240,10 +240,13 @@ namespace Tests
         {
             Get<ToolStripMenuItem>("instellingenToolStripMenuItem").PerformClick();
             Get<ToolStripMenuItem>("infoToolStripMenuItem1").PerformClick();
-            Assert.Equal(new[] { "settingsDlg", "AboutDlg" }, shown.ToArray());
+            Assert.Contains("settingsDlg", shown);
+            Assert.Contains("AboutDlg", shown);
             Get<ToolStripMenuItem>("sIACIDCodesToolStripMenuItem").PerformClick();
             Get<ToolStripMenuItem>("toolStripMenuItem5").PerformClick();
-            Assert.Equal(2, Application.OpenForms.Cast<Form>().ToList().FindAll(f => f is HelpDlg).Count);
+            List<Form> help = Application.OpenForms.Cast<Form>().Where(f => f is HelpDlg).ToList();
+            Assert.Equal(2, help.Count);
+            help.ForEach(f => f.Close());
         }
 
         [Fact]

@@ -60,6 +60,8 @@ namespace Tests
             foreach (Process p in standIns)
                 if (!p.HasExited)
                     p.Kill();
+            File.Delete(Direct);
+            File.Delete(Modem);
             dlg.Dispose();
         }
 

@@ -305,9 +305,11 @@ namespace IPDiscovery
             String strIdentify = "Selvitixics EQUIPMENT ID?";
             byte[] byteIdentify = Encoding.UTF8.GetBytes(strIdentify);
 
-            // The request goes to the limited broadcast address on the same port that the socket
-            // listens on.
-            IPEndPoint remoteDiscPoint = new IPEndPoint(System.Net.IPAddress.Broadcast, iDiscoverPort);
+            // The request goes to the broadcast address on the same port that the socket listens
+            // on: the application setting DiscoveryBroadcastAddress, else the limited broadcast.
+            string strBroadcast = System.Configuration.ConfigurationManager.AppSettings["DiscoveryBroadcastAddress"];
+            IPAddress broadcastAdr = String.IsNullOrEmpty(strBroadcast) ? System.Net.IPAddress.Broadcast : IPAddress.Parse(strBroadcast);
+            IPEndPoint remoteDiscPoint = new IPEndPoint(broadcastAdr, iDiscoverPort);
             try
             {
                 // Broadcast must be enabled on the socket before Send, or sending to the broadcast

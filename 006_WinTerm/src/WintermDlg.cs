@@ -88,6 +88,165 @@ namespace WinTerm
             this.BeginInvoke(myDelegateSerialData, buf,iLen);
         }
 
+        private static readonly byte[] uchSaveID = { 0x02, 0x02, 0x02, 0x13 };
+        private static readonly byte[] uchRestoreID = { 0x02, 0x02, 0x02, 0x12 };
+
+        /// <summary>
+        /// Takes the received bytes on the UI thread: they feed a running XModem transfer, or else
+        /// go to the screen. The panel announces a transfer with an ID string: STX STX STX DC3
+        /// before it sends its programming (saved to a file), STX STX STX DC2 before it receives
+        /// one (restored from a file).
+        /// </summary>
+        private void SetSerialData(byte[] data, int len)
+        {
+            for (int i = 0; i < len; i++)
+            {
+                if (uchReceiveState == 5)
+                {
+                    if (receiveXmodemData(data[i]) == 1) uchReceiveState = 0;
+                }
+                else if (uchReceiveState == 6)
+                {
+                    if (sendXmodemData(data[i]) == 1) uchReceiveState = 0;
+                }
+                else if (uchReceiveState == 0)
+                {
+                    Array.Copy(uchRcvIDstring, 1, uchRcvIDstring, 0, 3);
+                    uchRcvIDstring[3] = data[i];
+                    if (isID(uchSaveID)) startTransfer(5);
+                    else if (isID(uchRestoreID)) startTransfer(6);
+                    else putScreenByte(data[i]);
+                }
+            }
+
+            if (!bScreenFreeze)
+            {
+                StringBuilder sb = new StringBuilder(27 * 81);
+                for (int y = 0; y < 27; y++)
+                {
+                    for (int x = 0; x < 80; x++) sb.Append((char)uchScreenBuf[y, x]);
+                    sb.Append('\n');
+                }
+                rtbTerminalWin.Text = sb.ToString();
+                rtbTerminalWin.SelectionStart = iYLineCntr * 81 + iXCharCntr;
+            }
+        }
+
+        private bool isID(byte[] uchID)
+        {
+            for (int i = 0; i < 4; i++)
+            {
+                if (uchRcvIDstring[i] != uchID[i]) return false;
+            }
+            return true;
+        }
+
+        private void startTransfer(byte uchState)
+        {
+            // While the file dialog is open the bytes that arrive are dropped (state 1).
+            uchReceiveState = 1;
+            Array.Clear(uchRcvIDstring, 0, 4);
+            int iRes = uchState == 5 ? initSaveProgramming() : initRestoreProgramming();
+            uchReceiveState = 0;
+            if (iRes == 1)
+            {
+                iDataPntr = 0;
+                Module1.bb = 0;
+                uchReceiveState = uchState;
+                timerXModem.Enabled = true;
+            }
+        }
+
+        /// <summary>
+        /// One byte to the screen buffer at the cursor: CR, LF, BS and ESC [ sequences (A to D move
+        /// the cursor, H places it, J clears the screen and K the rest of the line) steer it.
+        /// </summary>
+        private void putScreenByte(byte uchRx)
+        {
+            if (iParmBufIndex > 0)
+            {
+                uchParmBuf[iParmBufIndex++] = uchRx;
+                if (iParmBufIndex == 2 && uchRx != 0x5b) iParmBufIndex = 0;
+                else if (iParmBufIndex > 2 && uchRx >= 0x40)
+                {
+                    doEscSequence(uchRx, Encoding.ASCII.GetString(uchParmBuf, 2, iParmBufIndex - 3).Split(';'));
+                    iParmBufIndex = 0;
+                }
+                else if (iParmBufIndex == uchParmBuf.Length) iParmBufIndex = 0;
+                return;
+            }
+
+            switch (uchRx)
+            {
+                case 0x1b:
+                    uchParmBuf[0] = uchRx;
+                    iParmBufIndex = 1;
+                    break;
+                case 0x0d:
+                    iXCharCntr = 0;
+                    break;
+                case 0x0a:
+                    nextLine();
+                    break;
+                case 0x08:
+                    if (iXCharCntr > 0) iXCharCntr--;
+                    break;
+                default:
+                    uchScreenBuf[iYLineCntr, iXCharCntr] = convertTxtDKchar(new byte[] { uchRx }, 1)[0];
+                    iCharCntr++;
+                    if (++iXCharCntr == 80)
+                    {
+                        iXCharCntr = 0;
+                        nextLine();
+                    }
+                    break;
+            }
+        }
+
+        private void nextLine()
+        {
+            if (iYLineCntr < 26)
+            {
+                iYLineCntr++;
+                return;
+            }
+            // scroll up one line
+            for (int y = 0; y < 26; y++)
+            {
+                for (int x = 0; x < 86; x++) uchScreenBuf[y, x] = uchScreenBuf[y + 1, x];
+            }
+            for (int x = 0; x < 86; x++) uchScreenBuf[26, x] = 0x20;
+        }
+
+        private void doEscSequence(byte uchCmd, string[] strParms)
+        {
+            int n1 = strParms[0] == "" ? 1 : Convert.ToInt32(strParms[0]);
+            int n2 = strParms.Length < 2 || strParms[1] == "" ? 1 : Convert.ToInt32(strParms[1]);
+            int iFrom = 86, iTo = 86;
+
+            switch ((char)uchCmd)
+            {
+                case 'A': iYLineCntr = Math.Max(0, iYLineCntr - n1); break;
+                case 'B': iYLineCntr = Math.Min(26, iYLineCntr + n1); break;
+                case 'C': iXCharCntr = Math.Min(79, iXCharCntr + n1); break;
+                case 'D': iXCharCntr = Math.Max(0, iXCharCntr - n1); break;
+                case 'H':
+                case 'f':
+                    iYLineCntr = Math.Min(26, Math.Max(1, n1) - 1);
+                    iXCharCntr = Math.Min(79, Math.Max(1, n2) - 1);
+                    break;
+                case 'J':
+                    iFrom = n1 == 2 ? 0 : iYLineCntr * 86 + iXCharCntr;
+                    iTo = 27 * 86;
+                    break;
+                case 'K':
+                    iFrom = iYLineCntr * 86 + iXCharCntr;
+                    iTo = iYLineCntr * 86 + 86;
+                    break;
+            }
+            for (int i = iFrom; i < iTo; i++) uchScreenBuf[i / 86, i % 86] = 0x20;
+        }
+
         private void openComm()
         {
             toolStripLBConnection.Text = rm.GetString("txtWT1");
@@ -120,7 +279,7 @@ namespace WinTerm
             }
             catch (Exception e)
             {
-                MessageBox.Show(rm.GetString("WarningWT2") + e.ToString(), rm.GetString("AppNameWT"),
+                MessageBox.Show(rm.GetString("WarningWT1") + e.ToString(), rm.GetString("AppNameWT"),
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -447,10 +606,7 @@ namespace WinTerm
                     while (z < 9000)
                     {
                         uchProgBuf[z] = bw.ReadByte();
-                        // The loop breaks after storing the last byte without incrementing, so
-                        // iProgrammingSize ends one less than the bytes read; a 256-byte file
-                        // gives 255.
-                        if (bw.PeekChar() == -1) break;
+                        if (bw.BaseStream.Position == bw.BaseStream.Length) { z++; break; }
                         z++;
                     }
                     iProgrammingSize = z;
@@ -760,6 +916,7 @@ namespace WinTerm
         {
             byte[] by = new byte[1];
 
+            Module1.bb++;
             switch (uchReceiveState)
             {
                 case 5:
@@ -805,6 +962,7 @@ namespace WinTerm
             {
                 rtbTerminalWin.Font = fontDlg.Font;
                 cfg.strFontName = fontDlg.Font.Name.ToString();
+                cfg.strFontStyle = fontDlg.Font.Style.ToString();
 
                 // Settings is changed through the same reference, so the size set here is the one
                 // saved next.

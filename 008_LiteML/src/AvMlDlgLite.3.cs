@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Resources;
 using Clients;
-using TLSLabel;
-using SHLControl;
 using System.Net.NetworkInformation;
 using System.Timers;
 using System.Net.Sockets;

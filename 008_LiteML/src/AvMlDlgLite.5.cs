@@ -8,7 +8,6 @@ namespace LiteML
 	using System.IO.Ports;
 	using System.Text;
 	using Misc;
-	using ExtendedControls;
 
 	public partial class AvMlDlgLite : Form
 	{

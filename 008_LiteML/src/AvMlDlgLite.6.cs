@@ -850,7 +850,7 @@ namespace LiteML
             {
                 try
                 {
-                    disconnectDb();
+                    DisposeComponents();
                 }
                 finally
                 {

@@ -51,7 +51,7 @@ namespace LiteML {
             this.dGV_log_Event = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.tabPage2 = new System.Windows.Forms.TabPage();
             this.groupBox7 = new System.Windows.Forms.GroupBox();
-            this.dataGridViewUsers = new System.Windows.Forms.DataGridView();
+            this.dataGridViewUsers = new System.Windows.Forms.NetDataGridView();
             this.dataGv_Nr = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGv_Name = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGv_Code = new System.Windows.Forms.DataGridViewTextBoxColumn();

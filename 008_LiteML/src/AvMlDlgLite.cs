@@ -12,7 +12,7 @@ using Clients;
 
 namespace LiteML
 {
-    public partial class AvMlDlgLite : System.Windows.Forms.Form
+    public partial class AvMlDlgLite : System.Windows.Forms.Form, Misc.IPanelLink
     {
 
         #region private Membervariablen
@@ -68,7 +68,6 @@ namespace LiteML
 
 
         // Delegates
-        private delegate void SetSerRfidDataDelegate(byte[] uchRxData);
         private SetSerRfidDataDelegate myDelegateSerRfidData;
 
         #endregion Membervariablen

@@ -10,7 +10,7 @@ using System.Windows.Forms;
 
 namespace LiteML
 {
-    internal static class MLLiteGlobals
+    internal static class Module1
     {
         internal static void ReceiveCallback(IAsyncResult ar)
         {
@@ -249,17 +249,7 @@ namespace LiteML
                 x2 ^= key[k + 2];
                 x3 ^= key[k + 3];
 
-                switch (round % 8)
-                {
-                    case 0: Sbox0(ref x0, ref x1, ref x2, ref x3); break;
-                    case 1: Sbox1(ref x0, ref x1, ref x2, ref x3); break;
-                    case 2: Sbox2(ref x0, ref x1, ref x2, ref x3); break;
-                    case 3: Sbox3(ref x0, ref x1, ref x2, ref x3); break;
-                    case 4: Sbox4(ref x0, ref x1, ref x2, ref x3); break;
-                    case 5: Sbox5(ref x0, ref x1, ref x2, ref x3); break;
-                    case 6: Sbox6(ref x0, ref x1, ref x2, ref x3); break;
-                    default: Sbox7(ref x0, ref x1, ref x2, ref x3); break;
-                }
+                Sbox(round % 8, ref x0, ref x1, ref x2, ref x3);
 
                 if (round < 31)
                 {
@@ -276,6 +266,51 @@ namespace LiteML
             StoreWord(@out, outOffset + 4, x1);
             StoreWord(@out, outOffset + 8, x2);
             StoreWord(@out, outOffset + 12, x3);
+        }
+
+        /// <summary>
+        /// Serpent key schedule for a 16-byte key: the key is padded to 256 bits with a single 1 bit,
+        /// expanded into 132 prekey words, and each group of four words goes through S-box
+        /// (3 - n) mod 8 to give round key n (0..32).
+        /// </summary>
+        internal static void makeKey(byte[] uchKey, uint[] m_currentKeyPNTR)
+        {
+            uint[] w = new uint[140];
+            for (int i = 0; i < 4; i++)
+            {
+                w[i] = LoadWord(uchKey, i * 4);
+            }
+            w[4] = 1;
+
+            for (int i = 8; i < 140; i++)
+            {
+                w[i] = RotateLeft(w[i - 8] ^ w[i - 5] ^ w[i - 3] ^ w[i - 1] ^ 0x9E3779B9 ^ (uint)(i - 8), 11);
+            }
+
+            for (int n = 0; n < 33; n++)
+            {
+                uint a = w[8 + n * 4], b = w[9 + n * 4], c = w[10 + n * 4], d = w[11 + n * 4];
+                Sbox((35 - n) % 8, ref a, ref b, ref c, ref d);
+                m_currentKeyPNTR[n * 4] = a;
+                m_currentKeyPNTR[n * 4 + 1] = b;
+                m_currentKeyPNTR[n * 4 + 2] = c;
+                m_currentKeyPNTR[n * 4 + 3] = d;
+            }
+        }
+
+        private static void Sbox(int iBox, ref uint a, ref uint b, ref uint c, ref uint d)
+        {
+            switch (iBox)
+            {
+                case 0: Sbox0(ref a, ref b, ref c, ref d); break;
+                case 1: Sbox1(ref a, ref b, ref c, ref d); break;
+                case 2: Sbox2(ref a, ref b, ref c, ref d); break;
+                case 3: Sbox3(ref a, ref b, ref c, ref d); break;
+                case 4: Sbox4(ref a, ref b, ref c, ref d); break;
+                case 5: Sbox5(ref a, ref b, ref c, ref d); break;
+                case 6: Sbox6(ref a, ref b, ref c, ref d); break;
+                default: Sbox7(ref a, ref b, ref c, ref d); break;
+            }
         }
 
         private static uint LoadWord(byte[] buf, int offset)

@@ -1,0 +1,282 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Resources;
+using System.Threading;
+using System.Windows.Forms;
+using LiteML;
+using Misc;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The lite programmer opened as the start opens it, against its own ML panel stand-in
+    /// (Panels.exe MLUdp) on a port of its own. Dialogs that pop up are answered by a timer: message
+    /// boxes are noted and closed with the button in strAnswer, other dialogs go to onDialog.
+    /// </summary>
+    public class LiteMLTests : IDisposable
+    {
+        private static int iNextPort = 6930;
+        private static readonly string strRepo = Path.GetFullPath(Path.Combine(StartupDir.Root, "..", "..", ".."));
+        private readonly List<Process> stubs = new List<Process>();
+        private readonly Settings cfg = new Settings();
+        private readonly ResourceManager rm = new ResourceManager("Misc.MiscRes", typeof(Settings).Assembly);
+        private readonly AvMlDlgLite dlg;
+        private readonly System.Windows.Forms.Timer tmrDialogs = new System.Windows.Forms.Timer { Interval = 50 };
+        private readonly HashSet<Form> seen = new HashSet<Form>();
+        private readonly List<string> messages = new List<string>();
+        private string strAnswer = "OK";
+        private Action<Form> onDialog = f => { };
+
+        public LiteMLTests()
+        {
+            int iPort = iNextPort++;
+            Stub("MLUdp " + iPort, "listening");
+            cfg.defaultSettings(cfg);
+            cfg.strSavedIpAddr = "127.0.0.1";
+            cfg.iSavedRemotePort = (ushort)iPort;
+            cfg.strDownlCode = "000000";
+            cfg.strMasterCode = "123456";
+            dlg = new AvMlDlgLite(cfg, rm, new ResourceManager("Misc.EventRes", typeof(Settings).Assembly), null);
+            dlg.Show();
+            tmrDialogs.Tick += delegate { Answer(); };
+            tmrDialogs.Start();
+        }
+
+        public void Dispose()
+        {
+            strAnswer = "Yes";
+            dlg.Close();
+            tmrDialogs.Stop();
+            foreach (Process p in stubs)
+                p.Kill();
+        }
+
+        private void Stub(string strArgs, string strReady)
+        {
+            Process p = new Process { StartInfo = new ProcessStartInfo("mono", Path.Combine(strRepo, "bin", "stubs", "Panels.exe") + " " + strArgs) { UseShellExecute = false, RedirectStandardOutput = true } };
+            ManualResetEvent ready = new ManualResetEvent(false);
+            p.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.Contains(strReady)) ready.Set(); };
+            p.Start();
+            stubs.Add(p);
+            p.BeginOutputReadLine();
+            Assert.True(ready.WaitOne(10000), strArgs);
+        }
+
+        private void Answer()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+            {
+                if (f == dlg || !f.Visible || !seen.Add(f) || f is ProgressDlg || f is ConnectingDlg)
+                    continue;
+                FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (text != null)
+                {
+                    messages.Add((string)text.GetValue(f));
+                    Button b = f.Controls.OfType<Button>().OrderBy(c => c.Text.Replace("&", "") == strAnswer).Last();
+                    f.BeginInvoke((Action)b.PerformClick);
+                }
+                else
+                    f.BeginInvoke(onDialog, f);
+            }
+        }
+
+        private static void Press(Form f, string strButton)
+        {
+            ((Button)f.Controls.Find(strButton, true)[0]).PerformClick();
+        }
+
+        private T Field<T>(string strName)
+        {
+            return (T)typeof(AvMlDlgLite).GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(dlg);
+        }
+
+        private void Click(string strName)
+        {
+            object o = Field<object>(strName);
+            if (o is ToolStripItem)
+                ((ToolStripItem)o).PerformClick();
+            else
+                ((Button)o).PerformClick();
+        }
+
+        private void Pump(Func<bool> bDone)
+        {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!bDone())
+            {
+                Assert.True(DateTime.Now < end, "timed out; messages: " + string.Join(" | ", messages));
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        private bool Said(string strKey)
+        {
+            return messages.Contains(rm.GetString(strKey));
+        }
+
+        private DataGridView Users
+        {
+            get { return Field<DataGridView>("dataGridViewUsers"); }
+        }
+
+        /// <summary>Connect, codes from the settings, and wait for the download to be shown.</summary>
+        private void Connect()
+        {
+            messages.Clear();
+            onDialog = f => Press(f, "btnOk");
+            Click("toolStripBtnConnect");
+            Pump(() => Said("info4"));
+        }
+
+        private void Disconnect()
+        {
+            Click("toolStripBttnDisconnect");
+            Assert.Equal(rm.GetString("info6"), Field<ToolStripStatusLabel>("statusBarL1").Text);
+        }
+
+        [Fact]
+        public void WrongDownloadCodeIsRefused()
+        {
+            cfg.strDownlCode = "999999";
+            strAnswer = "Cancel";
+            onDialog = f => Press(f, "btnOk");
+            Click("toolStripBtnConnect");
+            Pump(() => Said("warning24"));
+            Assert.Equal(rm.GetString("info6"), Field<ToolStripStatusLabel>("statusBarL1").Text);
+            Assert.True(Field<ToolStripButton>("toolStripBtnConnect").Enabled);
+        }
+
+        [Fact]
+        public void KeypadArmsThePanelAndTheLogbookShowsItAtTheNextDownload()
+        {
+            Connect();
+            Assert.Equal("Owner", Users.Rows[1].Cells[1].Value.ToString().Trim());
+            Assert.Equal("111111", Users.Rows[1].Cells[2].Value);
+            Assert.Equal("505", Field<ToolStripStatusLabel>("toolStripStatusVersionML").Text);
+
+            foreach (string strKey in new[] { "kbButton2", "kbButton2", "kbButton2", "kbButton2", "btnArm" })
+                Click(strKey);
+            Pump(() => Field<TextBox>("tbLcd").Text.Contains("Wrong code"));
+            for (int i = 0; i < 6; i++)
+                Click("kbButton1");
+            Click("btnArm");
+            Pump(() => Field<TextBox>("tbLcd").Text.StartsWith("Armed"));
+            Pump(() => Field<PictureBox>("pictureBoxLockClose").Visible && !Field<PictureBox>("pictureBoxLockOpen").Visible);
+
+            Disconnect();
+            Connect();
+            DataGridView log = Field<DataGridView>("dataGridViewLogBoek");
+            Assert.Equal("250", log.Rows[0].Cells[0].Value);
+            Assert.StartsWith("Armed Owner, Section 1", (string)log.Rows[0].Cells[3].Value);
+            Assert.StartsWith("Wrong code entered Keypad", (string)log.Rows[1].Cells[3].Value);
+            Assert.Equal(DateTime.Now.ToString("dd-MM-yy"), log.Rows[0].Cells[1].Value);
+        }
+
+        [Fact]
+        public void EditsAreUploadedAndComeBackAtTheNextDownload()
+        {
+            Connect();
+            Users.Rows[2].Cells[1].Value = "Anna";
+            Users.Rows[2].Cells[2].Value = "2580";
+            Users.Rows[2].Cells[4].Value = true;
+            Users.Rows[2].Cells[11].Value = "3";
+            Field<TextBox>("tbPrive1Tel").Text = "0612345678";
+            Field<ComboBox>("combPrive1Protocol").SelectedIndex = 2;
+            Field<ComboBox>("combPrive1Meldingen").SelectedIndex = 6;
+            DataGridView tsm = Field<DataGridView>("dgvTSM");
+            tsm.Rows[1].Cells[1].Value = true;
+            tsm.Rows[1].Cells[2].Value = "07:30";
+            tsm.Rows[1].Cells[6].Value = true;
+            Click("toolStripBtnUpload");
+            Pump(() => Said("info5"));
+
+            Disconnect();
+            Connect();
+            Assert.Equal("Anna", Users.Rows[2].Cells[1].Value.ToString().Trim());
+            Assert.Equal("258000", Users.Rows[2].Cells[2].Value);
+            Assert.Equal(true, Users.Rows[2].Cells[4].Value);
+            Assert.Equal(false, Users.Rows[2].Cells[3].Value);
+            Assert.Equal("3", Users.Rows[2].Cells[11].Value);
+            Assert.Equal("0612345678", Field<TextBox>("tbPrive1Tel").Text);
+            Assert.Equal(2, Field<ComboBox>("combPrive1Protocol").SelectedIndex);
+            Assert.Equal(6, Field<ComboBox>("combPrive1Meldingen").SelectedIndex);
+            Assert.Equal(true, tsm.Rows[1].Cells[1].Value);
+            Assert.Equal("07:30", tsm.Rows[1].Cells[2].Value);
+            Assert.Equal(true, tsm.Rows[1].Cells[6].Value);
+        }
+
+        [Fact]
+        public void DuplicateOrMalformedUserCodeIsRefused()
+        {
+            Connect();
+            Field<TabControl>("tabControl").SelectedIndex = 2;
+            foreach (string strCode in new[] { "111111", "12a4", "12345" })
+            {
+                Users.CurrentCell = Users.Rows[3].Cells[2];
+                Users.BeginEdit(true);
+                Users.EditingControl.Text = strCode;
+                Users.CurrentCell = Users.Rows[4].Cells[2];
+            }
+            Assert.Equal(new[] { rm.GetString("warning186"), rm.GetString("warning11"), rm.GetString("warning11") }, messages.Skip(1));
+            Assert.Equal(3, Users.CurrentCell.RowIndex);
+        }
+
+        [Fact]
+        public void SettingsDialogAndInstallerCodeDialogSaveTheirValues()
+        {
+            onDialog = f =>
+            {
+                if (f is SettingsMLLiteDlg)
+                {
+                    ((ComboBox)f.Controls.Find("combRfIDreaderType", true)[0]).SelectedIndex = 2;
+                    Press(f, "btnSetInstallerCode");
+                    Press(f, "bttnOk");
+                    return;
+                }
+                MaskedTextBox code = (MaskedTextBox)f.Controls.Find("mtbInstallerCode", true)[0];
+                code.Text = "999999";
+                Press(f, "btnOk");
+                code.Text = "123456";
+                Press(f, "btnOk");
+                code.Text = "2468";
+                Press(f, "btnSave");
+            };
+            Field<ToolStripMenuItem>("instellingenToolStripMenuItem").PerformClick();
+            Assert.Equal(new[] { rm.GetString("warning151") }, messages);
+            Assert.Equal(2, cfg.iProxReaderType);
+            Assert.Equal("246800", cfg.strInstallerCode);
+        }
+
+        [Fact]
+        public void CardOnTheReaderBecomesTheUsersCode()
+        {
+            string strLink = Path.Combine(StartupDir.Root, "reader21");
+            Process socat = Process.Start("socat", "pty,raw,echo=0,link=/dev/ttyUSB21 pty,raw,echo=0,link=" + strLink);
+            stubs.Add(socat);
+            Pump(() => File.Exists(strLink) && File.Exists("/dev/ttyUSB21"));
+            Stub("CardReader " + strLink + " 2 00A3F1", "CardReader");
+            cfg.iProxReaderType = 2;
+            cfg.strProxReaderComPort = "ttyUSB21";
+            Connect();
+            typeof(AvMlDlgLite).GetMethod("dataGridViewUsers_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(dlg, new object[] { Users, new DataGridViewCellEventArgs(2, 5) });
+            Assert.Equal("154010", Users.Rows[5].Cells[2].Value);
+        }
+
+        [Fact]
+        public void IdleConnectionIsCutOffAfterItsTime()
+        {
+            Connect();
+            typeof(AvMlDlgLite).GetField("iConectTO", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dlg, 1);
+            Pump(() => Said("warning208"));
+            Assert.Equal(rm.GetString("info6"), Field<ToolStripStatusLabel>("statusBarL1").Text);
+            Assert.False(Field<ToolStripButton>("toolStripBttnDisconnect").Enabled);
+        }
+    }
+}

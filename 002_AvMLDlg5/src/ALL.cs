@@ -13,8 +13,6 @@ using IPDiscovery;
 using AvMLDlg5;
 using Misc;
 using Clients;
-using ExtendedControls;
-using AlphaVisionXL;
 
 namespace AvMLDlg5
 {
@@ -906,7 +904,7 @@ namespace AvMLDlg5
             combConnection.SelectedIndex = 1;	// IP searched only works for ip method
             IPDiscResult myIPResult = new IPDiscResult();
 
-            Form ipSearchDlg = new IPDiscoveryDlg((int)BroadcastPort.AvFind, myIPResult, cfg.iLanguange, SearchType.DJLtpAvFind);
+            Form ipSearchDlg = new IPDiscoveryDlg((int)BroadcastPort.AvFind, myIPResult, cfg.iLanguange, SearchType.ML);
             if (ipSearchDlg.ShowDialog() == DialogResult.OK)
             {
                 tbIPaddress.Text = myIPResult.strRemIPAdr;

@@ -5,10 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using AlphaVisionXL;
 using Clients;
-using ExtendedControls;
-using IPCommInterface;
 using IPDiscovery;
 using Misc;
 

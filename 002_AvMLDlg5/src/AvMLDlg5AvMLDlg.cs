@@ -11,8 +11,6 @@ using System.Resources;
 using System.Diagnostics;
 using IPDiscovery;
 using Clients;
-using ExtendedControls;
-using AlphaVisionXL;
 
 
 namespace AvMLDlg5

@@ -5,10 +5,8 @@ using System.Windows.Forms;
 using System.IO.Ports;   // .NET framework serial port namespace
 using System.Xml.Schema;
 using IPDiscovery;
-using ExtendedControls;
 using Clients;
 using Misc;
-using AlphaVisionXL;
 
 
 namespace AvMLDlg5

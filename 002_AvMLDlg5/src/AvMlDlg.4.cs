@@ -1,6 +1,6 @@
 namespace AvMLDlg5
 {
-	using IpDiscoveryLib;
+	using IPDiscovery;
 
 	using System;
 	using System.Collections.Generic;
@@ -10,11 +10,9 @@ namespace AvMLDlg5
 	using System.Text;
 	using System.Windows.Forms;
 
-	using Alpha_Vision_XL;
 
 	using Clients;
 
-	using ExtendedControls;
 
 	public partial class AvMlDlg : Form
 	{

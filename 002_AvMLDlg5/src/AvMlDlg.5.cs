@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Threading;
 using Clients;
 using Misc;
-using ExtendedControls;
 using System.IO.Ports;
 
 

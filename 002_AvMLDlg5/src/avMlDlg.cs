@@ -6,8 +6,6 @@ using System.Collections.Generic;
 using System.Resources;
 
 using IPDiscovery;
-using AlphaVision.Common.RF;
-using AlphaVision.Common.AlarmSystemObjects;
 using Clients;
 using Misc;
 

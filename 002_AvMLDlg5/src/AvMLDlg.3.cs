@@ -74,7 +74,8 @@ namespace AvMLDlg5
             // The path is stored before Module1.dm runs, so it reads the file through
             // GlobalVars.strFileName and not through strPath.
             GlobalVars.strFileName = strPath;
-            Module1.dm(GlobalVars.uchProgBuffer);
+            if (Module1.dm(GlobalVars.uchProgBuffer) == 0)
+                display_programming();
         }
 	
 	
@@ -276,14 +277,14 @@ namespace AvMLDlg5
                     GlobalVars.strFileName = saveFileDialog1.FileName;
                     this.Text = "AlphaTool || AlphaVision ML - " + GlobalVars.strFileName;
 
-                    // The form controls are read back into the edit buffer first. Module1.dz then
-                    // works on that buffer with the software version, and Module1.dl writes
+                    // The form controls are read back into the edit buffer first. Module1.PrepareProgBuffer then
+                    // works on that buffer with the software version, and Module1.SaveProgFile writes
                     // uchProgBuffer, so this order must stay.
                     read_prog_formSchreen();
                     ushort usEnd = GlobalVars.usMLSWVersion;
-                    Module1.dz(GlobalVars.uchEditProgBuffer,usEnd);
+                    Module1.PrepareProgBuffer(GlobalVars.uchEditProgBuffer,usEnd);
 
-                    Module1.dl(GlobalVars.uchProgBuffer);
+                    Module1.SaveProgFile(GlobalVars.uchProgBuffer);
                     // The modified flag is cleared only after the write calls return.
                     GlobalVars.iProgChanged = 0;
                 }

@@ -483,12 +483,12 @@ namespace AvMLDlg5
         /// </summary>
         protected override void Dispose( bool disposing )
         {
-            // The finally makes sure base.Dispose runs even if en() throws.
+            // The finally makes sure base.Dispose runs even if DisposeComponents() throws.
             if( disposing )
 			{
 				try
 				{
-                    this.en();
+                    this.DisposeComponents();
 				}
 				finally
 				{

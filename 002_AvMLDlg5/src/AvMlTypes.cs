@@ -64,7 +64,6 @@ namespace AvMLDlg5
     /// </summary>
     public enum TabIndices
     {
-        tabPageSystem = 0,
         tabPageSpeech = 9,
         tabPageData = 10,
         tabPageHardwareConfig = 11,
@@ -109,5 +108,18 @@ namespace AvMLDlg5
         public uint ulSection;
         public byte uchState;
         public bool bStateChanged;
+    }
+
+    /// <summary>
+    /// One kind of wireless device setting (Module1.GenerateData): its name, how it is edited
+    /// (iParamType, see ReadBackPowerGZoneConfig), its range and its choices.
+    /// </summary>
+    public class POWER_G_DEV_CFG_STR
+    {
+        public string strName;
+        public int iParamType;
+        public ushort usMinVal;
+        public ushort usMaxVal;
+        public string[] strItems;
     }
 }

@@ -97,7 +97,7 @@ namespace AvMLDlg5
             ipCommUdp.Connect(strAdr, iRemotePort);
 
             // The receive buffer is static on SockState, so it is shared by every IPCom instance.
-            ipCommUdp.BeginReceive(SockState.rcvBuf, 0, SockState.rcvBuf.Length, 0, new AsyncCallback(Module1.dn), sState);
+            ipCommUdp.BeginReceive(SockState.rcvBuf, 0, SockState.rcvBuf.Length, 0, new AsyncCallback(Module1.ReceiveCallback), sState);
 
             usMsgNbr = 0;
 
@@ -195,7 +195,7 @@ namespace AvMLDlg5
             // socket is never connected.
             EndPoint senderEp = new IPEndPoint(IPAddress.Any, iLport);
             sState.EndPoint = senderEp;
-            ipCommUdp.BeginReceiveFrom(SockState.rcvBuf, 0, SockState.rcvBuf.Length, 0, ref senderEp, new AsyncCallback(Module1.dp), sState);
+            ipCommUdp.BeginReceiveFrom(SockState.rcvBuf, 0, SockState.rcvBuf.Length, 0, ref senderEp, new AsyncCallback(Module1.ReceiveFromCallback), sState);
 
             usMsgNbr = 0;
 
@@ -834,7 +834,7 @@ namespace AvMLDlg5
                 GlobalVars.strCurrentComPort = combComport.SelectedItem.ToString();
                 GlobalVars.uchConnectionType = 0;
                 GlobalVars.currentSerialport.BaudRate = GlobalVars.iBaudRateLocal;
-                iRes = Module1.ea(combConnection.SelectedIndex, combComport.SelectedItem.ToString(), "", GlobalVars.currentSerialport);
+                iRes = Module1.CallModem(combConnection.SelectedIndex, combComport.SelectedItem.ToString(), "", GlobalVars.currentSerialport);
             }
             else if (combConnection.SelectedIndex == 1)		// ip server type B
             {

@@ -358,12 +358,12 @@ namespace AvMLDlg5
 
 		private void timerInitSerial_Tick(object sender, EventArgs e)
 		{
-			Module1.ea(GlobalVars.uchConnectionType, GlobalVars.strCurrentComPort, GlobalVars.strCurrentPhoneNumber, GlobalVars.currentSerialport);
+			Module1.CallModem(GlobalVars.uchConnectionType, GlobalVars.strCurrentComPort, GlobalVars.strCurrentPhoneNumber, GlobalVars.currentSerialport);
 		}
 
 		private void timerSerialClose_Tick(object sender, EventArgs e)
 		{
-			Module1.eb();
+			Module1.CloseSerialPort();
 		}
 
 		/// <summary>
@@ -397,8 +397,8 @@ namespace AvMLDlg5
 						else
 							usVersion = GlobalVars.usMLSWVersion;
 
-						Module1.dz(GlobalVars.uchEditProgBuffer, usVersion);
-						Module1.dl(GlobalVars.uchProgBuffer);
+						Module1.PrepareProgBuffer(GlobalVars.uchEditProgBuffer, usVersion);
+						Module1.SaveProgFile(GlobalVars.uchProgBuffer);
 
 						GlobalVars.iProgChanged = 0;
 					}

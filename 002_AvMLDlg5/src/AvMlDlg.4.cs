@@ -60,7 +60,7 @@ namespace AvMLDlg5
                     // The name is padded to 16 characters so that the 16-byte copy has enough
                     // source bytes.
                     sNaam = fill_Str_Space(sNaam, sNaam.Length, 16);
-                    Array.Copy(Module1.du(sNaam), 0, GlobalVars.uchEditProgBuffer, i, 16);
+                    Array.Copy(Module1.convertToUnsighedChararray(sNaam), 0, GlobalVars.uchEditProgBuffer, i, 16);
 
                     sCode = dataGridViewUsers.Rows[unRow].Cells[2].Value.ToString();
                     // The code is padded to 6 characters: "1234" becomes "123400" and "12345"
@@ -162,7 +162,7 @@ namespace AvMLDlg5
 				// The ID cell is read as hex and written big-endian into 4 bytes starting at
 				// iIndexKB - 1. For row 0 that is 2469..2472.
 				idwTuiInfo = Convert.ToInt32(dataGridView_Keyfob.Rows[iKBUnRow].Cells[2].Value.ToString(),16);
-				Array.Copy(Module1.du(fill_Str_Space(dataGridView_Keyfob.Rows[iKBUnRow].Cells[1].Value.ToString(), dataGridView_Keyfob.Rows[iKBUnRow].Cells[1].Value.ToString().Length, 16)), 0, GlobalVars.uchEditProgBuffer, iIndexKF, 16);
+				Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(dataGridView_Keyfob.Rows[iKBUnRow].Cells[1].Value.ToString(), dataGridView_Keyfob.Rows[iKBUnRow].Cells[1].Value.ToString().Length, 16)), 0, GlobalVars.uchEditProgBuffer, iIndexKF, 16);
 
 				GlobalVars.uchEditProgBuffer[iIndexKB - 1] = (byte)(idwTuiInfo >> 24);
 				GlobalVars.uchEditProgBuffer[iIndexKB] = (byte)(idwTuiInfo >> 16);
@@ -225,7 +225,7 @@ namespace AvMLDlg5
             {
                 DataGridViewComboBoxCell cZoneNaam = this.dataGridViewZones.Rows[unRow - 26].Cells[1] as DataGridViewComboBoxCell;
                 string sNaam = fill_Str_Space(cZoneNaam.Items[unRow].ToString(), cZoneNaam.Items[unRow].ToString().Length, 16);
-                Array.Copy(Module1.du(sNaam), 0, GlobalVars.uchEditProgBuffer, i4, 16);
+                Array.Copy(Module1.convertToUnsighedChararray(sNaam), 0, GlobalVars.uchEditProgBuffer, i4, 16);
 
                 unRow = unRow + 1;
                 i4 = i4 + 16;
@@ -245,7 +245,7 @@ namespace AvMLDlg5
             {
                 DataGridViewComboBoxCell cZoneNaam = this.dataGridViewZones.Rows[unRow - 26].Cells[1] as DataGridViewComboBoxCell;
                 string sNaam = fill_Str_Space(cZoneNaam.Items[unRow].ToString(), cZoneNaam.Items[unRow].ToString().Length, 16);
-                Array.Copy(Module1.du(sNaam), 0, GlobalVars.uchEditProgBuffer, i5, 16);
+                Array.Copy(Module1.convertToUnsighedChararray(sNaam), 0, GlobalVars.uchEditProgBuffer, i5, 16);
                 i5 = i5 + 16;
                 unRow = unRow + 1;
 
@@ -498,7 +498,7 @@ namespace AvMLDlg5
             GlobalVars.uchEditProgBuffer[2682] = (byte)combJamming.SelectedIndex;
 
 
-            Array.Copy(Module1.du(fill_Str_Space(tbHuisID.Text, tbHuisID.Text.Length, 16)), 0, GlobalVars.uchEditProgBuffer, 2687, 16);
+            Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(tbHuisID.Text, tbHuisID.Text.Length, 16)), 0, GlobalVars.uchEditProgBuffer, 2687, 16);
 
             GlobalVars.uchEditProgBuffer[2681] = (byte)comboProxreader.SelectedIndex;
             GlobalVars.uchEditProgBuffer[810] = (byte)combInleerOptions.SelectedIndex;
@@ -758,7 +758,7 @@ namespace AvMLDlg5
                 }
 
                 sBuff = fill_Str_Space(sBuff, sBuff.Length, 16);
-                Array.Copy(Module1.du(sBuff), 0, GlobalVars.uchEditProgBuffer, i9, 16);
+                Array.Copy(Module1.convertToUnsighedChararray(sBuff), 0, GlobalVars.uchEditProgBuffer, i9, 16);
 
                 unRow = unRow + 1;
                 i9 = i9 + 16;
@@ -892,7 +892,7 @@ namespace AvMLDlg5
                 GlobalVars.uchEditProgBuffer[4584] = 0;
             }
 
-            Array.Copy(Module1.du(fill_Str_Space(tbAppKey.Text, tbAppKey.Text.Length, 16)), 0, GlobalVars.uchEditProgBuffer, 1200, 16);
+            Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(tbAppKey.Text, tbAppKey.Text.Length, 16)), 0, GlobalVars.uchEditProgBuffer, 1200, 16);
 
             uint u4 = (uint)Convert.ToUInt16(numAppPort.Value);
             GlobalVars.uchEditProgBuffer[4571] = (byte)u4;
@@ -901,7 +901,7 @@ namespace AvMLDlg5
             GlobalVars.uchEditProgBuffer[4815] = (byte)combGI.SelectedIndex;
             GlobalVars.uchEditProgBuffer[7874] = (byte)combGITCPUDP.SelectedIndex;
 
-            Array.Copy(Module1.du(fill_Str_Space(tbGIEncryptionKey.Text, tbGIEncryptionKey.Text.Length, 16)), 0, GlobalVars.uchEditProgBuffer, 4976, 16);
+            Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(tbGIEncryptionKey.Text, tbGIEncryptionKey.Text.Length, 16)), 0, GlobalVars.uchEditProgBuffer, 4976, 16);
 
             u4 = (uint)Convert.ToUInt16(numGILocalPort.Value);
             GlobalVars.uchEditProgBuffer[4812] = (byte)u4;
@@ -917,8 +917,8 @@ namespace AvMLDlg5
             GlobalVars.uchEditProgBuffer[4445] = (byte)combIPdailMeldingen.SelectedIndex;
             GlobalVars.uchEditProgBuffer[4573] = (byte)combIPDlrProtocol.SelectedIndex;
 
-            Array.Copy(Module1.du(fill_Str_Space(tbSecIpUserN.Text, tbSecIpUserN.Text.Length, 8)), 0, GlobalVars.uchEditProgBuffer, 1168, 8);
-            Array.Copy(Module1.du(fill_Str_Space(tbSecIpPassW.Text, tbSecIpPassW.Text.Length, 8)), 0, GlobalVars.uchEditProgBuffer, 1184, 8);
+            Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(tbSecIpUserN.Text, tbSecIpUserN.Text.Length, 8)), 0, GlobalVars.uchEditProgBuffer, 1168, 8);
+            Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(tbSecIpPassW.Text, tbSecIpPassW.Text.Length, 8)), 0, GlobalVars.uchEditProgBuffer, 1184, 8);
 
             //DC09 Encryptie Key
             string tbKey = fill_Str_Space(tbDC09Key.Text, tbDC09Key.Text.Length, 32);
@@ -974,7 +974,7 @@ namespace AvMLDlg5
             u5 = (uint)Convert.ToUInt16(numRemPortLanDailer.Value);
             GlobalVars.uchEditProgBuffer[4345] = (byte)u5;
             GlobalVars.uchEditProgBuffer[4346] = (byte)(u5 >> 8);
-            Array.Copy(Module1.du(fill_Str_Space(mtbAccountNbrLanDailer.Text, mtbAccountNbrLanDailer.Text.Length, 6)), 0, GlobalVars.uchEditProgBuffer, 4347, 6);
+            Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(mtbAccountNbrLanDailer.Text, mtbAccountNbrLanDailer.Text.Length, 6)), 0, GlobalVars.uchEditProgBuffer, 4347, 6);
 			
 			// The full 32-bit polling value is written to 4355..4358. The copy at 4353..4354 is
 			// limited to 64800: 70000 stays 70000 in the 4-byte field but becomes 64800 in the
@@ -1022,7 +1022,7 @@ namespace AvMLDlg5
             u5 = (uint)Convert.ToUInt16(numRemPortGPRSDailer.Value);
             GlobalVars.uchEditProgBuffer[4366] = (byte)u5;
             GlobalVars.uchEditProgBuffer[4367] = (byte)(u5 >> 8);
-            Array.Copy(Module1.du(fill_Str_Space(mtbAccountNbrGPRSDailer.Text, mtbAccountNbrGPRSDailer.Text.Length, 6)), 0, GlobalVars.uchEditProgBuffer, 4368, 6);
+            Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(mtbAccountNbrGPRSDailer.Text, mtbAccountNbrGPRSDailer.Text.Length, 6)), 0, GlobalVars.uchEditProgBuffer, 4368, 6);
 
             // Same layout as the LAN dialer polling value: 32 bits at 4376..4379, and the
             // 64800-limited copy at 4374..4375.
@@ -1052,10 +1052,10 @@ namespace AvMLDlg5
             }
             GlobalVars.uchEditProgBuffer[4383] = (byte)ColIndex;
 
-            Array.Copy(Module1.du(fill_Str_Space(mtbSimPin.Text, mtbSimPin.Text.Length, 4)), 0, GlobalVars.uchEditProgBuffer, 4384, 4);
-            Array.Copy(Module1.du(fill_Str_Space(tbAPN.Text, tbAPN.Text.Length, 25)), 0, GlobalVars.uchEditProgBuffer, 4388, 25);
-            Array.Copy(Module1.du(fill_Str_Space(tbUserNameGRPS.Text, tbUserNameGRPS.Text.Length, 16)), 0, GlobalVars.uchEditProgBuffer, 4413, 16);
-            Array.Copy(Module1.du(fill_Str_Space(tbPassGPRS.Text, tbPassGPRS.Text.Length, 16)), 0, GlobalVars.uchEditProgBuffer, 4429, 16);
+            Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(mtbSimPin.Text, mtbSimPin.Text.Length, 4)), 0, GlobalVars.uchEditProgBuffer, 4384, 4);
+            Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(tbAPN.Text, tbAPN.Text.Length, 25)), 0, GlobalVars.uchEditProgBuffer, 4388, 25);
+            Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(tbUserNameGRPS.Text, tbUserNameGRPS.Text.Length, 16)), 0, GlobalVars.uchEditProgBuffer, 4413, 16);
+            Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(tbPassGPRS.Text, tbPassGPRS.Text.Length, 16)), 0, GlobalVars.uchEditProgBuffer, 4429, 16);
 
             ColIndex = 0;
             // The stored byte is 1 when the radio button is not checked, and 0 when it is.
@@ -1089,7 +1089,7 @@ namespace AvMLDlg5
             // The server text is always stored at 1008. Separately, 0x470..0x473 get an IP address
             // only when the text splits into four valid parts.
             string qt = fill_Str_Space(tbNTPSrv1.Text, tbNTPSrv1.Text.Length, 32);
-            Array.Copy(Module1.du(qt), 0, GlobalVars.uchEditProgBuffer, 1008, 32);
+            Array.Copy(Module1.convertToUnsighedChararray(qt), 0, GlobalVars.uchEditProgBuffer, 1008, 32);
 
 			
             cIPBuff2 = new char[] { '.' };
@@ -1135,7 +1135,7 @@ namespace AvMLDlg5
             }
 
             qt = fill_Str_Space(tbNTPSrv2.Text, tbNTPSrv2.Text.Length, 32);
-            Array.Copy(Module1.du(qt), 0, GlobalVars.uchEditProgBuffer, 1040, 32);
+            Array.Copy(Module1.convertToUnsighedChararray(qt), 0, GlobalVars.uchEditProgBuffer, 1040, 32);
             cIPBuff = new char[] { '.' };
             serverIPArray = qt.Split(cIPBuff);
 
@@ -1200,7 +1200,7 @@ namespace AvMLDlg5
                 if (ipb2 <= 0 || ipb2 >= 255 || bt[1] >= 255 || bt[2] >= 255 || bt[3] >= 255)
                 {
                     qt = fill_Str_Space(tbSmtpServer1.Text, tbSmtpServer1.Text.Length, 32);
-                    Array.Copy(Module1.du(qt), 0, GlobalVars.uchEditProgBuffer, 880, 32);
+                    Array.Copy(Module1.convertToUnsighedChararray(qt), 0, GlobalVars.uchEditProgBuffer, 880, 32);
                 }
                 else
                 {
@@ -1212,7 +1212,7 @@ namespace AvMLDlg5
             else
             {
                 qt = fill_Str_Space(tbSmtpServer1.Text, tbSmtpServer1.Text.Length, 32);
-                Array.Copy(Module1.du(qt), 0, GlobalVars.uchEditProgBuffer, 880, 32);
+                Array.Copy(Module1.convertToUnsighedChararray(qt), 0, GlobalVars.uchEditProgBuffer, 880, 32);
 				
                
             }
@@ -1222,7 +1222,7 @@ namespace AvMLDlg5
             GlobalVars.uchEditProgBuffer[1076] = (byte)u6;
             GlobalVars.uchEditProgBuffer[1077] = (byte)(u6 >> 8);
 
-            Array.Copy(Module1.du(fill_Str_Space(tbEmailSender.Text, tbEmailSender.Text.Length, 32)), 0, GlobalVars.uchEditProgBuffer, 976, 32);
+            Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(tbEmailSender.Text, tbEmailSender.Text.Length, 32)), 0, GlobalVars.uchEditProgBuffer, 976, 32);
 
             if (cbSMPTAuth.Checked == TRUE)
             {
@@ -1233,18 +1233,18 @@ namespace AvMLDlg5
                 GlobalVars.uchEditProgBuffer[6568] = 0;
             }
 			
-            Array.Copy(Module1.du(fill_Str_Space(tbSMTP1UserName.Text, tbSMTP1UserName.Text.Length, 32)), 0, GlobalVars.uchEditProgBuffer, 6601, 32);
-            Array.Copy(Module1.du(fill_Str_Space(tbSMTP1Password.Text, tbSMTP1Password.Text.Length, 32)), 0, GlobalVars.uchEditProgBuffer, 6569, 32);
-            Array.Copy(Module1.du(fill_Str_Space(tbEmailAddr1.Text, tbEmailAddr1.Text.Length, 32)), 0, GlobalVars.uchEditProgBuffer, 4816, 32);
-            Array.Copy(Module1.du(fill_Str_Space(tbEmailAddr2.Text, tbEmailAddr2.Text.Length, 32)), 0, GlobalVars.uchEditProgBuffer, 4848, 32);
-            Array.Copy(Module1.du(fill_Str_Space(tbEmailAddr3.Text, tbEmailAddr3.Text.Length, 32)), 0, GlobalVars.uchEditProgBuffer, 4880, 32);
-            Array.Copy(Module1.du(fill_Str_Space(tbEmailAddr4.Text, tbEmailAddr4.Text.Length, 32)), 0, GlobalVars.uchEditProgBuffer, 4912, 32);
-            Array.Copy(Module1.du(fill_Str_Space(tbEmailIdentity.Text, tbEmailIdentity.Text.Length, 32)), 0, GlobalVars.uchEditProgBuffer, 4944, 32);
+            Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(tbSMTP1UserName.Text, tbSMTP1UserName.Text.Length, 32)), 0, GlobalVars.uchEditProgBuffer, 6601, 32);
+            Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(tbSMTP1Password.Text, tbSMTP1Password.Text.Length, 32)), 0, GlobalVars.uchEditProgBuffer, 6569, 32);
+            Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(tbEmailAddr1.Text, tbEmailAddr1.Text.Length, 32)), 0, GlobalVars.uchEditProgBuffer, 4816, 32);
+            Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(tbEmailAddr2.Text, tbEmailAddr2.Text.Length, 32)), 0, GlobalVars.uchEditProgBuffer, 4848, 32);
+            Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(tbEmailAddr3.Text, tbEmailAddr3.Text.Length, 32)), 0, GlobalVars.uchEditProgBuffer, 4880, 32);
+            Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(tbEmailAddr4.Text, tbEmailAddr4.Text.Length, 32)), 0, GlobalVars.uchEditProgBuffer, 4912, 32);
+            Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(tbEmailIdentity.Text, tbEmailIdentity.Text.Length, 32)), 0, GlobalVars.uchEditProgBuffer, 4944, 32);
 
             GlobalVars.uchEditProgBuffer[6653] = (byte)combDynDnsActive.SelectedIndex;
-            Array.Copy(Module1.du(fill_Str_Space(tbDynDNSHostName.Text, tbDynDNSHostName.Text.Length, 32)), 0, GlobalVars.uchEditProgBuffer, 7608, 32);
-            Array.Copy(Module1.du(fill_Str_Space(tbDynDNSUserName.Text, tbDynDNSUserName.Text.Length, 32)), 0, GlobalVars.uchEditProgBuffer, 7640, 32);
-            Array.Copy(Module1.du(fill_Str_Space(tbDynDNSPassword.Text, tbDynDNSPassword.Text.Length, 32)), 0, GlobalVars.uchEditProgBuffer, 7672, 32);
+            Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(tbDynDNSHostName.Text, tbDynDNSHostName.Text.Length, 32)), 0, GlobalVars.uchEditProgBuffer, 7608, 32);
+            Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(tbDynDNSUserName.Text, tbDynDNSUserName.Text.Length, 32)), 0, GlobalVars.uchEditProgBuffer, 7640, 32);
+            Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(tbDynDNSPassword.Text, tbDynDNSPassword.Text.Length, 32)), 0, GlobalVars.uchEditProgBuffer, 7672, 32);
 
 
             dgvTSM.EndEdit();
@@ -1272,31 +1272,31 @@ namespace AvMLDlg5
                 {
 						':'
                 };
-                // Each time cell is expected as "a:b". Both parts go through Module1.dw, and only
+                // Each time cell is expected as "a:b". Both parts go through Module1.convertStringToBCD, and only
                 // the first byte of each result is stored. A cell with no colon makes tBuff4[1]
                 // throw.
                 string[] tBuff4 = dgvTSM.Rows[index2].Cells[2].Value.ToString().Split(cBuff);
-                bt = Module1.dw(tBuff4[0]);
+                bt = Module1.convertStringToBCD(tBuff4[0]);
                 GlobalVars.uchEditProgBuffer[MyIndex - 7] = bt[0];
-                bt = Module1.dw(tBuff4[1]);
+                bt = Module1.convertStringToBCD(tBuff4[1]);
                 GlobalVars.uchEditProgBuffer[MyIndex - 6] = bt[0];
                 cIPBuff2 = new char[]
                 {
 						':'
                 };
                 string[] tBuff5 = dgvTSM.Rows[index2].Cells[3].Value.ToString().Split(cIPBuff2);
-                bt = Module1.dw(tBuff5[0]);
+                bt = Module1.convertStringToBCD(tBuff5[0]);
                 GlobalVars.uchEditProgBuffer[MyIndex - 5] = bt[0];
-                bt = Module1.dw(tBuff5[1]);
+                bt = Module1.convertStringToBCD(tBuff5[1]);
                 GlobalVars.uchEditProgBuffer[MyIndex - 4] = bt[0];
                 cBuff2 = new char[]
                 {
 						':'
                 };
                 string[] tBuff6 = dgvTSM.Rows[index2].Cells[4].Value.ToString().Split(cBuff2);
-                bt = Module1.dw(tBuff6[0]);
+                bt = Module1.convertStringToBCD(tBuff6[0]);
                 GlobalVars.uchEditProgBuffer[MyIndex - 3] = bt[0];
-                bt = Module1.dw(tBuff6[1]);
+                bt = Module1.convertStringToBCD(tBuff6[1]);
                 GlobalVars.uchEditProgBuffer[MyIndex - 2] = bt[0];
                 byte b5 = 0;
                 for (j2 = 0; j2 < 8; j2++)
@@ -1339,7 +1339,7 @@ namespace AvMLDlg5
 
                 hmm = fill_Str_Space(hmm, hmm.Length, 16);
                 uint u3 = (uint)(index3 * 19);
-                Array.Copy(Module1.du(hmm), 0, GlobalVars.uchEditProgBuffer, (int)u3 + 6656, 16);
+                Array.Copy(Module1.convertToUnsighedChararray(hmm), 0, GlobalVars.uchEditProgBuffer, (int)u3 + 6656, 16);
 
                 low = (byte)(((DataGridViewComboBoxCell)dgvKNXOutputs.Rows[index3 + unRow].Cells[2]).Items.IndexOf(dgvKNXOutputs.Rows[index3 + unRow].Cells[2].Value));
                 GlobalVars.uchEditProgBuffer[u3 + 6672] = low;

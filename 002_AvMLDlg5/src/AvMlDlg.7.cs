@@ -388,7 +388,7 @@ namespace AvMLDlg5
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(this, rm.GetString("warning2") + "\n" + ex.Message, "AlphaTool", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(this, rm.GetString("strProgNotShown") + "\n" + ex.Message, "AlphaTool", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 			finally
 			{

@@ -74,7 +74,7 @@ namespace AvMLDlg5
             }
             catch (Exception)
             {
-                MessageBox.Show(GlobalVars.rm.GetString("warning16"), "AlphaTool", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(GlobalVars.rm.GetString("strProgFileNotWritten"), "AlphaTool", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return 1;
             }
         }
@@ -93,12 +93,12 @@ namespace AvMLDlg5
             }
             catch (Exception)
             {
-                MessageBox.Show(GlobalVars.rm.GetString("warning15"), "AlphaTool", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(GlobalVars.rm.GetString("strProgFileNotRead"), "AlphaTool", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return 1;
             }
             if (uchFile.Length != uchProgBuf.Length)
             {
-                MessageBox.Show(GlobalVars.rm.GetString("warning17"), "AlphaTool", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(GlobalVars.rm.GetString("strProgFileWrongSize"), "AlphaTool", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return 1;
             }
             Array.Copy(uchFile, uchProgBuf, uchFile.Length);

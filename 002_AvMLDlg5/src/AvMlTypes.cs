@@ -92,14 +92,6 @@ namespace AvMLDlg5
     }
 
     /// <summary>
-    /// UDP port that the panels answer discovery broadcasts on.
-    /// </summary>
-    public enum BroadcastPort
-    {
-        AvFind = 43726
-    }
-
-    /// <summary>
     /// One zone of the walk test: its name, its section bit mask and its last state (0x0F = no zone).
     /// </summary>
     public class WalkTestCfg

@@ -382,15 +382,15 @@ namespace AvMLDlg5
                 bWalkTestInitalZoneState = false;
 
                 // Each field is masked as four groups of three digits, for an address such as
-                // 192,168,001,010.
-                mtbOwnIPaddress.Mask = "000,000,000,000";
-                mtbOwnSubNetMask.Mask = "000,000,000,000";
-                mtbOwnDefaultGateway.Mask = "000,000,000,000";
-                mtbDNS1.Mask = "000,000,000,000";
-                mtbDNS2.Mask = "000,000,000,000";
-                mtbLanDailerIP.Mask = "000,000,000,000";
-                mtbGPRSDailerIP.Mask = "000,000,000,000";
-                mtbRemoteServiceIP.Mask = "000,000,000,000";
+                // 192.168.001.010.
+                mtbOwnIPaddress.Mask = "000\\.000\\.000\\.000";
+                mtbOwnSubNetMask.Mask = "000\\.000\\.000\\.000";
+                mtbOwnDefaultGateway.Mask = "000\\.000\\.000\\.000";
+                mtbDNS1.Mask = "000\\.000\\.000\\.000";
+                mtbDNS2.Mask = "000\\.000\\.000\\.000";
+                mtbLanDailerIP.Mask = "000\\.000\\.000\\.000";
+                mtbGPRSDailerIP.Mask = "000\\.000\\.000\\.000";
+                mtbRemoteServiceIP.Mask = "000\\.000\\.000\\.000";
 
                 // Hides the installer code and the download code as they are typed.
                 mTBInstallerCode.UseSystemPasswordChar = true;

@@ -482,9 +482,12 @@ namespace AvMLDlg5
 			for (int r = Math.Max(0, iFrom); r <= iTo && r < grid.Rows.Count; r++)
 			{
 				sb.Length = 0;
-				foreach (DataGridViewCell cell in grid.Rows[r].Cells)
-					if (cell.OwningColumn.Visible)
-						sb.Append(Convert.ToString(cell.FormattedValue)).Append(" | ");
+				foreach (DataGridViewColumn col in grid.Columns)
+					if (col.Visible)
+					{
+						object value = grid.Rows[r].Cells[col.Index].FormattedValue;
+						sb.Append((value is bool) ? ((bool)value ? "X" : "-") : Convert.ToString(value)).Append(" | ");
+					}
 				lines.Add(sb.ToString());
 			}
 			lines.Add("");

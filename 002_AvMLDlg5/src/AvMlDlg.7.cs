@@ -392,6 +392,7 @@ namespace AvMLDlg5
 			}
 			finally
 			{
+				GlobalVars.iProgChanged = 0;
 				dataGridViewUsers.CellValueChanged += new DataGridViewCellEventHandler(dataGridViewUsers_CellValueChanged);
 				dataGridViewZones.CellValueChanged += new DataGridViewCellEventHandler(dataGridViewZones_CellValueChanged);
 				dgvKNXOutputs.CellValueChanged += new DataGridViewCellEventHandler(dgvKNXOutputs_CellValueChanged);

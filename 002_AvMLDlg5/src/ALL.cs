@@ -28,7 +28,7 @@ namespace AvMLDlg5
         /// Message counter, reset to 0 each time a session is opened or a listen is started.
         /// </summary>
         private ushort usMsgNbr;
-        private SockState sState;
+        private SockStateMLLite sState;
         public object parrentFormML;
         /// <summary>
         /// Set to 1 by createSessionKey once a session key exists.
@@ -89,15 +89,15 @@ namespace AvMLDlg5
             // The receive state and the encryption state are prepared before Connect and
             // BeginReceive, so the receive callback never runs against an uninitialised session.
             // EndPoint stays null here because a connected socket receives only from its peer.
-            sState = new SockState();
+            sState = new SockStateMLLite();
             sState.sok = ipCommUdp;
             sState.ipComm = this;
             sState.EndPoint = null;
             init_Encryption();
             ipCommUdp.Connect(strAdr, iRemotePort);
 
-            // The receive buffer is static on SockState, so it is shared by every IPCom instance.
-            ipCommUdp.BeginReceive(SockState.rcvBuf, 0, SockState.rcvBuf.Length, 0, new AsyncCallback(Module1.ReceiveCallback), sState);
+            // The receive buffer is static on SockStateMLLite, so it is shared by every IPCom instance.
+            ipCommUdp.BeginReceive(SockStateMLLite.rcvBuf, 0, SockStateMLLite.rcvBuf.Length, 0, new AsyncCallback(Module1.ReceiveCallback), sState);
 
             usMsgNbr = 0;
 
@@ -186,7 +186,7 @@ namespace AvMLDlg5
             IPEndPoint ipEndpoint = new IPEndPoint(IPAddress.Any, iLport);
             ipCommUdp.Bind(ipEndpoint);
 
-            sState = new SockState();
+            sState = new SockStateMLLite();
             sState.sok = ipCommUdp;
             sState.ipComm = this;
             init_Encryption();
@@ -195,7 +195,7 @@ namespace AvMLDlg5
             // socket is never connected.
             EndPoint senderEp = new IPEndPoint(IPAddress.Any, iLport);
             sState.EndPoint = senderEp;
-            ipCommUdp.BeginReceiveFrom(SockState.rcvBuf, 0, SockState.rcvBuf.Length, 0, ref senderEp, new AsyncCallback(Module1.ReceiveFromCallback), sState);
+            ipCommUdp.BeginReceiveFrom(SockStateMLLite.rcvBuf, 0, SockStateMLLite.rcvBuf.Length, 0, ref senderEp, new AsyncCallback(Module1.ReceiveFromCallback), sState);
 
             usMsgNbr = 0;
 

@@ -11,8 +11,8 @@ namespace AvMLDlg5
     /// <summary>
     /// The ML programmer's shared routines: programming files, text and BCD conversion, the
     /// wireless device tables, and the serial link to the panel (direct or through a modem).
-    /// A serial frame is 0x02, command, length, data, checksum, 0x03; the checksum is the low
-    /// byte of the sum of command, length and data.
+    /// A serial frame is 0x02, command, length, data, check byte, 0x03; the check byte is the
+    /// XOR of command, length and data, as the DLM600 frames.
     /// </summary>
     public partial class Module1
     {
@@ -230,10 +230,7 @@ namespace AvMLDlg5
             frame[1] = uchCmd;
             frame[2] = (byte)iLen;
             Array.Copy(data, 0, frame, 3, iLen);
-            int iSum = 0;
-            for (int i = 1; i < iLen + 3; i++)
-                iSum += frame[i];
-            frame[iLen + 3] = (byte)iSum;
+            frame[iLen + 3] = calcChk(frame, iLen);
             frame[iLen + 4] = 0x03;
             try
             {
@@ -256,14 +253,19 @@ namespace AvMLDlg5
             SendFrame(CMD_KEY, new byte[] { uchKey }, 1);
         }
 
-        /// <summary>0 when the frame in uchBuf carries a correct checksum, 1 otherwise.</summary>
+        /// <summary>0 when the frame in uchBuf carries a correct check byte, 1 otherwise.</summary>
         public static int ChecksumError(byte[] uchBuf)
         {
             int iLen = uchBuf[2];
-            int iSum = 0;
+            return (calcChk(uchBuf, iLen) == uchBuf[iLen + 3]) ? 0 : 1;
+        }
+
+        private static byte calcChk(byte[] uchFrame, int iLen)
+        {
+            byte uchChk = 0;
             for (int i = 1; i < iLen + 3; i++)
-                iSum += uchBuf[i];
-            return ((byte)iSum == uchBuf[iLen + 3]) ? 0 : 1;
+                uchChk ^= uchFrame[i];
+            return uchChk;
         }
 
         /// <summary>

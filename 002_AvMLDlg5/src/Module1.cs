@@ -317,8 +317,7 @@ namespace AvMLDlg5
                     if (GlobalVars.iUpDownloading == 1 && iLen == BLOCK_SIZE + 2 && ((buf[3] << 8) | buf[4]) == iBlock)
                     {
                         Array.Copy(buf, 5, GlobalVars.uchEditProgBuffer, iBlock * BLOCK_SIZE, BLOCK_SIZE);
-                        GlobalVars.dlgProgress.stepProgress();
-                        iBlock++;
+                        BlockDone();
                         if (iBlock * BLOCK_SIZE < GlobalVars.iProgrammingSize)
                             Re_send_ReceiveReq();
                         else
@@ -336,8 +335,7 @@ namespace AvMLDlg5
                 case CMD_WRITE:
                     if (GlobalVars.iUpDownloading == 2 && iLen == 2 && ((buf[3] << 8) | buf[4]) == iBlock)
                     {
-                        GlobalVars.dlgProgress.stepProgress();
-                        iBlock++;
+                        BlockDone();
                         if (iBlock * BLOCK_SIZE < GlobalVars.iProgrammingSize)
                             Re_send_data_Block();
                         else
@@ -348,6 +346,16 @@ namespace AvMLDlg5
                     }
                     break;
             }
+        }
+
+        /// <summary>A block went through: the resend count and its timer start again for the next.</summary>
+        private static void BlockDone()
+        {
+            GlobalVars.dlgProgress.stepProgress();
+            iBlock++;
+            GlobalVars.iSendTry = 0;
+            GlobalVars.PNTR_timer_Protocol.Stop();
+            GlobalVars.PNTR_timer_Protocol.Start();
         }
 
         private static void EndTransfer()

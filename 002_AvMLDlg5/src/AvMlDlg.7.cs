@@ -68,6 +68,8 @@ namespace AvMLDlg5
 			try
 			{
 				GlobalVars.bProgLoaded = true;
+				// User 90's code is the master code; the code checks compare it with the client's.
+				GlobalVars.strProgMastercode = Encoding.ASCII.GetString(buf, 534, 6);
 
 				// Users: row 0 fills all rows, user n is row n.
 				dataGridViewUsers.Rows.Clear();

@@ -106,12 +106,12 @@ namespace AvMLDlg5
 			this.numUitloopTijd5 = new NumericUpDown();
 			this.mTBInstallerCode = new MaskedTextBox();
 			this.mtbDownloadCode = new MaskedTextBox();
-			this.dataGridViewUsers = new DataGridView();
-			this.dataGridView_Keyfob = new DataGridView();
+			this.dataGridViewUsers = new NetDataGridView();
+			this.dataGridView_Keyfob = new NetDataGridView();
 			this.tabInputs = new TabControl();
 			this.tpInputZones = new TabPage();
 			this.tpInputPowerG = new TabPage();
-			this.dataGridViewZones = new DataGridView();
+			this.dataGridViewZones = new NetDataGridView();
 			this.dgvPowerGZones = new DataGridView();
 			this.dvgPowerGZoneCfg = new DataGridView();
 			this.dgvSectionNames = new DataGridView();

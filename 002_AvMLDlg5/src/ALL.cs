@@ -207,7 +207,7 @@ namespace AvMLDlg5
 
         public int generateRandA(byte[] pntrRnd)
         {
-            Serpent.gen_RndA(pntrRnd);
+            LiteML.Module1.gen_RndA(pntrRnd);
             return 0;
         }
 
@@ -218,7 +218,7 @@ namespace AvMLDlg5
         public int createSessionKey(byte[] uchRandAB)
         {
             sessionKey = new uint[132];
-            Serpent.makeSerpentKey(uchRandAB, sessionKey);
+            LiteML.Module1.makeKey(uchRandAB, sessionKey);
             uchEncryptionState = 1;
             return 0;
         }

@@ -2,6 +2,7 @@ using System;
 using LiteML;
 
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Panels")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("AvMLDlg5")]
 
 public partial class IPComMLLite
 {

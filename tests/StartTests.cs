@@ -80,5 +80,24 @@ namespace Tests
             Assert.Equal(2, Gate(dlg => "btnDemo"));
             Assert.Equal("Demo version", cfg.strLicName);
         }
+
+        [Fact]
+        public void TheClientsDeviceTypePicksTheProgrammerWithTheClientsFile()
+        {
+            ResourceManager eventRm = new ResourceManager("Misc.EventRes", typeof(Settings).Assembly);
+            byte[] file = System.IO.File.ReadAllBytes(StartupDir.PathOf("settings", "default_ML.avm"));
+            System.Text.Encoding.ASCII.GetBytes("Alice").CopyTo(file, 8 + 2704);  // user 1 name
+            string strFile = StartupDir.PathOf("data", "start-test.avm");
+            System.IO.File.WriteAllBytes(strFile, file);
+            using (Form ml = Program.openProgrammer(new Clients.ClientVals { iClientDeveiceType = 2, strClientName = "Shop", strClientFilename = strFile }, cfg, rm, eventRm))
+            {
+                DataGridView users = (DataGridView)ml.Controls.Find("dataGridViewUsers", true)[0];
+                Assert.Equal("Alice", ((string)users.Rows[1].Cells[1].Value).Trim());
+                Assert.Contains(ml.Controls.OfType<StatusStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()), i => i.Text == "Shop");
+            }
+            using (Form dlm = Program.openProgrammer(new Clients.ClientVals { iClientDeveiceType = 5, strClientName = "Depot", strClientFilename = StartupDir.PathOf("settings", "default_DLM600.dlm") }, cfg, rm, eventRm))
+                Assert.IsType<DLM600.DLM600Dlg>(dlm);
+            Assert.Null(Program.openProgrammer(new Clients.ClientVals { iClientDeveiceType = 1 }, cfg, rm, eventRm));
+        }
     }
 }

@@ -640,7 +640,7 @@ namespace AvMLDlg5
                     // part and ends in the catch with the same warning.
                     dgvTSM.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "0000";
                 }
-                String tempTimeValue = dgvTSM.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
+                String tempTimeValue = e.FormattedValue.ToString();
                 String[] splittedTime = tempTimeValue.Split(':');
 
                 try

@@ -677,14 +677,14 @@ namespace AvMLDlg5
 				{
 					dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "0";
 				}
-				char[] chars = dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString().Trim().ToCharArray();
+				char[] chars = e.FormattedValue.ToString().Trim().ToCharArray();
 				for (int i = 0; i < chars.Length; i++)
 				{
 					// Only digits are allowed and the value must be at most 999. Digits are
 					// checked before the number is converted, so the conversion only fails on very
 					// long digit strings. The checked text is trimmed but the converted text is
 					// not.
-					if (chars[i] < '0' || chars[i] > '9' || Convert.ToInt32(dataGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString()) > 999)
+					if (chars[i] < '0' || chars[i] > '9' || Convert.ToInt32(e.FormattedValue.ToString()) > 999)
 					{
 						MessageBox.Show(this.rm.GetString("warning158"), "AlphaTool", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						e.Cancel = true;

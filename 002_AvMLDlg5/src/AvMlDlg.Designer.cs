@@ -1748,18 +1748,21 @@ namespace AvMLDlg5
 			this.tbEmailAddr2.Size = new Size(210, 24);
 			this.tbEmailAddr2.Name = "tbEmailAddr2";
 			this.tbEmailAddr2.MaxLength = 32;
+			this.tbEmailAddr2.Validating += new CancelEventHandler(this.tbEmailAddr1_Validating);
 			this.tbEmailAddr2.TextChanged += new System.EventHandler(this.input_TextChanged);
 			// tbEmailAddr3
 			this.tbEmailAddr3.Location = new Point(238, 204);
 			this.tbEmailAddr3.Size = new Size(210, 24);
 			this.tbEmailAddr3.Name = "tbEmailAddr3";
 			this.tbEmailAddr3.MaxLength = 32;
+			this.tbEmailAddr3.Validating += new CancelEventHandler(this.tbEmailAddr1_Validating);
 			this.tbEmailAddr3.TextChanged += new System.EventHandler(this.input_TextChanged);
 			// tbEmailAddr4
 			this.tbEmailAddr4.Location = new Point(238, 232);
 			this.tbEmailAddr4.Size = new Size(210, 24);
 			this.tbEmailAddr4.Name = "tbEmailAddr4";
 			this.tbEmailAddr4.MaxLength = 32;
+			this.tbEmailAddr4.Validating += new CancelEventHandler(this.tbEmailAddr1_Validating);
 			this.tbEmailAddr4.TextChanged += new System.EventHandler(this.input_TextChanged);
 			// combPriveAccep
 			this.combPriveAccep.Location = new Point(238, 260);

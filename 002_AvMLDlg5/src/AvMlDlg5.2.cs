@@ -390,10 +390,10 @@ namespace AvMLDlg5
         
         private void combUitgangNw1_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            // The option is only allowed for output types whose name contains "mysc"; for any
+            // The option is only allowed for the app / integration output type; for any
             // other type it is also cleared so no stale setting is kept. The same rule applies to
             // outputs 1 to 8.
-            if(combUitgangNw1.SelectedItem.ToString().ToLower().Contains("mysc"))
+            if(combUitgangNw1.SelectedItem.ToString() == rm.GetString("OutputTypeMySCGI"))
                 cbmySCOutput1.Enabled = true;
             else
             {
@@ -404,7 +404,7 @@ namespace AvMLDlg5
 
         private void combUitgangNw2_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if(combUitgangNw2.SelectedItem.ToString().ToLower().Contains("mysc"))
+            if(combUitgangNw2.SelectedItem.ToString() == rm.GetString("OutputTypeMySCGI"))
                 cbmySCOutput2.Enabled = true;
             else
             {
@@ -415,7 +415,7 @@ namespace AvMLDlg5
 
         private void combUitgangNw3_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (combUitgangNw3.SelectedItem.ToString().ToLower().Contains("mysc"))
+            if (combUitgangNw3.SelectedItem.ToString() == rm.GetString("OutputTypeMySCGI"))
                 cbmySCOutput3.Enabled = true;
             else
             {
@@ -426,7 +426,7 @@ namespace AvMLDlg5
 
         private void combUitgangNw4_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if(combUitgangNw4.SelectedItem.ToString().ToLower().Contains("mysc"))
+            if(combUitgangNw4.SelectedItem.ToString() == rm.GetString("OutputTypeMySCGI"))
                 cbmySCOutput4.Enabled = true;
             else
             {
@@ -437,7 +437,7 @@ namespace AvMLDlg5
 
         private void combUitgangNw5_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if(combUitgangNw5.SelectedItem.ToString().ToLower().Contains("mysc"))
+            if(combUitgangNw5.SelectedItem.ToString() == rm.GetString("OutputTypeMySCGI"))
                 cbmySCOutput5.Enabled = true;
             else
             {
@@ -448,7 +448,7 @@ namespace AvMLDlg5
 
         private void combUitgangNw6_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if(combUitgangNw6.SelectedItem.ToString().ToLower().Contains("mysc"))
+            if(combUitgangNw6.SelectedItem.ToString() == rm.GetString("OutputTypeMySCGI"))
                 cbmySCOutput6.Enabled = true;
             else
             {
@@ -459,7 +459,7 @@ namespace AvMLDlg5
 
         private void combUitgangNw7_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if(combUitgangNw7.SelectedItem.ToString().ToLower().Contains("mysc"))
+            if(combUitgangNw7.SelectedItem.ToString() == rm.GetString("OutputTypeMySCGI"))
                     cbmySCOutput7.Enabled = true;
             else
             {
@@ -470,7 +470,7 @@ namespace AvMLDlg5
 
         private void combUitgangNw8_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if(combUitgangNw8.SelectedItem.ToString().ToLower().Contains("mysc"))
+            if(combUitgangNw8.SelectedItem.ToString() == rm.GetString("OutputTypeMySCGI"))
                 cbmySCOutput8.Enabled = true;
             else
             {

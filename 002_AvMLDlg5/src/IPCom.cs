@@ -15,27 +15,8 @@ namespace AvMLDlg5
         /// </summary>
         public int IPCommSendData(byte[] uchData, ushort usLen)
         {
-            byte[] uchFrame = new byte[30 + usLen + 4];
-            byte[] counterBlock = new byte[16];
-            int iDataLen = uchFrame.Length - 4;
-
             usMsgNbr++;
-            uchFrame[0] = (byte)(uchFrame.Length >> 8);
-            uchFrame[1] = (byte)uchFrame.Length;
-            uchFrame[2] = (byte)(usMsgNbr >> 8);
-            uchFrame[3] = (byte)usMsgNbr;
-            byte[] uchNonce = new byte[8];
-            LiteML.Module1.gen_RndA(uchNonce);
-            Array.Copy(uchNonce, 0, uchFrame, 6, 8);
-            Array.Copy(uchFrame, 6, counterBlock, 0, 14);
-            Array.Copy(uchData, 0, uchFrame, 30, usLen);
-            LiteML.Module1.encryptCTR(uchFrame, 20, uchFrame, 20, iDataLen - 20, counterBlock, uchEncryptionState == 0 ? privateKey : sessionKey);
-
-            int iChecksum = calcChecksum(uchFrame, (short)iDataLen);
-            uchFrame[iDataLen] = (byte)(iChecksum >> 24);
-            uchFrame[iDataLen + 1] = (byte)(iChecksum >> 16);
-            uchFrame[iDataLen + 2] = (byte)(iChecksum >> 8);
-            uchFrame[iDataLen + 3] = (byte)iChecksum;
+            byte[] uchFrame = IPComMLLite.makeFrame(uchData, usLen, usMsgNbr, "", uchEncryptionState == 0 ? privateKey : sessionKey, calcChecksum);
             try
             {
                 ipCommUdp.Send(uchFrame);

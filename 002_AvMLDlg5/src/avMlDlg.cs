@@ -326,7 +326,6 @@ namespace AvMLDlg5
                 // references stay valid only while this form is alive.
                 GlobalVars.parentML = this;
                 GlobalVars.dlgProgress = new Misc.ProgressDlg(rm);
-                GlobalVars.iProgChanged = 0;
                 GlobalVars.currentSerialport = serialPort;
 
                 GlobalVars.PNTR_tbLcd = tbLcd;
@@ -455,6 +454,7 @@ namespace AvMLDlg5
                 // resources.
                 cfgDbPowerG = new POWER_G_DEV_CFG_STR[103];
                 Module1.GenerateData(cfgDbPowerG, eventRm);
+                GlobalVars.iProgChanged = 0;
             }
             catch (Exception)
             {

@@ -24,20 +24,25 @@ public partial class IPComMLLite
         return 0;
     }
 
+    internal byte[] makeFrame(byte[] uchData, int iLen, string strVersion, uint[] uchKey)
+    {
+        usMsgNbr++;
+        return makeFrame(uchData, iLen, usMsgNbr, strVersion, uchKey, calcChecksum);
+    }
+
     /// <summary>
     /// One frame: bytes 0..1 the frame length, 2..3 the message number, 6..19 the counter block
     /// (8 random bytes, then strVersion at 15..17, the panel's version), from 20 on the part
     /// encrypted with uchKey, holding the data (command first) at 30, then a 4-byte checksum of
-    /// everything before it, high byte first.
+    /// everything before it, high byte first. The ML programmer's IPCom builds its frames here too.
     /// </summary>
-    internal byte[] makeFrame(byte[] uchData, int iLen, string strVersion, uint[] uchKey)
+    internal static byte[] makeFrame(byte[] uchData, int iLen, ushort usMsgNbr, string strVersion, uint[] uchKey, Func<byte[], short, int> checksum)
     {
         byte[] uchFrame = new byte[30 + iLen + 4];
         byte[] counterBlock = new byte[16];
         byte[] uchNonce = new byte[8];
         int iDataLen = uchFrame.Length - 4;
 
-        usMsgNbr++;
         uchFrame[0] = (byte)(uchFrame.Length >> 8);
         uchFrame[1] = (byte)uchFrame.Length;
         uchFrame[2] = (byte)(usMsgNbr >> 8);
@@ -50,7 +55,7 @@ public partial class IPComMLLite
 
         Module1.encryptCTR(uchFrame, 20, uchFrame, 20, iDataLen - 20, counterBlock, uchKey);
 
-        int iChecksum = calcChecksum(uchFrame, (short)iDataLen);
+        int iChecksum = checksum(uchFrame, (short)iDataLen);
         uchFrame[iDataLen] = (byte)(iChecksum >> 24);
         uchFrame[iDataLen + 1] = (byte)(iChecksum >> 16);
         uchFrame[iDataLen + 2] = (byte)(iChecksum >> 8);

@@ -291,6 +291,8 @@ namespace Tests
             Assert.Equal("Garage", zones.Rows[2].Cells[1].Value.ToString().Trim());
             Assert.Equal(true, zones.Rows[2].Cells[4].Value);
             Assert.Equal(false, zones.Rows[1].Cells[4].Value);
+            dlg.read_prog_formSchreen();
+            Assert.Equal("Front door      Garage          ", System.Text.Encoding.ASCII.GetString(GlobalVars.uchEditProgBuffer, 1281, 32));
         }
 
         [Fact]

@@ -223,8 +223,7 @@ namespace AvMLDlg5
             uint un3 = 44;
             do
             {
-                DataGridViewComboBoxCell cZoneNaam = this.dataGridViewZones.Rows[unRow - 26].Cells[1] as DataGridViewComboBoxCell;
-                string sNaam = fill_Str_Space(cZoneNaam.Items[unRow].ToString(), cZoneNaam.Items[unRow].ToString().Length, 16);
+                string sNaam = fill_Str_Space(dataGvZone_Text.Items[unRow].ToString(), dataGvZone_Text.Items[unRow].ToString().Length, 16);
                 Array.Copy(Module1.convertToUnsighedChararray(sNaam), 0, GlobalVars.uchEditProgBuffer, i4, 16);
 
                 unRow = unRow + 1;
@@ -243,8 +242,7 @@ namespace AvMLDlg5
             uint un5 = 56;
             do
             {
-                DataGridViewComboBoxCell cZoneNaam = this.dataGridViewZones.Rows[unRow - 26].Cells[1] as DataGridViewComboBoxCell;
-                string sNaam = fill_Str_Space(cZoneNaam.Items[unRow].ToString(), cZoneNaam.Items[unRow].ToString().Length, 16);
+                string sNaam = fill_Str_Space(dataGvZone_Text.Items[unRow].ToString(), dataGvZone_Text.Items[unRow].ToString().Length, 16);
                 Array.Copy(Module1.convertToUnsighedChararray(sNaam), 0, GlobalVars.uchEditProgBuffer, i5, 16);
                 i5 = i5 + 16;
                 unRow = unRow + 1;

@@ -21,6 +21,7 @@ namespace Tests
     public class LiteMLTests : IDisposable
     {
         private static int iNextPort = 6930;
+        private readonly int iPort = iNextPort++;
         private static readonly string strRepo = Path.GetFullPath(Path.Combine(StartupDir.Root, "..", "..", ".."));
         private readonly List<Process> stubs = new List<Process>();
         private readonly Settings cfg = new Settings();
@@ -34,7 +35,6 @@ namespace Tests
 
         public LiteMLTests()
         {
-            int iPort = iNextPort++;
             Stub("MLUdp " + iPort, "listening");
             cfg.defaultSettings(cfg);
             cfg.strSavedIpAddr = "127.0.0.1";
@@ -267,6 +267,42 @@ namespace Tests
             typeof(AvMlDlgLite).GetMethod("dataGridViewUsers_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(dlg, new object[] { Users, new DataGridViewCellEventArgs(2, 5) });
             Assert.Equal("154010", Users.Rows[5].Cells[2].Value);
+        }
+
+        [Fact]
+        public void ClientListGivesTheConnectionOfAnMlClientOnly()
+        {
+            cfg.strDbPath = StartupDir.PathOf("data", "lite.mdb");
+            File.Copy(StartupDir.PathOf("data", "clients.mdb"), cfg.strDbPath, true);
+            Process.Start("sqlite3", "\"" + cfg.strDbPath + "\" \"INSERT INTO CLIENTS (CLIENT, CONTACT, ADDRESS, ZIPCODE, PLACE, PHONE, ALPHA_PHONE, IP_ADDRESS, INST_CODE, DOWNL_CODE, CALLMETHOD, DeveiceType, FILE, REMARK, REM_IP_PORT, IP_KEY) VALUES " +
+                "('Dialer', '', '', '', '', '', '', '10.1.1.1', '', '111111', 0, 5, '', '', '1', ''), ('Home', '', '', '', '', '', '', '127.0.0.1', '', '000000', 0, 2, '', '', '" + iPort + "', '1234567890123456')\"").WaitForExit();
+            cfg.iSavedRemotePort = 1;
+            string strPick = "Dialer";
+            onDialog = f =>
+            {
+                DataGridView list = (DataGridView)f.Controls.Find("dataGridView", true)[0];
+                list.CurrentCell = list.Rows.Cast<DataGridViewRow>().First(r => strPick.Equals(r.Cells[1].Value)).Cells[1];
+                ((ToolStrip)f.Controls.Find("toolStrip", true)[0]).Items["toolStripButtonSelect"].PerformClick();
+            };
+            Click("toolStripButtonClient");
+            Assert.Equal(new[] { rm.GetString("warning44") }, messages);
+            strPick = "Home";
+            Click("toolStripButtonClient");
+            Connect();
+            Assert.Equal(rm.GetString("info3"), Field<ToolStripStatusLabel>("statusBarL1").Text);
+        }
+
+        [Fact]
+        public void PrintsTheProgrammingToThePdfPrinter()
+        {
+            string strPdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Click("printToolStripButton");
+            Assert.Equal(new[] { rm.GetString("print24") }, messages);
+            Connect();
+            onDialog = f => (f.AcceptButton as Button ?? f.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK)).PerformClick();
+            Click("printToolStripButton");
+            Pump(() => Directory.Exists(strPdfDir) && new DirectoryInfo(strPdfDir).GetFiles("*.pdf").Any(f => f.LastWriteTime > start && f.Length > 0));
         }
 
         [Fact]

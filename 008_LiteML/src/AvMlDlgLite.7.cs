@@ -99,9 +99,8 @@ namespace LiteML
             Font font = new Font(FontFamily.GenericSansSerif, 8);
             Font fontBold = new Font(font, FontStyle.Bold);
             float fLine = font.GetHeight(e.Graphics) + 2;
+            float fChar = e.Graphics.MeasureString("0000000000", font).Width / 10;
             float y = e.MarginBounds.Top;
-            StringFormat fmt = new StringFormat(StringFormatFlags.NoWrap);
-            fmt.Trimming = StringTrimming.EllipsisCharacter;
 
             e.Graphics.DrawString(((PrintDocument)sender).DocumentName + "  " + selectedClient.strClientName + "  " + DateTime.Now.ToString("g"), fontBold, Brushes.Black, e.MarginBounds.Left, y);
             y += fLine * 2;
@@ -111,14 +110,18 @@ namespace LiteML
                 string[] cells = rows[printCount];
                 for (int i = 0; i < cells.Length; i++)
                 {
+                    // cut to the column: text drawn into a rectangle does not reach the printer here
                     float w = widths[printCount][i] * e.MarginBounds.Width;
-                    e.Graphics.DrawString(cells[i], cells.Length == 1 ? fontBold : font, Brushes.Black, new RectangleF(x, y, w, fLine), fmt);
+                    string strCell = cells[i] ?? "";
+                    if (strCell.Length > (int)(w / fChar))
+                        strCell = strCell.Substring(0, (int)(w / fChar));
+                    e.Graphics.DrawString(strCell, cells.Length == 1 ? fontBold : font, Brushes.Black, x, y);
                     x += w;
                 }
                 y += fLine;
                 printCount++;
             }
-            e.Graphics.DrawString(Convert.ToString(printPageCount), font, Brushes.Black, e.MarginBounds.Right - 20, e.MarginBounds.Bottom);
+            e.Graphics.DrawString(Convert.ToString(printPageCount), font, Brushes.Black, e.MarginBounds.Right - 20, e.MarginBounds.Bottom - fLine);
             printPageCount++;
             e.HasMorePages = printCount < rows.Count;
         }

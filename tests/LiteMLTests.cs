@@ -16,7 +16,8 @@ namespace Tests
     /// <summary>
     /// The lite programmer opened as the start opens it, against its own ML panel stand-in
     /// (Panels.exe MLUdp) on a port of its own. Dialogs that pop up are answered by a timer: message
-    /// boxes are noted and closed with the button in strAnswer, other dialogs go to onDialog.
+    /// boxes are noted and closed with the button in strAnswer, other dialogs go to onDialog. A dialog
+    /// left open 30 s, or an exception in a handler, is noted and the dialog closed, so no run stalls.
     /// </summary>
     public class LiteMLTests : IDisposable
     {
@@ -28,7 +29,9 @@ namespace Tests
         private readonly ResourceManager rm = new ResourceManager("Misc.MiscRes", typeof(Settings).Assembly);
         private readonly AvMlDlgLite dlg;
         private readonly System.Windows.Forms.Timer tmrDialogs = new System.Windows.Forms.Timer { Interval = 50 };
-        private readonly HashSet<Form> seen = new HashSet<Form>();
+        private readonly HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+        private readonly Dictionary<Form, DateTime> seen = new Dictionary<Form, DateTime>();
+        private Exception error;
         private readonly List<string> messages = new List<string>();
         private string strAnswer = "OK";
         private Action<Form> onDialog = f => { };
@@ -45,15 +48,31 @@ namespace Tests
             dlg.Show();
             tmrDialogs.Tick += delegate { Answer(); };
             tmrDialogs.Start();
+            Application.ThreadException += Noted;
         }
 
         public void Dispose()
         {
             strAnswer = "Yes";
-            dlg.Close();
-            tmrDialogs.Stop();
-            foreach (Process p in stubs)
-                p.Kill();
+            try
+            {
+                dlg.Close();
+            }
+            finally
+            {
+                tmrDialogs.Stop();
+                Application.ThreadException -= Noted;
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f)).Concat(new[] { dlg }).ToArray())
+                    f.Dispose();
+                foreach (Process p in stubs)
+                    try { p.Kill(); } catch (InvalidOperationException) { }
+            }
+            Assert.True(error == null, "" + error);
+        }
+
+        private void Noted(object sender, ThreadExceptionEventArgs e)
+        {
+            error = error ?? e.Exception;
         }
 
         private void Stub(string strArgs, string strReady)
@@ -64,15 +83,30 @@ namespace Tests
             p.Start();
             stubs.Add(p);
             p.BeginOutputReadLine();
-            Assert.True(ready.WaitOne(10000), strArgs);
+            bool bReady = ready.WaitOne(10000);
+            if (!bReady)
+                p.Kill();
+            Assert.True(bReady, strArgs);
         }
 
         private void Answer()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
             {
-                if (f == dlg || !f.Visible || !seen.Add(f) || f is ProgressDlg || f is ConnectingDlg)
+                if (f == dlg || !f.Visible || before.Contains(f))
                     continue;
+                if (seen.ContainsKey(f) || f is ProgressDlg || f is ConnectingDlg)
+                {
+                    if (!seen.ContainsKey(f))
+                        seen[f] = DateTime.Now;
+                    else if (DateTime.Now > seen[f].AddSeconds(30))
+                    {
+                        error = error ?? new TimeoutException(f.GetType().Name + " left open");
+                        f.Close();
+                    }
+                    continue;
+                }
+                seen[f] = DateTime.Now;
                 FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 if (text != null)
                 {
@@ -81,7 +115,11 @@ namespace Tests
                     f.BeginInvoke((Action)b.PerformClick);
                 }
                 else
-                    f.BeginInvoke(onDialog, f);
+                    f.BeginInvoke((Action)delegate
+                    {
+                        try { onDialog(f); }
+                        catch (Exception e) { Noted(f, new ThreadExceptionEventArgs(e)); f.Close(); }
+                    });
             }
         }
 
@@ -109,7 +147,7 @@ namespace Tests
             DateTime end = DateTime.Now.AddSeconds(30);
             while (!bDone())
             {
-                Assert.True(DateTime.Now < end, "timed out; messages: " + string.Join(" | ", messages));
+                Assert.True(DateTime.Now < end && error == null, "timed out; messages: " + string.Join(" | ", messages) + "; " + error);
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
@@ -257,6 +295,8 @@ namespace Tests
         public void CardOnTheReaderBecomesTheUsersCode()
         {
             string strLink = Path.Combine(StartupDir.Root, "reader21");
+            File.Delete(strLink);
+            File.Delete("/dev/ttyUSB21");
             Process socat = Process.Start("socat", "pty,raw,echo=0,link=/dev/ttyUSB21 pty,raw,echo=0,link=" + strLink);
             stubs.Add(socat);
             Pump(() => File.Exists(strLink) && File.Exists("/dev/ttyUSB21"));
@@ -264,6 +304,7 @@ namespace Tests
             cfg.iProxReaderType = 2;
             cfg.strProxReaderComPort = "ttyUSB21";
             Connect();
+            onDialog = f => { };
             typeof(AvMlDlgLite).GetMethod("dataGridViewUsers_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(dlg, new object[] { Users, new DataGridViewCellEventArgs(2, 5) });
             Assert.Equal("154010", Users.Rows[5].Cells[2].Value);
@@ -275,7 +316,7 @@ namespace Tests
             cfg.strDbPath = StartupDir.PathOf("data", "lite.mdb");
             File.Copy(StartupDir.PathOf("data", "clients.mdb"), cfg.strDbPath, true);
             Process.Start("sqlite3", "\"" + cfg.strDbPath + "\" \"INSERT INTO CLIENTS (CLIENT, CONTACT, ADDRESS, ZIPCODE, PLACE, PHONE, ALPHA_PHONE, IP_ADDRESS, INST_CODE, DOWNL_CODE, CALLMETHOD, DeveiceType, FILE, REMARK, REM_IP_PORT, IP_KEY) VALUES " +
-                "('Dialer', '', '', '', '', '', '', '10.1.1.1', '', '111111', 0, 5, '', '', '1', ''), ('Home', '', '', '', '', '', '', '127.0.0.1', '', '000000', 0, 2, '', '', '" + iPort + "', '1234567890123456')\"").WaitForExit();
+                "('Dialer', '', '', '', '', '', '', '10.1.1.1', '', '111111', 0, 5, '', '', '1', ''), ('Home', '', '', '', '', '', '', '127.0.0.1', '', '000000', 0, 2, '', '', '" + iPort + "', '1234567890123456')\"").WaitForExit(10000);
             cfg.iSavedRemotePort = 1;
             string strPick = "Dialer";
             onDialog = f =>
@@ -303,6 +344,18 @@ namespace Tests
             onDialog = f => (f.AcceptButton as Button ?? f.Controls.OfType<Button>().First(b => b.DialogResult == DialogResult.OK)).PerformClick();
             Click("printToolStripButton");
             Pump(() => Directory.Exists(strPdfDir) && new DirectoryInfo(strPdfDir).GetFiles("*.pdf").Any(f => f.LastWriteTime > start && f.Length > 0));
+        }
+
+        [Fact]
+        public void AReplyArrivingAfterDisconnectIsNotTakenForALostConnection()
+        {
+            Connect();
+            Disconnect();
+            byte[] uchLate = new byte[64];
+            uchLate[30] = 0x01;
+            uchLate[31] = 0x44;
+            dlg.HandleIpCommML(uchLate, uchLate.Length);
+            Assert.False(Said("warning5"));
         }
 
         [Fact]

@@ -445,6 +445,7 @@ namespace LiteML
         public void disconnect_from_panel()
         {
             const bool bConnected = true;
+            uchIPCommState = 0;
             statusBarL1.Text = rm.GetString("info6");
             tbLcd.Text = ""; 
             toolStripStatusVersionML.Text = "";

@@ -4,9 +4,19 @@
 // the lite programmer speaks them. Frames, Serpent counter mode and checksum are the programmer's own
 // (LiteML's IPComMLLite and Module1). It keeps the programming it is sent and serves it at the next
 // download, and writes arming, disarming and wrong codes into the logbook of the programming.
+// For the ML programmer (AvMLDlg5.AvMlDlg) it also runs the walk test (zone states pushed each second,
+// the next zone in use tripping each time), the real-time debug log (lines for the categories of the
+// mask it is sent), the remote keypad switch and firmware transfer (each block's S-records or Intel HEX
+// records checked before it is acknowledged), and can call the programmer that listens for it.
 // Listens on 127.0.0.1 only.
-// Usage: Panels.exe MLUdp [port 6900..6949] [download code] [key] [version] [installer code]
+// Usage: Panels.exe MLUdp [port 6900..6999] [download code] [key] [version] [installer code] [options]
+// options: image=FILE  the programming (a programming file, 8-byte header and 32768 bytes), kept in
+//                      FILE at each upload; without it the lite programmer's 12800 bytes
+//          sw=N        the software version the login reports (default 505)
+//          call=PORT   call the programmer listening on 127.0.0.1:PORT instead of waiting for it
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -26,13 +36,30 @@ namespace Panels
         private static bool bDownloadOk, bLoggedIn;
         private static int iArmState;
         private static string strEntry = "", strMessage = "";
+        private static string strImageFile, strSwVersion = "505";
+        private static IPEndPoint tool;
+        private static uint ulDiagMask;
+        private static bool bWalkTest, bKeypadOn;
+        private static int iWalkPushes;
+        private static byte[] uchZoneStates = new byte[100];
+        private static byte[] uchFirmware;
+        private static int iFwBlocks, iFwChecked, iFwRecords;
+        private static List<string> debugLines = new List<string>();
 
         public static int Run(string[] args)
         {
+            Dictionary<string, string> options = new Dictionary<string, string>();
+            List<string> positional = new List<string>();
+            foreach (string strArg in args)
+                if (strArg.Contains("="))
+                    options[strArg.Substring(0, strArg.IndexOf('='))] = strArg.Substring(strArg.IndexOf('=') + 1);
+                else
+                    positional.Add(strArg);
+            args = positional.ToArray();
             int iPort = args.Length > 0 ? int.Parse(args[0]) : 6900;
-            if (iPort < 6900 || iPort > 6949)
+            if (iPort < 6900 || iPort > 6999)
             {
-                Console.Error.WriteLine("MLUdp: port must be 6900..6949");
+                Console.Error.WriteLine("MLUdp: port must be 6900..6999");
                 return 2;
             }
             strDownloadCode = args.Length > 1 ? args[1] : "000000";
@@ -42,18 +69,140 @@ namespace Panels
             Module1.makeKey(uchKey, privateKey);
             strVersion = args.Length > 3 ? args[3] : "1.1";
             strInstallerCode = args.Length > 4 ? args[4] : "123456";
-            defaultImage();
+            if (options.ContainsKey("sw"))
+                strSwVersion = options["sw"];
+            if (options.TryGetValue("image", out strImageFile))
+                loadImage(strImageFile);
+            else
+                defaultImage();
 
             UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, iPort));
+            udp.Client.ReceiveTimeout = 1000;
             Console.WriteLine("MLUdp: listening on 127.0.0.1:" + iPort);
+            if (options.ContainsKey("call"))
+                tool = new IPEndPoint(IPAddress.Loopback, int.Parse(options["call"]));
+            bool bCalling = tool != null;
+            DateTime nextPush = DateTime.Now;
             while (true)
             {
                 IPEndPoint remote = new IPEndPoint(IPAddress.Any, 0);
-                byte[] uchFrame = udp.Receive(ref remote);
-                byte[] uchReply = handle(uchFrame);
-                if (uchReply != null)
-                    udp.Send(uchReply, uchReply.Length, remote);
+                byte[] uchFrame = null;
+                try
+                {
+                    uchFrame = udp.Receive(ref remote);
+                }
+                catch (SocketException)
+                {
+                }
+                if (uchFrame != null)
+                {
+                    byte[] uchReply = handle(uchFrame);
+                    if (uchReply != null)
+                    {
+                        tool = remote;
+                        bCalling = false;
+                        udp.Send(uchReply, uchReply.Length, remote);
+                    }
+                }
+                if (DateTime.Now < nextPush || tool == null)
+                    continue;
+                nextPush = DateTime.Now.AddSeconds(1);
+                foreach (byte[] uchPush in push(bCalling))
+                {
+                    try
+                    {
+                        udp.Send(uchPush, uchPush.Length, tool);
+                    }
+                    catch (SocketException)
+                    {
+                    }
+                }
             }
+        }
+
+        /// <summary>
+        /// What the panel sends on its own each second: its call (0x0141 under the pre-shared key) until
+        /// the programmer answers, the zone states during the walk test (0x0561, one byte per zone, 0x0F
+        /// for no zone), the debug lines of the categories in the mask (0x0542).
+        /// </summary>
+        private static List<byte[]> push(bool bCalling)
+        {
+            List<byte[]> pushes = new List<byte[]>();
+            if (bCalling)
+            {
+                pushes.Add(make(reply(0x0141, 0), privateKey));
+                return pushes;
+            }
+            if (!bLoggedIn || sessionKey == null)
+                return pushes;
+            if (bWalkTest)
+            {
+                // the first push is the starting state; from then on the next zone in use trips
+                for (int i = 0; i < 100 && iWalkPushes > 0; i++)
+                    if (uchZoneStates[i] == 0)
+                    {
+                        uchZoneStates[i] = 1;
+                        debug(16, "Zone " + (i + 1) + " open");
+                        break;
+                    }
+                iWalkPushes++;
+                byte[] uchStates = reply(0x0561, 100);
+                Array.Copy(uchZoneStates, 0, uchStates, 2, 100);
+                pushes.Add(make(uchStates, sessionKey));
+            }
+            if (debugLines.Count > 0)
+            {
+                byte[] uchLines = Encoding.ASCII.GetBytes("  " + string.Join("\r\n", debugLines.ToArray()) + "\r\n");
+                uchLines[0] = 0x05;
+                uchLines[1] = 0x42;
+                pushes.Add(make(uchLines, sessionKey));
+            }
+            debugLines.Clear();
+            return pushes;
+        }
+
+        private static byte[] make(byte[] uchData, uint[] key)
+        {
+            return frames.makeFrame(uchData, uchData.Length, strVersion, key);
+        }
+
+        /// <summary>A debug line, kept for the next push when its category (a bit of the mask) is on.</summary>
+        private static void debug(uint ulCategory, string strLine)
+        {
+            if ((ulDiagMask & ulCategory) != 0)
+                debugLines.Add(DateTime.Now.ToString("HH:mm:ss") + " " + strLine);
+        }
+
+        /// <summary>Zone kind per zone (0 no zone): zones 1..44 at 2205, 45..100 at 6188.</summary>
+        private static void startWalkTest()
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                int iKindAt = i < 44 ? 2205 + i : 6188 + i - 44;
+                uchZoneStates[i] = (byte)(iKindAt < uchImage.Length && uchImage[iKindAt] != 0 ? 0 : 0x0F);
+            }
+            bWalkTest = true;
+            iWalkPushes = 0;
+        }
+
+        /// <summary>The programming of a programming file (8-byte header), kept in it at each upload.</summary>
+        internal static byte[] loadImage(string strFile)
+        {
+            strImageFile = strFile;
+            byte[] uchFile = File.ReadAllBytes(strFile);
+            uchImage = new byte[uchFile.Length - 8];
+            Array.Copy(uchFile, 8, uchImage, 0, uchImage.Length);
+            uchUpload = new byte[uchImage.Length];
+            return uchImage;
+        }
+
+        internal static void saveImage()
+        {
+            if (strImageFile == null)
+                return;
+            byte[] uchFile = File.ReadAllBytes(strImageFile);
+            Array.Copy(uchImage, 0, uchFile, 8, uchImage.Length);
+            File.WriteAllBytes(strImageFile, uchFile);
         }
 
         /// <summary>Users 1..90 without code ("000000"), user 1 "Owner" 111111, user 90 (the master code) 123456.</summary>
@@ -92,6 +241,7 @@ namespace Panels
             }
 
             Console.WriteLine("MLUdp: command 0x{0:X4}", usCmd);
+            debug(2048, "IP: command " + usCmd.ToString("X4"));
             uint[] replyKey = sessionKey ?? privateKey;
             byte[] uchReply = null;
             switch (usCmd)
@@ -128,7 +278,7 @@ namespace Panels
                     bLoggedIn = bDownloadOk && code(uchData) == strWanted;
                     uchReply = bLoggedIn ? reply(0x014B, 4) : reply(0x0149, 0);
                     if (bLoggedIn)
-                        Array.Copy(Encoding.ASCII.GetBytes("M505"), 0, uchReply, 2, 4);
+                        Array.Copy(Encoding.ASCII.GetBytes(("M" + strSwVersion).PadRight(4).Substring(0, 4)), 0, uchReply, 2, 4);
                     break;
                 case 0x0130:
                     uchReply = reply(0x0131, 0);
@@ -137,6 +287,8 @@ namespace Panels
                     uchReply = reply(0x0144, 0);
                     sessionKey = null;
                     bDownloadOk = bLoggedIn = false;
+                    bWalkTest = false;
+                    ulDiagMask = 0;
                     break;
             }
             if (bLoggedIn && (usCmd >> 8) == 0x05)
@@ -152,6 +304,7 @@ namespace Panels
             {
                 case 0x0510:
                     uchReply = reply(0x0511, 2);
+                    uchReply[2] = (byte)(uchImage.Length / 128 >> 8);
                     uchReply[3] = (byte)(uchImage.Length / 128);
                     break;
                 case 0x0512:
@@ -169,16 +322,116 @@ namespace Panels
                         return null;
                     Array.Copy(uchData, 4, uchUpload, (iPackage - 1) * 128, 128);
                     if (iPackage == uchUpload.Length / 128)
+                    {
                         Array.Copy(uchUpload, uchImage, uchImage.Length);
+                        saveImage();
+                    }
                     uchReply = reply(0x0517, 2);
                     Array.Copy(uchData, 2, uchReply, 2, 2);
                     break;
                 case 0x0520:
                     key((char)uchData[2]);
+                    debug(64, "Keypad: key " + (char)uchData[2]);
                     uchReply = lcd();
+                    break;
+                case 0x0550:
+                    bKeypadOn = uchData[2] != 0;
+                    uchReply = bKeypadOn ? lcd() : null;
+                    break;
+                case 0x0540:
+                    ulDiagMask = (uint)((uchData[2] << 24) | (uchData[3] << 16) | (uchData[4] << 8) | uchData[5]);
+                    debugLines.Clear();
+                    debug(1, "Log: debug mask " + ulDiagMask.ToString("X8"));
+                    uchReply = reply(0x0541, 0);
+                    break;
+                case 0x0560:
+                    if (uchData[2] != 0)
+                        startWalkTest();
+                    else
+                        bWalkTest = false;
+                    debug(16, uchData[2] != 0 ? "Walk test started" : "Walk test stopped");
+                    break;
+                case 0x0530:
+                    iFwBlocks = iPackage;
+                    uchFirmware = new byte[0];
+                    iFwChecked = iFwRecords = 0;
+                    uchReply = reply(0x0531, 0);
+                    break;
+                case 0x0532:
+                    if (uchFirmware == null || uchData.Length < 132 || !firmwareBlock(iPackage, uchData))
+                        return null;
+                    uchReply = reply(0x0533, 2);
+                    Array.Copy(uchData, 2, uchReply, 2, 2);
+                    break;
+                case 0x0546:
+                    if (uchFirmware != null)
+                        Console.WriteLine("MLUdp: firmware transfer cancelled at block " + uchFirmware.Length / 128);
+                    uchFirmware = null;
                     break;
             }
             return uchReply;
+        }
+
+        /// <summary>
+        /// Block iPackage (from 1) of the firmware file: taken when it is the next one and every record
+        /// completed by it checks out (an S-record's sum with its checksum is 0xFF, an Intel HEX
+        /// record's sum 0); the file is done at the last block.
+        /// </summary>
+        private static bool firmwareBlock(int iPackage, byte[] uchData)
+        {
+            if (iPackage == uchFirmware.Length / 128)
+                return true;
+            if (iPackage != uchFirmware.Length / 128 + 1)
+                return false;
+            byte[] uchAll = new byte[uchFirmware.Length + 128];
+            Array.Copy(uchFirmware, uchAll, uchFirmware.Length);
+            Array.Copy(uchData, 4, uchAll, uchFirmware.Length, 128);
+            string strText = Encoding.ASCII.GetString(uchAll).TrimEnd('\0');
+            int iEnd = iPackage == iFwBlocks ? strText.Length : strText.LastIndexOf('\n') + 1;
+            int iRecords = 0;
+            foreach (string strLine in strText.Substring(iFwChecked, Math.Max(0, iEnd - iFwChecked)).Split('\n'))
+            {
+                string strRec = strLine.Trim();
+                if (strRec.Length == 0)
+                    continue;
+                if (!record(strRec))
+                {
+                    Console.WriteLine("MLUdp: firmware block " + iPackage + " refused, bad record " + strRec);
+                    return false;
+                }
+                iRecords++;
+            }
+            uchFirmware = uchAll;
+            iFwChecked = Math.Max(iFwChecked, iEnd);
+            iFwRecords += iRecords;
+            if (iPackage == iFwBlocks)
+            {
+                Console.WriteLine("MLUdp: firmware for the " + (strText.StartsWith(":") ? "IO/UWI module" : "panel") + " taken, " + iFwRecords + " records");
+                debug(1, "Log: firmware update, " + iFwRecords + " records");
+                uchFirmware = null;
+            }
+            return true;
+        }
+
+        private static bool record(string strRec)
+        {
+            try
+            {
+                int iStart = strRec[0] == 'S' ? 2 : strRec[0] == ':' ? 1 : -1;
+                if (iStart < 0 || (strRec.Length - iStart) % 2 != 0)
+                    return false;
+                int iSum = 0;
+                for (int i = iStart; i < strRec.Length; i += 2)
+                    iSum += Convert.ToByte(strRec.Substring(i, 2), 16);
+                int iCount = Convert.ToByte(strRec.Substring(iStart, 2), 16);
+                if (strRec[0] == 'S')
+                    return iCount * 2 + 4 == strRec.Length && (iSum & 0xFF) == 0xFF;
+                return iCount * 2 + 11 == strRec.Length && (iSum & 0xFF) == 0;
+            }
+            catch (FormatException)
+            {
+                return false;
+            }
         }
 
         private static byte[] decrypt(byte[] uchFrame, uint[] uchKey)
@@ -208,7 +461,7 @@ namespace Panels
         }
 
         /// <summary>Digits build a code; arm (+), part arm (-) and disarm (o) take it; * and # and OK clear it; i shows the version.</summary>
-        private static void key(char chKey)
+        internal static void key(char chKey)
         {
             strMessage = "";
             if (chKey >= '0' && chKey <= '9')
@@ -229,6 +482,7 @@ namespace Panels
                 {
                     iArmState = chKey == '+' ? 1 : chKey == '-' ? 2 : 0;
                     log((byte)iArmState, (byte)iUser);
+                    debug(1, "Log: " + (iArmState == 1 ? "armed" : iArmState == 2 ? "part armed" : "disarmed") + " by user " + iUser);
                 }
             }
             else if (chKey == 'i')
@@ -266,7 +520,7 @@ namespace Panels
         }
 
         /// <summary>0x0521: line 1 the arm state, line 2 the typed code or a message, 11 LED bytes, no sound.</summary>
-        private static byte[] lcd()
+        internal static byte[] lcd()
         {
             byte[] uchReply = reply(0x0521, 46);
             string[] strState = { "Disarmed", "Armed", "Part armed" };

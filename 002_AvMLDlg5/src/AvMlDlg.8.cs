@@ -69,6 +69,7 @@ namespace AvMLDlg5
 				GlobalVars.dlgProgress.Hide();
 				GlobalVars.iUpDownloading = 0;
 				uchIPCommState = (byte)IpCommStates.STATE_CONNECTED;
+				uchIPRetryCnt = 4;
 				MessageBox.Show(this, rm.GetString(strWarning), "AlphaTool", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 			else
@@ -174,6 +175,13 @@ namespace AvMLDlg5
 					else
 						ipWaitTick(2, "warning35");
 					break;
+				case 4:
+					if (iResp == 0x141)
+					{
+						uchIPRetryCnt = 2;
+						uchIPCommState = 5;
+					}
+					break;
 				case 5:
 					ipSend(1, 0x21);
 					uchIPCommState = 6;
@@ -270,7 +278,6 @@ namespace AvMLDlg5
 					break;
 
 				case (byte)IpCommStates.STATE_CONNECTED:
-				case (byte)IpCommStates.STATE_RT_DEBUDER_RDUPDATE:
 				case (byte)IpCommStates.STATE_WALK_TEST_VIEW:
 					if (uchAliveTimer != 0)
 						uchAliveTimer--;
@@ -314,7 +321,7 @@ namespace AvMLDlg5
 						Array.Copy(uchPntrData, 34, GlobalVars.uchEditProgBuffer, (iIpBlock - 1) * IP_BLOCK, Math.Min(IP_BLOCK, iLen - 38));
 						uchIPRetryCnt = 2;
 						if (iIpBlock++ < iIpBlocks)
-							uchIPCommState = 23;
+							goto case 23;
 						else
 						{
 							Module1.PrepareProgBuffer(GlobalVars.uchEditProgBuffer, GlobalVars.usSwVersion);
@@ -355,7 +362,10 @@ namespace AvMLDlg5
 						GlobalVars.dlgProgress.stepProgress();
 						uchIPRetryCnt = 2;
 						if (iIpBlock++ < iIpBlocks)
+						{
 							uchIPCommState--;
+							goto case 33;
+						}
 						else
 						{
 							btnFirmwareUpdate.Enabled = true;

@@ -2457,7 +2457,8 @@ namespace AvMLDlg5
 			this.dgvWalkTest.RowHeadersVisible = false;
 			this.dgvWalkTest.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			this.dgvWalkTest.Columns.AddRange(new DataGridViewColumn[] { this.dgvWalkNr, this.dgvWalkName });
-			this.dgvWalkTest.Dock = DockStyle.Fill;
+			this.dgvWalkTest.Location = new Point(8, 44);
+			this.dgvWalkTest.Size = new Size(400, 560);
 			this.dgvWalkTest.Name = "dgvWalkTest";
 			// dgvSectionsWalkTest
 			this.dgvSectionsWalkTest.AllowUserToAddRows = false;
@@ -2465,7 +2466,8 @@ namespace AvMLDlg5
 			this.dgvSectionsWalkTest.RowHeadersVisible = false;
 			this.dgvSectionsWalkTest.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			this.dgvSectionsWalkTest.Columns.AddRange(new DataGridViewColumn[] { this.dgvWalkSectNr, this.dgvWalkSectName, this.dgvWalkSectTest, this.dgvWalkSectState });
-			this.dgvSectionsWalkTest.Dock = DockStyle.Fill;
+			this.dgvSectionsWalkTest.Location = new Point(420, 44);
+			this.dgvSectionsWalkTest.Size = new Size(560, 260);
 			this.dgvSectionsWalkTest.Name = "dgvSectionsWalkTest";
 			this.dgvSectionsWalkTest.CellValueChanged += new DataGridViewCellEventHandler(this.dgvSectionsWalkTest_CellValueChanged);
 			this.dgvSectionsWalkTest.CurrentCellDirtyStateChanged += new System.EventHandler(this.dgvSectionsWalkTest_CurrentCellDirtyStateChanged);

@@ -1,14 +1,15 @@
 namespace AvMLDlg5
 {
     /// <summary>
-    /// State of one keypad LED as the panel sends it, one nibble per LED in GlobalVars.uchLedData.
+    /// State of one keypad LED as the panel sends it, one nibble per LED in GlobalVars.uchLedData
+    /// (the values of the lite programmer's ML_HandleLeds).
     /// </summary>
     public enum LedState
     {
         LED_OFF = 0,
-        LED_ON = 1,
-        LED_FLASHING_S = 2,
-        LED_FLASHING_F = 3
+        LED_FLASHING_S = 1,
+        LED_FLASHING_F = 2,
+        LED_ON = 8
     }
 
     public class AtCfgEnums
@@ -52,7 +53,7 @@ namespace AvMLDlg5
         STATE_FIRMWARE_UPDATE = 40,
         STATE_CANCEL_DOWNLOAD = 46,
         STATE_RT_DEBUDER_WRDATA = 50,
-        STATE_RT_DEBUDER_RDUPDATE = 52,
+        STATE_RT_DEBUDER_RDUPDATE = 17,
         STATE_RT_LCD_INIT = 60,
         STATE_WALK_TEST_START = 70,
         STATE_WALK_TEST_VIEW = 72,

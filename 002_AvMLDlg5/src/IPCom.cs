@@ -137,8 +137,9 @@ namespace AvMLDlg5
             Array.Copy(uchBuf, 6, counterBlock, 0, 14);
             LiteML.Module1.decryptCTR(uchBuf, 20, uchBuf, 20, received - 24, counterBlock, ipComm.uchEncryptionState == 0 ? ipComm.privateKey : ipComm.sessionKey);
             AvMlDlg dlg = ipComm.parrentFormML as AvMlDlg;
+            // a copy: the shared receive buffer takes the next datagram before the form handles this one
             if (dlg != null)
-                dlg.HandleIpCommML(uchBuf, received);
+                dlg.HandleIpCommML((byte[])uchBuf.Clone(), received);
             return true;
         }
     }

@@ -269,8 +269,9 @@ namespace AvMLDlg5
         }
 
         /// <summary>
-        /// uchLinkUp 1: the link to the panel is up, the codes go out each second until the
-        /// panel answers. 0: a checked frame is in GlobalVars.uchSerBuffer.
+        /// uchLinkUp 1: the link to the panel is up, the codes go out each second (the timer's
+        /// first tick comes after the connecting dialog shows) until the panel answers. 0: a
+        /// checked frame is in GlobalVars.uchSerBuffer.
         /// </summary>
         public static void handelProtocol(int uchLinkUp)
         {
@@ -278,7 +279,6 @@ namespace AvMLDlg5
             if (uchLinkUp == 1)
             {
                 GlobalVars.uchSerialProtocollState = 1;
-                SendINITCommand();
                 GlobalVars.PNTR_timer1secInitConn.Start();
                 return;
             }

@@ -178,6 +178,17 @@ namespace Tests
 
         private bool Said(string strKey) => messages.Contains(rm.GetString(strKey));
 
+        /// <summary>A socat pty pair: strDev for the programmer, the returned far end for a stand-in.</summary>
+        private string PtyPair(string strDev, string strName)
+        {
+            string strLink = StartupDir.PathOf("data", strName);
+            File.Delete(strLink);
+            File.Delete(strDev);
+            stubs.Add(Process.Start("socat", "pty,raw,echo=0,link=" + strDev + " pty,raw,echo=0,link=" + strLink));
+            Pump(() => File.Exists(strLink) && File.Exists(strDev));
+            return strLink;
+        }
+
         private string Status
         {
             get { return Field<ToolStripStatusLabel>("statusBarL1").Text; }
@@ -335,11 +346,7 @@ namespace Tests
         [Fact]
         public void SerialLinkRefusesAWrongCodeThenTransfersAndSendsKeys()
         {
-            string strLink = StartupDir.PathOf("data", "mlpanel30");
-            File.Delete(strLink);
-            File.Delete("/dev/ttyUSB30");
-            stubs.Add(Process.Start("socat", "pty,raw,echo=0,link=/dev/ttyUSB30 pty,raw,echo=0,link=" + strLink));
-            Pump(() => File.Exists(strLink) && File.Exists("/dev/ttyUSB30"));
+            string strLink = PtyPair("/dev/ttyUSB30", "mlpanel30");
             Stub("MLSerial " + strLink + " " + strImage);
             client.iClientCallMethod = 0;
             cfg.strDefaultDirectComPort = "/dev/ttyUSB30";
@@ -390,11 +397,7 @@ namespace Tests
         [Fact]
         public void CardOnTheReaderBecomesTheUsersCode()
         {
-            string strLink = StartupDir.PathOf("data", "reader31");
-            File.Delete(strLink);
-            File.Delete("/dev/ttyUSB31");
-            stubs.Add(Process.Start("socat", "pty,raw,echo=0,link=/dev/ttyUSB31 pty,raw,echo=0,link=" + strLink));
-            Pump(() => File.Exists(strLink) && File.Exists("/dev/ttyUSB31"));
+            string strLink = PtyPair("/dev/ttyUSB31", "reader31");
             Stub("CardReader " + strLink + " 2 00A3F1");
             cfg.iProxReaderType = 2;
             cfg.strProxReaderComPort = "ttyUSB31";

@@ -97,37 +97,25 @@ namespace Tests
             Get<ToolStripButton>(strButton).PerformClick();
         }
 
-        private static void WaitFor(Func<bool> cond, int iMs = 20000)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!cond())
-            {
-                Assert.True(sw.ElapsedMilliseconds < iMs, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
-
         /// <summary>One session of the stand-in: socat waits for the port to be opened, then starts it.</summary>
         private void StandIn(string strMode, string strDev)
         {
-            string strPanels = Path.GetFullPath(Path.Combine(StartupDir.Root, "..", "..", "..", "bin", "stubs", "Panels.exe"));
             File.Delete(strDev);
-            standIns.Add(Process.Start("socat", "pty,link=" + strDev + ",raw,echo=0,waitslave \"EXEC:mono " + strPanels + " DLM600 " + strMode + " " + strImage + "\""));
-            WaitFor(() => File.Exists(strDev));
+            standIns.Add(Process.Start("socat", "pty,link=" + strDev + ",raw,echo=0,waitslave \"EXEC:mono " + StartupDir.Panels + " DLM600 " + strMode + " " + strImage + "\""));
+            Modal.WaitFor(() => File.Exists(strDev));
         }
 
         private void Connect(string strMode, string strDev)
         {
             StandIn(strMode, strDev);
             Click("toolStripBtnConnect");
-            WaitFor(() => Get<bool>("bConnected"));
+            Modal.WaitFor(() => Get<bool>("bConnected"));
         }
 
         private void Transfer(string strButton)
         {
             Click(strButton);
-            WaitFor(() => Get<byte>("uchSerialCommState") == 12 && Get<ToolStripButton>("toolStripBtnUpload").Enabled);
+            Modal.WaitFor(() => Get<byte>("uchSerialCommState") == 12 && Get<ToolStripButton>("toolStripBtnUpload").Enabled);
         }
 
         /// <summary>Types a value into a cell of row 0 and moves on to another column, as a user does.</summary>
@@ -151,14 +139,14 @@ namespace Tests
             client.strClientInstallercode = "9999";
             StandIn("direct", Direct);
             Click("toolStripBtnConnect");
-            WaitFor(() => shown.Contains(rm.GetString("warning26")));
+            Modal.WaitFor(() => shown.Contains(rm.GetString("warning26")));
             Assert.False(Get<bool>("bConnected"));
 
             Get<ConnectCfg>("connectCfg").strInstallerCode = "1234";
             Connect("direct", Direct);
             Assert.StartsWith("DLM600 stand-in", Get<ToolStripStatusLabel>("toolStripLbVersion").Text);
             Get<TabControl>("tabControl").SelectedIndex = 1;
-            WaitFor(() => Get<Label>("lb230VVoltage").Text == "230 V");
+            Modal.WaitFor(() => Get<Label>("lb230VVoltage").Text == "230 V");
             Assert.Equal(rm.GetString("txtClosed"), Get<Label>("lbStatusInput1").Text);
             Assert.Equal("13.2 V", Get<Label>("lbAccuVoltage").Text);
 
@@ -234,7 +222,7 @@ namespace Tests
             DateTime start = DateTime.Now.AddSeconds(-1);
             Click("nieuwToolStripButton");
             Click("printToolStripButton");
-            WaitFor(() => Directory.Exists(strPdfDir) && new DirectoryInfo(strPdfDir).GetFiles("*.pdf").Any(f => f.LastWriteTime > start && f.Length > 0), 30000);
+            Modal.WaitFor(() => Directory.Exists(strPdfDir) && new DirectoryInfo(strPdfDir).GetFiles("*.pdf").Any(f => f.LastWriteTime > start && f.Length > 0), 30000);
         }
 
         [Fact]
@@ -262,7 +250,7 @@ namespace Tests
             DataGridView speech = Grid("dvgSpeech");
             speech.Rows[2].Cells[2].Value = Get<DataGridViewComboBoxColumn>("dgv_speech_Text_Alarm").Items[128];
             Call("dvgSpeech_CellClick", new DataGridViewCellEventArgs(3, 2));
-            WaitFor(() => File.Exists(strArgs) && File.ReadAllText(strArgs) == "2 1\n");
+            Modal.WaitFor(() => File.Exists(strArgs) && File.ReadAllText(strArgs) == "2 1\n");
         }
     }
 }

@@ -23,7 +23,6 @@ namespace Tests
     {
         private static int iNextPort = 6930;
         private readonly int iPort = iNextPort++;
-        private static readonly string strRepo = Path.GetFullPath(Path.Combine(StartupDir.Root, "..", "..", ".."));
         private readonly List<Process> stubs = new List<Process>();
         private readonly Settings cfg = new Settings();
         private readonly ResourceManager rm = new ResourceManager("Misc.MiscRes", typeof(Settings).Assembly);
@@ -77,7 +76,7 @@ namespace Tests
 
         private void Stub(string strArgs, string strReady)
         {
-            Process p = new Process { StartInfo = new ProcessStartInfo("mono", Path.Combine(strRepo, "bin", "stubs", "Panels.exe") + " " + strArgs) { UseShellExecute = false, RedirectStandardOutput = true } };
+            Process p = new Process { StartInfo = new ProcessStartInfo("mono", StartupDir.Panels + " " + strArgs) { UseShellExecute = false, RedirectStandardOutput = true } };
             ManualResetEvent ready = new ManualResetEvent(false);
             p.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.Contains(strReady)) ready.Set(); };
             p.Start();

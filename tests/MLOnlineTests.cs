@@ -37,6 +37,7 @@ namespace Tests
         private readonly AvMlDlg dlg;
         private readonly string strImage, strFile;
         private string strDownloadCode = "000000";
+        private bool bSearch;
         private DateTime infoTimeout;
 
         public MLOnlineTests()
@@ -87,20 +88,20 @@ namespace Tests
             }
         }
 
-        /// <summary>Starts Panels.exe with strArgs and waits (10 s at most) for its first line.</summary>
-        private Process Stub(string strArgs)
+        /// <summary>Starts Panels.exe with strArgs (in network namespace strNetns if given) and waits (10 s at most) for its first line.</summary>
+        private Process Stub(string strArgs, string strNetns = null)
         {
-            string strExe = Path.GetFullPath(Path.Combine(StartupDir.Root, "..", "..", "..", "bin", "stubs", "Panels.exe"));
-            Process p = Process.Start(new ProcessStartInfo("mono", strExe + " " + strArgs) { UseShellExecute = false, RedirectStandardOutput = true });
+            string strMono = StartupDir.Panels + " " + strArgs;
+            Process p = Process.Start(new ProcessStartInfo(strNetns == null ? "mono" : "ip", strNetns == null ? strMono : "netns exec " + strNetns + " mono " + strMono) { UseShellExecute = false, RedirectStandardOutput = true });
             stubs.Add(p);
             Assert.True(p.StandardOutput.ReadLineAsync().Wait(10000), strArgs);
             p.StandardOutput.ReadToEndAsync();
             return p;
         }
 
-        private Process UdpPanel(string strOptions = "")
+        private Process UdpPanel(string strOptions = "", string strNetns = null)
         {
-            return Stub("MLUdp " + iPort + " 000000 1234567890123456 1.1 123456 image=" + strImage + " " + strOptions);
+            return Stub("MLUdp " + iPort + " 000000 1234567890123456 1.1 123456 image=" + strImage + " " + strOptions, strNetns);
         }
 
         private static object Field(object o, string strName)
@@ -135,6 +136,12 @@ namespace Tests
                     else if (DateTime.Now > infoTimeout)
                         f.Close();
                 }
+                if (f is IPDiscovery.IPDiscoveryDlg && ((ListView)Field(f, "listDevResults")).Items.Count > 0)
+                {
+                    ListView list = (ListView)Field(f, "listDevResults");
+                    list.Items[0].Selected = true;
+                    typeof(Control).GetMethod("OnClick", Any).Invoke(list, new object[] { EventArgs.Empty });
+                }
                 if (f == dlg || !f.Visible || !seen.Add(f) || f is ProgressDlg || f is ConnectingDlg)
                     continue;
                 FieldInfo text = f.GetType().GetField("msgbox_text", Any);
@@ -150,7 +157,13 @@ namespace Tests
                 else if (f is connectDlg)
                 {
                     ((MaskedTextBox)Field(f, "mbDownloadCode")).Text = strDownloadCode;
-                    f.BeginInvoke((Action)((Button)Field(f, "btnOk")).PerformClick);
+                    // a search first, if asked: its dialog is answered by clicking the first device found
+                    f.BeginInvoke((Action)(() =>
+                    {
+                        if (bSearch)
+                            ((Button)Field(f, "btnIPSearch")).PerformClick();
+                        ((Button)Field(f, "btnOk")).PerformClick();
+                    }));
                 }
                 else if (f == saveForm)
                 {
@@ -240,6 +253,22 @@ namespace Tests
             Assert.Equal(rm.GetString("info6"), Status);
             Assert.True(Field<ToolStripButton>("toolStripBtnConnect").Enabled);
             Assert.False(Field<ToolStripButton>("toolStripBtnUpload").Enabled);
+        }
+
+        [Fact]
+        public void IpSearchFillsInTheFoundPanelsAddressAndPort()
+        {
+            using (var net = new DiscoveryNet(iPort))
+            {
+                UdpPanel("", "misc-resp");
+                client.strClientRemPort = "6900";
+                bSearch = true;
+                net.Run(() =>
+                {
+                    Connect();
+                    Click("toolStripBttnDisconnect");
+                });
+            }
         }
 
         [Fact]

@@ -100,17 +100,6 @@ namespace Tests
             Get<ToolStripItem>(strName).PerformClick();
         }
 
-        private static void WaitFor(Func<bool> bDone, int iMs = 20000)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!bDone())
-            {
-                Assert.True(sw.ElapsedMilliseconds < iMs, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
-
         private void Tab(string strPage)
         {
             Get<TabControl>("tabControl").SelectedTab = Get<TabPage>(strPage);
@@ -309,7 +298,7 @@ namespace Tests
                 OkOf(f).PerformClick();
             };
             Click("printToolStripButton");
-            WaitFor(() => Directory.Exists(strPdfDir) && new DirectoryInfo(strPdfDir).GetFiles("*.pdf").Any(f => f.LastWriteTime > start && f.Length > 0), 30000);
+            Modal.WaitFor(() => Directory.Exists(strPdfDir) && new DirectoryInfo(strPdfDir).GetFiles("*.pdf").Any(f => f.LastWriteTime > start && f.Length > 0), 30000);
         }
 
         [Fact]
@@ -332,7 +321,7 @@ namespace Tests
             Click("nieuwToolStripMenuItem");
             Tab("tpSpeech");
             typeof(AvMlDlg).GetMethod("dvgSpeech_CellClick", Any).Invoke(dlg, new object[] { dlg, new DataGridViewCellEventArgs(2, 4) });
-            WaitFor(() => File.Exists(strArgs) && File.ReadAllText(strArgs) == "5 2\n");
+            Modal.WaitFor(() => File.Exists(strArgs) && File.ReadAllText(strArgs) == "5 2\n");
         }
     }
 }

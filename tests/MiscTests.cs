@@ -92,6 +92,18 @@ namespace Tests
             }
         }
 
+        /// <summary>Runs the messages until bDone, failing after iMs.</summary>
+        public static void WaitFor(Func<bool> bDone, int iMs = 20000)
+        {
+            System.Diagnostics.Stopwatch sw = System.Diagnostics.Stopwatch.StartNew();
+            while (!bDone())
+            {
+                Assert.True(sw.ElapsedMilliseconds < iMs, "timed out");
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
         public static T Ctl<T>(Form form, string strName) where T : Control
         {
             return (T)form.Controls.Find(strName, true)[0];

@@ -42,6 +42,12 @@ namespace Tests
             }
         }
 
+        /// <summary>The panels stand-in of the build, bin/stubs/Panels.exe.</summary>
+        public static string Panels
+        {
+            get { return System.IO.Path.GetFullPath(System.IO.Path.Combine(Root, "..", "..", "..", "bin", "stubs", "Panels.exe")); }
+        }
+
         /// <summary>The path of a file in one of the linked folders, e.g. PathOf("settings", "settings.cfg").</summary>
         public static string PathOf(params string[] parts)
         {

@@ -55,8 +55,7 @@ namespace Tests
             string strFar = Path.Combine(strDir, "far");
             procs.Add(Process.Start("socat", "pty,raw,echo=0,link=" + strPort + " pty,raw,echo=0,link=" + strFar));
             Assert.True(Pump(() => File.Exists(strPort) && File.Exists(strFar), 5000));
-            string strPanels = Path.Combine(StartupDir.Root, "..", "..", "..", "bin", "stubs", "Panels.exe");
-            procs.Add(Process.Start("mono", "\"" + strPanels + "\" Terminal " + strFar + " " + PanelImage));
+            procs.Add(Process.Start("mono", "\"" + StartupDir.Panels + "\" Terminal " + strFar + " " + PanelImage));
             Thread.Sleep(1500);
         }
 

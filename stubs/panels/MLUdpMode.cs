@@ -8,7 +8,7 @@
 // the next zone in use tripping each time), the real-time debug log (lines for the categories of the
 // mask it is sent), the remote keypad switch and firmware transfer (each block's S-records or Intel HEX
 // records checked before it is acknowledged), and can call the programmer that listens for it.
-// Listens on 127.0.0.1 only.
+// Listens on every address of its machine (or network namespace).
 // Usage: Panels.exe MLUdp [port 6900..6999] [download code] [key] [version] [installer code] [options]
 // options: image=FILE  the programming (a programming file, 8-byte header and 32768 bytes), kept in
 //                      FILE at each upload; without it the lite programmer's 12800 bytes
@@ -76,9 +76,9 @@ namespace Panels
             else
                 defaultImage();
 
-            UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, iPort));
+            UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Any, iPort));
             udp.Client.ReceiveTimeout = 1000;
-            Console.WriteLine("MLUdp: listening on 127.0.0.1:" + iPort);
+            Console.WriteLine("MLUdp: listening on port " + iPort);
             if (options.ContainsKey("call"))
                 tool = new IPEndPoint(IPAddress.Loopback, int.Parse(options["call"]));
             bool bCalling = tool != null;

@@ -2,9 +2,11 @@ using System;
 using System.Configuration;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Tests
@@ -40,9 +42,27 @@ namespace Tests
                 + " && ip -n misc-resp addr add 10.231.0.2/24 brd + dev misc-b && ip -n misc-resp link set misc-b up");
             // The ML search lists a reply only when it holds the ML panel type the code filters on.
             strMlId = Regex.Match(File.ReadAllText(Path.Combine(strRepo, "004_IPDiscovery", "src", "IPDiscovery.cs")), "IndexOf\\(\"([a-z ]+ ml)\"\\)").Groups[1].Value;
-            responder = Process.Start(new ProcessStartInfo("ip", "netns exec misc-resp mono " + StartupDir.Panels
-                + " Discovery name=Hal version=2.3.1.0 port=" + iPanelPort + " \"id=" + strMlId + " 1\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            responder = Process.Start(PanelsInResp("Discovery name=Hal version=2.3.1.0 port=" + iPanelPort + " \"id=" + strMlId + " 1\""));
             Assert.StartsWith("discovery responder", responder.StandardOutput.ReadLine());
+        }
+
+        /// <summary>Panels.exe with strArgs in misc-resp, its output read by the caller.</summary>
+        public static ProcessStartInfo PanelsInResp(string strArgs)
+        {
+            return new ProcessStartInfo("ip", "netns exec misc-resp mono " + StartupDir.Panels + " " + strArgs) { UseShellExecute = false, RedirectStandardOutput = true };
+        }
+
+        /// <summary>The devices the discovery dialog lists; the first, if any, is clicked, which picks it.</summary>
+        public static string[][] PickFirst(Form dlg)
+        {
+            ListView list = (ListView)dlg.Controls.Find("listDevResults", true)[0];
+            string[][] rows = list.Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
+            if (rows.Length > 0)
+            {
+                list.Items[0].Selected = true;
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { EventArgs.Empty });
+            }
+            return rows;
         }
 
         public void Dispose()

@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
-using System.Windows.Forms;
 using IPDiscovery;
 using Xunit;
 
@@ -25,16 +23,7 @@ namespace Tests
             net.Run(() =>
             {
                 Action wait = () => { };
-                new Modal().Run(dlg, wait, wait, wait, wait, wait, () =>
-                {
-                    ListView list = Modal.Ctl<ListView>(dlg, "listDevResults");
-                    rows = list.Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray();
-                    if (rows.Length > 0)
-                    {
-                        list.Items[0].Selected = true;
-                        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { EventArgs.Empty });
-                    }
-                });
+                new Modal().Run(dlg, wait, wait, wait, wait, wait, () => rows = DiscoveryNet.PickFirst(dlg));
             });
             return rows;
         }

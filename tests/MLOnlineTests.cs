@@ -88,20 +88,20 @@ namespace Tests
             }
         }
 
-        /// <summary>Starts Panels.exe with strArgs (in network namespace strNetns if given) and waits (10 s at most) for its first line.</summary>
-        private Process Stub(string strArgs, string strNetns = null)
+        /// <summary>Starts Panels.exe with strArgs (in DiscoveryNet's misc-resp if bInResp) and waits (10 s at most) for its first line.</summary>
+        private Process Stub(string strArgs, bool bInResp = false)
         {
-            string strMono = StartupDir.Panels + " " + strArgs;
-            Process p = Process.Start(new ProcessStartInfo(strNetns == null ? "mono" : "ip", strNetns == null ? strMono : "netns exec " + strNetns + " mono " + strMono) { UseShellExecute = false, RedirectStandardOutput = true });
+            Process p = Process.Start(bInResp ? DiscoveryNet.PanelsInResp(strArgs)
+                : new ProcessStartInfo("mono", StartupDir.Panels + " " + strArgs) { UseShellExecute = false, RedirectStandardOutput = true });
             stubs.Add(p);
             Assert.True(p.StandardOutput.ReadLineAsync().Wait(10000), strArgs);
             p.StandardOutput.ReadToEndAsync();
             return p;
         }
 
-        private Process UdpPanel(string strOptions = "", string strNetns = null)
+        private Process UdpPanel(string strOptions = "", bool bInResp = false)
         {
-            return Stub("MLUdp " + iPort + " 000000 1234567890123456 1.1 123456 image=" + strImage + " " + strOptions, strNetns);
+            return Stub("MLUdp " + iPort + " 000000 1234567890123456 1.1 123456 image=" + strImage + " " + strOptions, bInResp);
         }
 
         private static object Field(object o, string strName)
@@ -136,12 +136,8 @@ namespace Tests
                     else if (DateTime.Now > infoTimeout)
                         f.Close();
                 }
-                if (f is IPDiscovery.IPDiscoveryDlg && ((ListView)Field(f, "listDevResults")).Items.Count > 0)
-                {
-                    ListView list = (ListView)Field(f, "listDevResults");
-                    list.Items[0].Selected = true;
-                    typeof(Control).GetMethod("OnClick", Any).Invoke(list, new object[] { EventArgs.Empty });
-                }
+                if (f is IPDiscovery.IPDiscoveryDlg)
+                    DiscoveryNet.PickFirst(f);
                 if (f == dlg || !f.Visible || !seen.Add(f) || f is ProgressDlg || f is ConnectingDlg)
                     continue;
                 FieldInfo text = f.GetType().GetField("msgbox_text", Any);
@@ -260,7 +256,7 @@ namespace Tests
         {
             using (var net = new DiscoveryNet(iPort))
             {
-                UdpPanel("", "misc-resp");
+                UdpPanel("", true);
                 client.strClientRemPort = "6900";
                 bSearch = true;
                 net.Run(() =>

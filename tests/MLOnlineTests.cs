@@ -30,7 +30,7 @@ namespace Tests
         private readonly Settings cfg = new Settings();
         private readonly ResourceManager rm = new ResourceManager("Misc.MiscRes", typeof(Settings).Assembly);
         private readonly List<Process> stubs = new List<Process>();
-        private readonly List<string> messages = new List<string>();
+        private readonly List<string> messages = new List<string>(), stubLines = new List<string>();
         private readonly Dictionary<string, string> answers = new Dictionary<string, string>();
         private readonly HashSet<Form> seen = new HashSet<Form>();
         private readonly System.Windows.Forms.Timer tmrDialogs = new System.Windows.Forms.Timer { Interval = 50 };
@@ -95,7 +95,7 @@ namespace Tests
                 : new ProcessStartInfo("mono", StartupDir.Panels + " " + strArgs) { UseShellExecute = false, RedirectStandardOutput = true });
             stubs.Add(p);
             Assert.True(p.StandardOutput.ReadLineAsync().Wait(10000), strArgs);
-            p.StandardOutput.ReadToEndAsync();
+            System.Threading.Tasks.Task.Run(() => { for (string s; (s = p.StandardOutput.ReadLine()) != null; ) lock (stubLines) stubLines.Add(s); });
             return p;
         }
 
@@ -305,6 +305,7 @@ namespace Tests
                 Click(strKey);
             Pump(() => Field<TextBox>("tbLcd").Text.StartsWith("Armed"));
             Pump(() => Field<PictureBox>("pictureBoxLockClose").Visible && !Field<PictureBox>("pictureBoxLockOpen").Visible);
+            Assert.NotNull(Field<PictureBox>("pictureBoxLockClose").Image);
             Click("btnMute");
             Assert.True(GlobalVars.bMute);
             Click("btnMute");
@@ -366,6 +367,24 @@ namespace Tests
             Connect();
             Transfer("toolStripBtnDownl", "info4");
             Assert.Equal("111111", Users.Rows[1].Cells[2].Value);
+            Click("toolStripBttnDisconnect");
+            Pump(() => { lock (stubLines) return stubLines.Contains("MLUdp: command 0x0144"); });
+            Assert.True(Field<ToolStripButton>("toolStripBtnConnect").Enabled);
+        }
+
+        [Fact]
+        public void CancelWhileConnectingEndsASerialConnect()
+        {
+            PtyPair("/dev/ttyUSB32", "mlpanel32");
+            client.iClientCallMethod = 0;
+            cfg.strDefaultDirectComPort = "/dev/ttyUSB32";
+            Click("toolStripBtnConnect");
+            ConnectingDlg connecting = null;
+            Pump(() => (connecting = Application.OpenForms.OfType<ConnectingDlg>().FirstOrDefault(f => f.Visible)) != null);
+            ((Button)Field(connecting, "btnCancel")).PerformClick();
+            Assert.False(connecting.Visible);
+            Assert.False(GlobalVars.bPortOpen || GlobalVars.PNTR_timer1secInitConn.Enabled);
+            Assert.True(Field<ToolStripButton>("toolStripBtnConnect").Enabled);
         }
 
         [Fact]

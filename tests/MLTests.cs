@@ -24,6 +24,7 @@ namespace Tests
         private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
         private readonly ResourceManager rm = new ResourceManager("Misc.MiscRes", typeof(Settings).Assembly);
         private readonly Settings cfg = new Settings();
+        private readonly Clients.ClientVals client = new Clients.ClientVals { strClientMastercode = "445566" };
         private readonly AvMlDlg dlg;
         private readonly System.Windows.Forms.Timer answerer = new System.Windows.Forms.Timer { Interval = 50 };
         private readonly HashSet<Form> seen = new HashSet<Form>();
@@ -35,7 +36,7 @@ namespace Tests
         {
             StartupDir.PathOf("settings", "default_ML.avm");
             cfg.defaultSettings(cfg);
-            dlg = new AvMlDlg(new Clients.ClientVals { strClientMastercode = "445566" }, cfg, new ResourceManager("Misc.EventRes", typeof(Settings).Assembly), rm);
+            dlg = new AvMlDlg(client, cfg, new ResourceManager("Misc.EventRes", typeof(Settings).Assembly), rm);
             dlg.Show();
             answerer.Tick += delegate { Answer(); };
             answerer.Start();
@@ -219,6 +220,19 @@ namespace Tests
             Tab("tpExtentions");
             Refuses("dgvKNXOutputs", 1, 3, "1000", "999");
             Assert.Equal(Said("warning42", "warning186", "warning13", "warning13", "warning204", "warning110", "warning158"), messages);
+        }
+
+        [Fact]
+        public void AClientWithoutMasterCodeIsAskedForItAndItsCodesAreChecked()
+        {
+            string strPath = Path.Combine(Path.GetTempPath(), "ml-master.avm");
+            File.WriteAllBytes(strPath, DefaultFile());
+            client.strClientMastercode = "";
+            onDialog = f => { ((MaskedTextBox)f.Controls["mbtMastercode"]).Text = "445566"; OkOf(f).PerformClick(); };
+            dlg.load_programmingExt(strPath);
+            Tab("tpUsers");
+            Assert.False(Edit("dataGridViewUsers", 2, 2, "12"));
+            Assert.Equal(Said("warning42"), messages);
         }
 
         [Fact]

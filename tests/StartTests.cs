@@ -89,7 +89,7 @@ namespace Tests
             System.Text.Encoding.ASCII.GetBytes("Alice").CopyTo(file, 8 + 2704);  // user 1 name
             string strFile = StartupDir.PathOf("data", "start-test.avm");
             System.IO.File.WriteAllBytes(strFile, file);
-            using (Form ml = Program.openProgrammer(new Clients.ClientVals { iClientDeveiceType = 2, strClientName = "Shop", strClientFilename = strFile }, cfg, rm, eventRm))
+            using (Form ml = Program.openProgrammer(new Clients.ClientVals { iClientDeveiceType = 2, strClientName = "Shop", strClientFilename = strFile, strClientMastercode = "445566" }, cfg, rm, eventRm))
             {
                 DataGridView users = (DataGridView)ml.Controls.Find("dataGridViewUsers", true)[0];
                 Assert.Equal("Alice", ((string)users.Rows[1].Cells[1].Value).Trim());

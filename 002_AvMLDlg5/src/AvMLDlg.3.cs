@@ -75,7 +75,18 @@ namespace AvMLDlg5
             // GlobalVars.strFileName and not through strPath.
             GlobalVars.strFileName = strPath;
             if (Module1.dm(GlobalVars.uchProgBuffer) == 0)
+            {
                 display_programming();
+                // A client without a master code is asked for it; the code checks run when it is the programming's.
+                if (selectedClient.strClientMastercode == "")
+                {
+                    using (Misc.GetMasterCodeDlg dlgCode = new Misc.GetMasterCodeDlg(6))
+                    {
+                        dlgCode.ShowDialog();
+                        selectedClient.strClientMastercode = dlgCode.strPntrCode ?? "";
+                    }
+                }
+            }
         }
 	
 	

@@ -149,6 +149,8 @@ namespace AvMLDlg5
 				{
 					tbLcd.Text = Encoding.ASCII.GetString(uchPntrData, 32, 16) + "\r\n" + Encoding.ASCII.GetString(uchPntrData, 48, 16);
 					Array.Copy(uchPntrData, 0x41, GlobalVars.uchLedData, 0, 11);
+					if (!GlobalVars.bMute)
+						LiteML.Module1.play_wav((ushort)((uchPntrData[0x4c] << 8) | uchPntrData[0x4d]), rm);
 				}
 				else if (iResp == 0x542)
 					SetDebugData(Encoding.ASCII.GetString(uchPntrData, 32, Math.Max(0, iLen - 36)));

@@ -5,9 +5,17 @@ using System.Windows.Forms;
 
 namespace AvMLDlg5
 {
-	public partial class AvMlDlg : Form
+	public partial class AvMlDlg : Form, Misc.IPanelLink
 	{
 		private IContainer components;
+
+		/// <summary>Cancel in the connecting dialog: the link of any type ends as Disconnect ends it, and Connect is free again.</summary>
+		void Misc.IPanelLink.disconnect_from_panel()
+		{
+			disconnect_from_panel();
+			if (GlobalVars.uchConnectionType != 3)
+				Module1.CloseConnection();
+		}
 
 		private void InitializeComponent()
 		{

@@ -188,10 +188,13 @@ namespace AvMLDlg5
 
         /// <summary>
         /// Ends a serial session: timers stop, a modem hangs up, the port closes, and the
-        /// programmer shows that it is no longer connected.
+        /// programmer shows that it is no longer connected. A listening IP link ends too.
         /// </summary>
         public static void CloseConnection()
         {
+            // a listening IP link (type 4) ends as type 3's: disconnect command, socket, buttons
+            if (GlobalVars.uchConnectionType == 4 && GlobalVars.parentML is AvMlDlg)
+                ((AvMlDlg)GlobalVars.parentML).disconnect_from_panel();
             GlobalVars.PNTR_timer1secInitConn.Stop();
             GlobalVars.PNTR_timer_Protocol.Stop();
             GlobalVars.PNTR_timer2mConnectionAllive.Stop();

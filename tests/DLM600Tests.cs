@@ -236,6 +236,8 @@ namespace Tests
             Get<ToolStripMenuItem>("toolStripMenuItem5").PerformClick();
             List<Form> help = Application.OpenForms.Cast<Form>().Where(f => f is HelpDlg).ToList();
             Assert.Equal(2, help.Count);
+            Assert.Matches(@"BA\s+Burglary alarm", help[0].Controls[0].Text);
+            Assert.Matches(@"110\s+Fire", help[1].Controls[0].Text);
             help.ForEach(f => f.Close());
         }
 

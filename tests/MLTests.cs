@@ -312,7 +312,11 @@ namespace Tests
             Click("cIDCodesToolStripMenuItem");
             Click("sIACodesToolStripMenuItem");
             Click("tsmShortKeys");
-            Assert.Equal(3, Application.OpenForms.OfType<HelpDlg>().Count());
+            HelpDlg[] help = Application.OpenForms.OfType<HelpDlg>().ToArray();
+            Assert.Equal(3, help.Length);
+            Assert.Matches(@"110\s+Fire", help[0].Controls[0].Text);
+            Assert.Matches(@"BA\s+Burglary alarm", help[1].Controls[0].Text);
+            Assert.Matches(@"Ctrl\+C\s+Copies", help[2].Controls[0].Text);
 
             string strArgs = StartupDir.PathOf("DSP_REC", "args.txt");
             File.WriteAllText(StartupDir.PathOf("DSP_REC", "AlphaDSPSpeech.exe"), "#!/bin/sh\necho \"$@\" > '" + strArgs + "'\n");

@@ -297,23 +297,5 @@ namespace Tests
             Assert.Equal(new[] { 5, 20, 1, 100, 1, 250, 1, 10 }, new[] { connectCfg.iUserPrintStart, connectCfg.iUserPrintEnd, connectCfg.iInputPrintStart,
                 connectCfg.iInputPrintEnd, connectCfg.iLogPrintStart, connectCfg.iLogPrintEnd, connectCfg.iKNXOutputPrintStart, connectCfg.iKNXOutputPrintEnd });
         }
-
-        [Fact]
-        public void HelpOpensOnAShippedPage()
-        {
-            foreach (string strPage in new[] { "short_cuts.htm", "SIA_Codes.htm", "CID_Codes.htm" })
-                Assert.True(File.Exists(StartupDir.PathOf("Help", strPage)), strPage);
-            var dlg = new HelpDlg("file:" + Application.StartupPath + "\\Help\\short_cuts.htm");
-            try
-            {
-                dlg.Show();
-                Application.DoEvents();
-                Assert.True(dlg.Visible);
-            }
-            finally
-            {
-                dlg.Dispose();
-            }
-        }
     }
 }

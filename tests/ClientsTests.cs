@@ -159,6 +159,24 @@ namespace Tests
         }
 
         [Fact]
+        public void XlClientIsSavedWithTheDefaultCodes()
+        {
+            DataGridViewRow row = null;
+            Run(DialogType.ML,
+                On<ClientsDlg>(d => Get<ToolStripButton>(d, "toolStripButtonNew").PerformClick()),
+                On<EditClientDlg>(f =>
+                {
+                    Get<TextBox>(f, "textBoxName").Text = "Xander";
+                    Get<TextBox>(f, "textBoxFilename").Text = "xander";
+                    Get<ComboBox>(f, "combDeveiceType").SelectedIndex = 4;
+                    Get<Button>(f, "buttonOk").PerformClick();
+                }));
+            Run(DialogType.XL, On<ClientsDlg>(d => row = Get<DataGridView>(d, "dataGridView").Rows[0]));
+            Assert.Empty(shown);
+            Assert.Equal(new object[] { "123456", "000000", 4L }, new[] { 9, 10, 12 }.Select(i => row.Cells[i].Value));
+        }
+
+        [Fact]
         public void EditChangesTheChosenClientOnly()
         {
             Seed("Zeeman", 2, "Jan", "Utrecht", "");

@@ -228,7 +228,9 @@ namespace Tests
             Field<ComboBox>("combPrive1Meldingen").SelectedIndex = 6;
             DataGridView tsm = Field<DataGridView>("dgvTSM");
             tsm.Rows[1].Cells[1].Value = true;
-            tsm.Rows[1].Cells[2].Value = "07:30";
+            tsm.CurrentCell = tsm.Rows[1].Cells[2];  // typed into the cell's masked box
+            tsm.EditingControl.Text = "0730";
+            tsm.CurrentCell = tsm.Rows[2].Cells[2];
             tsm.Rows[1].Cells[6].Value = true;
             Click("toolStripBtnUpload");
             Pump(() => Said("info5"));

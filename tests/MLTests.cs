@@ -164,9 +164,15 @@ namespace Tests
             file[8 + 4992] = 5;                                                                    // output 1 type
             file[8 + 4752] = 0x08; file[8 + 4753] = 0x30;                                          // Sunday disarm 08:30
             Array.Copy(System.Text.Encoding.ASCII.GetBytes("Alice"), 0, file, 8 + 2704, 5);        // user 1 name
+            Array.Copy(System.Text.Encoding.ASCII.GetBytes("222333"), 0, file, 8 + 6, 6);          // user 2 code
             string strPath = Path.Combine(Path.GetTempPath(), "ml-test.avm");
             File.WriteAllBytes(strPath, file);
             dlg.load_programmingExt(strPath);
+            Tab("tpUsers");
+            DataGridView users = Get<DataGridView>("dataGridViewUsers");
+            users.Focus();
+            users.CurrentCell = users.Rows[2].Cells[2];  // the masked code entered and left unchanged
+            users.CurrentCell = users.Rows[3].Cells[2];
             strSaveAs = strPath;
             strAnswer = "Yes";
             File.Delete(strPath);

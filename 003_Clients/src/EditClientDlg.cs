@@ -83,7 +83,6 @@ namespace Clients
 			// line must be a valid index into that reduced list.
 			this.combDeveiceType.SelectedIndex = editClientVals.iClientDeveiceType;
 			this.comboBoxConnection.SelectedIndex = editClientVals.iClientCallMethod;
-			// The codes follow the device type, whose masks Mono's MaskedTextBox sets by clearing the text.
 			// Only an exactly empty stored code falls back to the configured default. A code saved
 			// as " " by buttonOk_Click is not "", so it stays blank after the Trim instead of
 			// taking the default.
@@ -670,6 +669,8 @@ namespace Clients
 			}
 			else
 			{
+				// A code that fits the mask set here is kept, as .NET does (Mono's MaskedTextBox clears it).
+				string strInstallerCode = maskedTextBoxInstallerCode.Text, strDownloadCode = maskedTextBoxDownloadcode.Text;
 				// Types 0, 1 and 3 use four-digit codes and only the first three connection kinds.
 				if ((combDeveiceType.SelectedIndex == 0) || (combDeveiceType.SelectedIndex == 1) || (combDeveiceType.SelectedIndex == 3))
 				{
@@ -723,6 +724,8 @@ namespace Clients
 				// In non-lite mode every device-type change resets the connection to the first
 				// item.
 				this.comboBoxConnection.SelectedIndex = 0;
+				maskedTextBoxInstallerCode.Text = maskedTextBoxInstallerCode.MaskedTextProvider.VerifyString(strInstallerCode) ? strInstallerCode : "";
+				maskedTextBoxDownloadcode.Text = maskedTextBoxDownloadcode.MaskedTextProvider.VerifyString(strDownloadCode) ? strDownloadCode : "";
 			}
 		}
 

@@ -29,9 +29,9 @@ namespace JThomas.Controls
             get { return typeof(MaskedTextEditingControl); }
         }
 
+        // The grid has put in the EditType's box; Mono's text-box cell would replace it with a plain text box.
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             MaskedTextEditingControl ctl = (MaskedTextEditingControl)DataGridView.EditingControl;
             DataGridViewMaskedTextColumn col = OwningColumn as DataGridViewMaskedTextColumn;
             ctl.Mask = col != null ? col.Mask : "";

@@ -159,8 +159,10 @@ namespace Tests
             Assert.InRange(iData, 16000, 64000);
             Assert.Equal(44 + iData, clip.Length);
 
-            // A second recording replaces the clip: the device was closed and opens again.
+            // A second recording replaces the clip: the device was closed and opens again. Playing
+            // the slot meanwhile leaves the recording's folder alone.
             Click("btnStartRec");
+            Click("btnPlay");
             Click("btnStopRec");
             Assert.Empty(lstMessages);
             Assert.True(new FileInfo(ClipOf(7)).Length < clip.Length);
@@ -223,6 +225,9 @@ namespace Tests
             Answering(form.Show);
             Assert.Equal(new[] { rm.GetString("Msg1") }, lstMessages);
             Assert.Empty(Get<ComboBox>("combDrive").Items);
+            Click("btnStartRec");
+            Click("btnCopy");
+            Click("btnPlay");
         }
     }
 }

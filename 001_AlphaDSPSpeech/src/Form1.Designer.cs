@@ -141,7 +141,7 @@ namespace AlphaDSPSpeech
             // 
             // openFileDialog
             // 
-            this.openFileDialog.DefaultExt = "*.wav";
+            this.openFileDialog.DefaultExt = "wav";
             resources.ApplyResources(this.openFileDialog, "openFileDialog");
             this.openFileDialog.InitialDirectory = "c:\\";
             // 

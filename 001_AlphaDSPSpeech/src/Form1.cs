@@ -20,8 +20,8 @@ namespace AlphaDSPSpeech
         //[24] Sample Rate
         int iTextIndexParm;
         /// <summary>
-        /// Set to 1 only when the first command-line argument parses; the slot selector is then
-        /// locked to that slot.
+        /// Set to 1 only when the first command-line argument parses to a slot from 0 to 127; the
+        /// slot selector is then locked to that slot.
         /// </summary>
         int iFoundTextParm;
 
@@ -57,7 +57,8 @@ namespace AlphaDSPSpeech
         }
         /// <summary>
         /// args[0] is the slot index and args[1] a language code from 1 to 4. Text that is not a
-        /// number, or is outside Int16 range, makes Convert throw and falls back to 0.
+        /// number, or is outside Int16 range, makes Convert throw and falls back to 0; a slot
+        /// outside 0 to 127 falls back to 0 as well.
         /// </summary>
         public Form1(string[] args)
         {
@@ -69,7 +70,10 @@ namespace AlphaDSPSpeech
                 try
                 {
                     iTextIndexParm = Convert.ToInt16(args[0]);
-                    iFoundTextParm = 1;
+                    if (iTextIndexParm >= 0 && iTextIndexParm < 128)
+                        iFoundTextParm = 1;
+                    else
+                        iTextIndexParm = 0;
                 }
                 catch (Exception)
                 {
@@ -134,11 +138,14 @@ namespace AlphaDSPSpeech
             {
                 MessageBox.Show(rm.GetString("Msg1"), rm.GetString("TextAppName"),
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // With no removable drive, combDrive has no selection for the handlers that use
+                // SelectedItem, so their buttons are off.
+                btnStartRec.Enabled = false;
+                btnCopy.Enabled = false;
+                btnPlay.Enabled = false;
             }
             else
             {
-                // With no removable drive, combDrive has no selection, and handlers calling
-                // SelectedItem.ToString() will throw.
                 combDrive.SelectedIndex = 0;
             }
 
@@ -148,8 +155,7 @@ namespace AlphaDSPSpeech
                 combTextIndex.Items.Add(rm.GetString("Text1") + " " + Convert.ToString(iCount));
             }
 
-            // The slot argument must be between 0 and 127, or this assignment throws
-            // ArgumentOutOfRangeException.
+            // The constructor keeps the slot argument between 0 and 127.
             combTextIndex.SelectedIndex = iTextIndexParm;
 
             if (iFoundTextParm == 1)
@@ -239,6 +245,8 @@ namespace AlphaDSPSpeech
                 mciGetErrorString(iRetVal, lpstrRet, 256);
                 MessageBox.Show(rm.GetString("Msg4") + "\n\r" + lpstrRet.ToString(), rm.GetString("TextAppName"),
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // close the device, so the next Start can open the alias again
+                mciSendString("close recsound", "", 0, 0);
                 return;
             }
 
@@ -309,6 +317,7 @@ namespace AlphaDSPSpeech
             // A file shorter than 128 bytes leaves the remaining bytes zero, so the checks below
             // fail.
             f.Read(array, 0, 128);
+            f.Close();
 
             // These are the ASCII codes of "WAVE" at bytes 8 to 11.
             if (((array[8] != 87) ||
@@ -403,7 +412,9 @@ namespace AlphaDSPSpeech
 
         private void btnPlay_Click(object sender, EventArgs e)
         {
-            strPath = combDrive.SelectedItem.ToString() + "Custom\\wav" + Convert.ToString(combTextIndex.SelectedIndex) + ".wav";
+            // This local shadows the field, so the folder kept for an active recording is not
+            // changed.
+            string strPath = combDrive.SelectedItem.ToString() + "Custom\\wav" + Convert.ToString(combTextIndex.SelectedIndex) + ".wav";
 
             if (!File.Exists(strPath))
             {

@@ -25,6 +25,7 @@ namespace Tests
         private readonly ClientVals picked = new ClientVals();
         private readonly List<string> shown = new List<string>();
         private DialogResult reply = DialogResult.OK;
+        private int iLite;
 
         public ClientsTests()
         {
@@ -56,7 +57,7 @@ namespace Tests
         /// <summary>Shows ClientsDlg; each step runs once the top form is of its type; the list closes after the last.</summary>
         private DialogResult Run(DialogType type, params KeyValuePair<Type, Action<Form>>[] steps)
         {
-            ClientsDlg dlg = new ClientsDlg(cfg, strDb, 1, type, picked, 0);
+            ClientsDlg dlg = new ClientsDlg(cfg, strDb, 1, type, picked, iLite);
             Queue<KeyValuePair<Type, Action<Form>>> todo = new Queue<KeyValuePair<Type, Action<Form>>>(steps);
             bool bPending = false;
             int iTicks = 0;
@@ -174,6 +175,29 @@ namespace Tests
             Run(DialogType.XL, On<ClientsDlg>(d => row = Get<DataGridView>(d, "dataGridView").Rows[0]));
             Assert.Empty(shown);
             Assert.Equal(new object[] { "123456", "000000", 4L }, new[] { 9, 10, 12 }.Select(i => row.Cells[i].Value));
+        }
+
+        [Fact]
+        public void LiteClientGetsTheConnectionsOfTheChosenType()
+        {
+            bool[] enabled = null;
+            DataGridViewRow row = null;
+            iLite = 1;
+            Run(DialogType.ML,
+                On<ClientsDlg>(d => Get<ToolStripButton>(d, "toolStripButtonNew").PerformClick()),
+                On<EditClientDlg>(f =>
+                {
+                    Get<TextBox>(f, "textBoxName").Text = "Lite";
+                    Get<TextBox>(f, "textBoxFilename").Text = "lite";
+                    Get<ComboBox>(f, "combDeveiceType").SelectedIndex = 1;
+                    Get<ComboBox>(f, "combDeveiceType").SelectedIndex = 0;
+                    enabled = new[] { Get<TextBox>(f, "tbIpKey").Enabled, Get<MaskedTextBox>(f, "maskedTextBoxDownloadcode").Enabled };
+                    Get<Button>(f, "buttonOk").PerformClick();
+                }),
+                On<ClientsDlg>(d => row = Get<DataGridView>(d, "dataGridView").Rows[0]));
+            Assert.Empty(shown);
+            Assert.Equal(new[] { false, true }, enabled);
+            Assert.Equal(new object[] { 3L, 2L }, new[] { 11, 12 }.Select(i => row.Cells[i].Value));
         }
 
         [Fact]

@@ -327,9 +327,10 @@ namespace Clients
       // if new password not working 
       catch (Exception)
       {
-        // The password connection failed, so the dialog stays open with an empty grid and no
-        // connection state is set up for the buttons.
+        // The password connection failed, so the dialog stays open with an empty grid and its
+        // tool bar disabled, since every database action would fail the same way.
         MessageBox.Show(rm.GetString("warningClnt67"), "AlphaTool", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+        toolStrip.Enabled = false;
         return;
       }
 
@@ -469,7 +470,11 @@ namespace Clients
           break;
       }
 
-      if (new EditClientDlg(cfg, addClient, rm, iLiteMode).ShowDialog().ToString() == "OK")
+      // The dialog writes into addClient, so it is disposed before the values are saved.
+      EditClientDlg editClientDlg = new EditClientDlg(cfg, addClient, rm, iLiteMode);
+      DialogResult result = editClientDlg.ShowDialog();
+      editClientDlg.Dispose();
+      if (result.ToString() == "OK")
       {
         // save data in  the database
         dataBaseConn.Open();
@@ -499,34 +504,40 @@ namespace Clients
         // After the insert the whole filtered list is read again so the new row appears with its
         // database ID in cell 0.
         DataSet myDataSet = new DataSet();
-        oleDbInsert.ExecuteNonQuery();
-
-        // Create a dataAdapter to fill a dataSet and the view.
-        switch (dlgType)
+        try
         {
-          case DialogType.AB:
-          case DialogType.AH:
-            oleDbInsert = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 0 OR DeveiceType = 1", dataBaseConn);
-            break;
-          case DialogType.ML:
-            oleDbInsert = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 2", dataBaseConn);
-            break;
-          case DialogType.DL600:
-            oleDbInsert = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 3", dataBaseConn);
-            break;
-          case DialogType.XL:
-            oleDbInsert = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 4", dataBaseConn);
-            break;
-          case DialogType.DLM600:
-            oleDbInsert = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 5", dataBaseConn);
-            break;
-          default:
-            oleDbInsert = new OleDbCommand("SELECT * FROM CLIENTS", dataBaseConn);
-            break;
+          oleDbInsert.ExecuteNonQuery();
+
+          // Create a dataAdapter to fill a dataSet and the view.
+          switch (dlgType)
+          {
+            case DialogType.AB:
+            case DialogType.AH:
+              oleDbInsert = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 0 OR DeveiceType = 1", dataBaseConn);
+              break;
+            case DialogType.ML:
+              oleDbInsert = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 2", dataBaseConn);
+              break;
+            case DialogType.DL600:
+              oleDbInsert = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 3", dataBaseConn);
+              break;
+            case DialogType.XL:
+              oleDbInsert = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 4", dataBaseConn);
+              break;
+            case DialogType.DLM600:
+              oleDbInsert = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 5", dataBaseConn);
+              break;
+            default:
+              oleDbInsert = new OleDbCommand("SELECT * FROM CLIENTS", dataBaseConn);
+              break;
+          }
+          OleDbDataAdapter oleDbAdapter = new OleDbDataAdapter(oleDbInsert);
+          oleDbAdapter.Fill(myDataSet);
         }
-        OleDbDataAdapter oleDbAdapter = new OleDbDataAdapter(oleDbInsert);
-        oleDbAdapter.Fill(myDataSet);
-        dataBaseConn.Close();
+        finally
+        {
+          dataBaseConn.Close();
+        }
 
         dataGridView.DataSource = myDataSet.Tables[0];
 
@@ -611,7 +622,10 @@ namespace Clients
         editClient.strClientRemPort = dataGridView.Rows[dataGridView.CurrentRow.Index].Cells[15].Value.ToString();
         editClient.strIpKey = dataGridView.Rows[dataGridView.CurrentRow.Index].Cells[16].Value.ToString();
        
-        if (new EditClientDlg(cfg, editClient, rm, iLiteMode).ShowDialog() == DialogResult.OK)
+        EditClientDlg editClientDlg = new EditClientDlg(cfg, editClient, rm, iLiteMode);
+        DialogResult result = editClientDlg.ShowDialog();
+        editClientDlg.Dispose();
+        if (result == DialogResult.OK)
         {
           dataBaseConn.Open();
           OleDbCommand oleDbUpdate = new OleDbCommand(
@@ -652,35 +666,41 @@ namespace Clients
           // The ID is the last value because WHERE ID=? is the last placeholder in the statement.
           addParameter(oleDbUpdate, Convert.ToInt32(strGridId));
           DataSet myDataSet = new DataSet();
-          oleDbUpdate.ExecuteNonQuery();
-
-          // Create a dataAdapter to fill a dataSet and the view.
-          switch (dlgType)
+          try
           {
+            oleDbUpdate.ExecuteNonQuery();
+
+            // Create a dataAdapter to fill a dataSet and the view.
+            switch (dlgType)
+            {
               
-            case DialogType.AB:
-            case DialogType.AH:
-              oleDbUpdate = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 0 OR DeveiceType = 1", dataBaseConn);
-              break;
-            case DialogType.ML:
-              oleDbUpdate = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 2", dataBaseConn);
-              break;
-            case DialogType.DL600:
-              oleDbUpdate = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 3", dataBaseConn);
-              break;
-            case DialogType.XL:
-              oleDbUpdate = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 4", dataBaseConn);
-              break;
-            case DialogType.DLM600:
-              oleDbUpdate = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 5", dataBaseConn);
-              break;
-            default:
-              oleDbUpdate = new OleDbCommand("SELECT * FROM CLIENTS", dataBaseConn);
-              break;
+              case DialogType.AB:
+              case DialogType.AH:
+                oleDbUpdate = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 0 OR DeveiceType = 1", dataBaseConn);
+                break;
+              case DialogType.ML:
+                oleDbUpdate = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 2", dataBaseConn);
+                break;
+              case DialogType.DL600:
+                oleDbUpdate = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 3", dataBaseConn);
+                break;
+              case DialogType.XL:
+                oleDbUpdate = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 4", dataBaseConn);
+                break;
+              case DialogType.DLM600:
+                oleDbUpdate = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 5", dataBaseConn);
+                break;
+              default:
+                oleDbUpdate = new OleDbCommand("SELECT * FROM CLIENTS", dataBaseConn);
+                break;
+            }
+            OleDbDataAdapter oleDbAdapter = new OleDbDataAdapter(oleDbUpdate);
+            oleDbAdapter.Fill(myDataSet);
           }
-          OleDbDataAdapter oleDbAdapter = new OleDbDataAdapter(oleDbUpdate);
-          oleDbAdapter.Fill(myDataSet);
-          dataBaseConn.Close();
+          finally
+          {
+            dataBaseConn.Close();
+          }
 
           dataGridView.DataSource = myDataSet.Tables[0];
 

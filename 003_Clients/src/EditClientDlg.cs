@@ -327,6 +327,7 @@ namespace Clients
 			// 
 			// buttonCancel
 			// 
+			this.buttonCancel.CausesValidation = false;
 			this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			resources.ApplyResources(this.buttonCancel, "buttonCancel");
 			this.buttonCancel.Name = "buttonCancel";
@@ -644,7 +645,7 @@ namespace Clients
 		{
 			if (iLiteVersion == 1)
 			{
-				if (combDeveiceType.SelectedIndex == 2)
+				if (combDeveiceType.SelectedIndex == 0)
 				{
 					this.comboBoxConnection.Items.Clear();
 					this.comboBoxConnection.Items.Add(strArrConnTypes[0]);

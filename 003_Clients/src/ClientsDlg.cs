@@ -504,40 +504,36 @@ namespace Clients
         // After the insert the whole filtered list is read again so the new row appears with its
         // database ID in cell 0.
         DataSet myDataSet = new DataSet();
-        try
-        {
-          oleDbInsert.ExecuteNonQuery();
+        // A failed insert closes the connection, so the next action can open it again.
+        try { oleDbInsert.ExecuteNonQuery(); }
+        catch (Exception) { dataBaseConn.Close(); throw; }
 
-          // Create a dataAdapter to fill a dataSet and the view.
-          switch (dlgType)
-          {
-            case DialogType.AB:
-            case DialogType.AH:
-              oleDbInsert = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 0 OR DeveiceType = 1", dataBaseConn);
-              break;
-            case DialogType.ML:
-              oleDbInsert = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 2", dataBaseConn);
-              break;
-            case DialogType.DL600:
-              oleDbInsert = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 3", dataBaseConn);
-              break;
-            case DialogType.XL:
-              oleDbInsert = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 4", dataBaseConn);
-              break;
-            case DialogType.DLM600:
-              oleDbInsert = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 5", dataBaseConn);
-              break;
-            default:
-              oleDbInsert = new OleDbCommand("SELECT * FROM CLIENTS", dataBaseConn);
-              break;
-          }
-          OleDbDataAdapter oleDbAdapter = new OleDbDataAdapter(oleDbInsert);
-          oleDbAdapter.Fill(myDataSet);
-        }
-        finally
+        // Create a dataAdapter to fill a dataSet and the view.
+        switch (dlgType)
         {
-          dataBaseConn.Close();
+          case DialogType.AB:
+          case DialogType.AH:
+            oleDbInsert = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 0 OR DeveiceType = 1", dataBaseConn);
+            break;
+          case DialogType.ML:
+            oleDbInsert = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 2", dataBaseConn);
+            break;
+          case DialogType.DL600:
+            oleDbInsert = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 3", dataBaseConn);
+            break;
+          case DialogType.XL:
+            oleDbInsert = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 4", dataBaseConn);
+            break;
+          case DialogType.DLM600:
+            oleDbInsert = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 5", dataBaseConn);
+            break;
+          default:
+            oleDbInsert = new OleDbCommand("SELECT * FROM CLIENTS", dataBaseConn);
+            break;
         }
+        OleDbDataAdapter oleDbAdapter = new OleDbDataAdapter(oleDbInsert);
+        oleDbAdapter.Fill(myDataSet);
+        dataBaseConn.Close();
 
         dataGridView.DataSource = myDataSet.Tables[0];
 
@@ -666,41 +662,37 @@ namespace Clients
           // The ID is the last value because WHERE ID=? is the last placeholder in the statement.
           addParameter(oleDbUpdate, Convert.ToInt32(strGridId));
           DataSet myDataSet = new DataSet();
-          try
-          {
-            oleDbUpdate.ExecuteNonQuery();
+          // A failed update closes the connection, so the next action can open it again.
+          try { oleDbUpdate.ExecuteNonQuery(); }
+          catch (Exception) { dataBaseConn.Close(); throw; }
 
-            // Create a dataAdapter to fill a dataSet and the view.
-            switch (dlgType)
-            {
-              
-              case DialogType.AB:
-              case DialogType.AH:
-                oleDbUpdate = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 0 OR DeveiceType = 1", dataBaseConn);
-                break;
-              case DialogType.ML:
-                oleDbUpdate = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 2", dataBaseConn);
-                break;
-              case DialogType.DL600:
-                oleDbUpdate = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 3", dataBaseConn);
-                break;
-              case DialogType.XL:
-                oleDbUpdate = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 4", dataBaseConn);
-                break;
-              case DialogType.DLM600:
-                oleDbUpdate = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 5", dataBaseConn);
-                break;
-              default:
-                oleDbUpdate = new OleDbCommand("SELECT * FROM CLIENTS", dataBaseConn);
-                break;
-            }
-            OleDbDataAdapter oleDbAdapter = new OleDbDataAdapter(oleDbUpdate);
-            oleDbAdapter.Fill(myDataSet);
-          }
-          finally
+          // Create a dataAdapter to fill a dataSet and the view.
+          switch (dlgType)
           {
-            dataBaseConn.Close();
+              
+            case DialogType.AB:
+            case DialogType.AH:
+              oleDbUpdate = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 0 OR DeveiceType = 1", dataBaseConn);
+              break;
+            case DialogType.ML:
+              oleDbUpdate = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 2", dataBaseConn);
+              break;
+            case DialogType.DL600:
+              oleDbUpdate = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 3", dataBaseConn);
+              break;
+            case DialogType.XL:
+              oleDbUpdate = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 4", dataBaseConn);
+              break;
+            case DialogType.DLM600:
+              oleDbUpdate = new OleDbCommand("SELECT * FROM CLIENTS WHERE DeveiceType = 5", dataBaseConn);
+              break;
+            default:
+              oleDbUpdate = new OleDbCommand("SELECT * FROM CLIENTS", dataBaseConn);
+              break;
           }
+          OleDbDataAdapter oleDbAdapter = new OleDbDataAdapter(oleDbUpdate);
+          oleDbAdapter.Fill(myDataSet);
+          dataBaseConn.Close();
 
           dataGridView.DataSource = myDataSet.Tables[0];
 

@@ -49,13 +49,13 @@ namespace Tests
 
         private string PanelImage { get { return Path.Combine(strDir, "panel.bin"); } }
 
-        private void StartPanel(byte[] uchImage)
+        private void StartPanel(byte[] uchImage, string strOptions = "")
         {
             File.WriteAllBytes(PanelImage, uchImage);
             string strFar = Path.Combine(strDir, "far");
             procs.Add(Process.Start("socat", "pty,raw,echo=0,link=" + strPort + " pty,raw,echo=0,link=" + strFar));
             Assert.True(Pump(() => File.Exists(strPort) && File.Exists(strFar), 5000));
-            procs.Add(Process.Start("mono", "\"" + StartupDir.Panels + "\" Terminal " + strFar + " " + PanelImage));
+            procs.Add(Process.Start("mono", "\"" + StartupDir.Panels + "\" Terminal " + strFar + " " + PanelImage + " " + strOptions));
             Thread.Sleep(1500);
         }
 
@@ -190,11 +190,13 @@ namespace Tests
             Assert.Equal(8, f.Size);
         }
 
-        [Fact]
-        public void SaveWritesThePanelsProgrammingToABinFile()
+        [Theory]
+        [InlineData("")]
+        [InlineData("bad=2")] // block 2 comes first with a wrong sum, then again
+        public void SaveWritesThePanelsProgrammingToABinFile(string strPanelOptions)
         {
             byte[] uchImage = Binary(2048);
-            StartPanel(uchImage);
+            StartPanel(uchImage, strPanelOptions);
             ChoosePort();
             strAnswerFile = Path.Combine(strDir, "saved.bin");
             File.Delete(strAnswerFile);
@@ -204,18 +206,21 @@ namespace Tests
             Assert.Empty(messages);
         }
 
-        [Fact]
-        public void RestoreSendsEveryByteOfABinaryFile()
+        [Theory]
+        [InlineData(129)]
+        [InlineData(9000)]
+        public void RestoreSendsEveryByteOfABinaryFile(int iLen)
         {
-            StartPanel(Binary(2048));
+            // The panel asks once: block 1 must answer its first NAK.
+            StartPanel(Binary(2048), "naks=1");
             ChoosePort();
             strAnswerFile = Path.Combine(strDir, "restore.bin");
-            File.WriteAllBytes(strAnswerFile, Binary(129));
+            File.WriteAllBytes(strAnswerFile, Binary(iLen));
             Keys(System.Windows.Forms.Keys.D2, System.Windows.Forms.Keys.Enter);
             Assert.True(Pump(() => Screen.Contains("Programming received from the PC."), 15000), Screen);
             byte[] uchPanel = File.ReadAllBytes(PanelImage);
-            Assert.Equal(256, uchPanel.Length);
-            Assert.Equal(Binary(129), uchPanel.Take(129).ToArray());
+            Assert.Equal((iLen + 127) / 128 * 128, uchPanel.Length);
+            Assert.Equal(Binary(iLen), uchPanel.Take(iLen).ToArray());
             Assert.Empty(messages);
         }
 

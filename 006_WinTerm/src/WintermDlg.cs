@@ -33,10 +33,11 @@ namespace WinTerm
         private byte[,] uchScreenBuf = new byte[27, 86];
         private byte[] uchParmBuf = new byte[16];
         /// <summary>
-        /// Holds a whole programming file for XModem; 9000 bytes bounds both the read from disk and
-        /// the received data.
+        /// Holds a whole programming file for XModem; the read from disk stops at 9000 bytes, and the
+        /// buffer runs on to the end of that last 128-byte block (71 blocks), which bounds the
+        /// received data.
         /// </summary>
-        private byte[] uchProgBuf = new byte[9000];
+        private byte[] uchProgBuf = new byte[71 * 128];
         private byte[] uchTmpFileBuf = new byte[16];
         /// <summary>
         /// Only states 5 and 6 are acted on in timerXModem_Tick; any other value leaves the timer
@@ -504,7 +505,7 @@ namespace WinTerm
                     if (uchByteCount < 128)
                     {
                         // iDataPntr is not reset here, so it must be zeroed before a transfer
-                        // starts to keep within the 9000-byte buffer.
+                        // starts to keep within the buffer.
                         uchProgBuf[iDataPntr] = uchRx;
                         iDataPntr++;
                         uchCheckSum += uchRx;
@@ -514,7 +515,7 @@ namespace WinTerm
                     {
 
                         // ACK (0x06) on a matching checksum, NAK (0x15) otherwise; a NAK'd block's
-                        // data stays in the buffer and iDataPntr is not rewound.
+                        // data is dropped by rewinding iDataPntr, so its retransmission takes its place.
                         if (uchCheckSum == uchRx)
                         {
                             by[0] = 0x06;
@@ -525,6 +526,7 @@ namespace WinTerm
                         {
                             by[0] = 0x15;
                             sendComData(by, 1);
+                            iDataPntr -= 128;
                         }
 
                         uchXModemState = 4;
@@ -594,13 +596,14 @@ namespace WinTerm
         public int initRestoreProgramming()
         {
             int z;
+            BinaryReader bw = null;
             if (openFileDlg.ShowDialog() == DialogResult.OK)
             {
                 strFileName = openFileDlg.FileName;
                 try
                 {
                     Array.Clear(uchProgBuf, 0, uchProgBuf.Length);
-                    BinaryReader bw = new BinaryReader(File.Open(strFileName, FileMode.Open));
+                    bw = new BinaryReader(File.Open(strFileName, FileMode.Open));
                     z = 0;
                     // Stops at 9000 bytes even if the file is longer.
                     while (z < 9000)
@@ -615,6 +618,7 @@ namespace WinTerm
                 }
                 catch (Exception exc)
                 {
+                    if (bw != null) bw.Close();
                     if (exc is FileNotFoundException)
                     {
                         MessageBox.Show(rm.GetString("warningWT3"), rm.GetString("AppNameWT"),
@@ -669,6 +673,8 @@ namespace WinTerm
 
                         }
                         sendBuf[131] = uchCheckSum;
+
+                        sendComData(sendBuf, 132);
                     }
                     break;
 

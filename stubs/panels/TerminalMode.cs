@@ -1,8 +1,11 @@
 // Stand-in for a panel in terminal mode, the far end of the serial terminal (006_WinTerm): shows a menu,
 // echoes the keys it gets, moves its cursor on the ESC [ sequences, and on a command sends its programming
 // image by XMODEM (128-byte blocks, 8-bit sum) or receives a new one, as the terminal speaks it.
-// Panels.exe Terminal DEVICE [IMAGE]: DEVICE is the far end of a socat pty pair, IMAGE the file that keeps
-// the programming image (created with 2048 bytes when missing).
+// Panels.exe Terminal DEVICE [IMAGE] [options]: DEVICE is the far end of a socat pty pair, IMAGE the file
+// that keeps the programming image (created with 2048 bytes when missing).
+// options: naks=N  start NAKs the receiver sends before it gives up (default 40; 1: block 1 must follow
+//                  the first NAK)
+//          bad=N   block N goes out once with a wrong sum, as after a line error, and is sent again
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,6 +25,7 @@ namespace Panels
         private static string strImageFile;
         private static readonly char[,] screen = new char[24, 80];
         private static int iRow, iCol;
+        private static int iMaxNaks = 40, iBadBlock;
 
         public static int Run(string[] args)
         {
@@ -30,7 +34,12 @@ namespace Panels
                 Console.Error.WriteLine("usage: Panels.exe Terminal DEVICE [IMAGE]");
                 return 2;
             }
-            strImageFile = args.Length > 1 ? args[1] : "terminal-panel.bin";
+            strImageFile = args.Length > 1 && !args[1].Contains("=") ? args[1] : "terminal-panel.bin";
+            foreach (string strArg in args)
+            {
+                if (strArg.StartsWith("naks=")) iMaxNaks = int.Parse(strArg.Substring(5));
+                if (strArg.StartsWith("bad=")) iBadBlock = int.Parse(strArg.Substring(4));
+            }
             if (File.Exists(strImageFile))
                 uchImage = File.ReadAllBytes(strImageFile);
             else
@@ -162,7 +171,14 @@ namespace Panels
                 int answer;
                 do
                 {
-                    Send(packet);
+                    if (iBlock == iBadBlock && iTry == 0)
+                    {
+                        packet[131]++;
+                        Send(packet);
+                        packet[131]--;
+                    }
+                    else
+                        Send(packet);
                     answer = Next(10000);
                     if (answer == NAK)
                     {
@@ -203,7 +219,7 @@ namespace Panels
                 if (b == -1)
                 {
                     // Nothing yet: ask (again) with NAK, as an XMODEM receiver does.
-                    if (++iNaks > 40) return false;
+                    if (++iNaks > iMaxNaks) return false;
                     Send(NAK);
                     continue;
                 }

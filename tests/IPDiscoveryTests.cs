@@ -1,5 +1,9 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
 using IPDiscovery;
 using Xunit;
 
@@ -15,15 +19,17 @@ namespace Tests
             net.Dispose();
         }
 
-        /// <summary>Runs a search from misc-dlg; the first listed device, if any, is clicked.</summary>
-        private string[][] Search(SearchType type, IPDiscResult res)
+        /// <summary>Runs a search from misc-dlg, then the dialog gets strReply, if any, as a received reply; the first listed device, if any, is clicked.</summary>
+        private string[][] Search(SearchType type, IPDiscResult res, string strReply = null)
         {
             var dlg = new IPDiscoveryDlg((int)BroadcastPort.AvFind, res, 0, type);
             string[][] rows = null;
             net.Run(() =>
             {
                 Action wait = () => { };
-                new Modal().Run(dlg, wait, wait, wait, wait, wait, () => rows = DiscoveryNet.PickFirst(dlg));
+                Action receive = () => typeof(IPDiscoveryDlg).GetMethod("SetUdpData", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(dlg, new object[] { Encoding.ASCII.GetBytes(strReply), strReply.Length });
+                new Modal().Run(dlg, wait, wait, wait, wait, strReply == null ? wait : receive, () => rows = DiscoveryNet.PickFirst(dlg));
             });
             return rows;
         }
@@ -39,6 +45,16 @@ namespace Tests
             Assert.Equal("10.231.0.2", res.strRemIPAdr);
             Assert.Equal(6901, res.iFoundRemoteIPport);
             Assert.Empty(Search(SearchType.XL, new IPDiscResult()));
+        }
+
+        [Fact]
+        public void XlSearchReturnsThePortOfAnXlReplysAddress()
+        {
+            var res = new IPDiscResult();
+            string strXlId = Regex.Match(File.ReadAllText(StartupDir.PathOf("..", "..", "..", "004_IPDiscovery", "src", "IPDiscovery.cs")), "IndexOf\\(\"([a-z ]+ xl)\"\\)").Groups[1].Value;
+            Assert.Single(Search(SearchType.XL, res, "Hal!http://10.231.0.2:8080/ id:" + strXlId + " 1;"));
+            Assert.Equal("10.231.0.2", res.strRemIPAdr);
+            Assert.Equal(8080, res.iFoundRemoteIPport);
         }
     }
 }

@@ -503,6 +503,9 @@ namespace IPDiscovery
                             int iIdEnd = strReturnString.IndexOf(";", iIdStart);
                             adrInfo[4] = strReturnString.Substring(iIdStart, iIdEnd - iIdStart);
                         }
+
+                        // RemotePort, the port of the address
+                        adrInfo[5] = adrInfo[2].Substring(adrInfo[2].LastIndexOf(':') + 1);
                                                 
                         item = new ListViewItem(adrInfo);
 
@@ -541,8 +544,8 @@ namespace IPDiscovery
                         // The port is reset first, so a failed conversion can never leave a value
                         // from an earlier pick.
                         ipDiscRes.iFoundRemoteIPport = 0; // Remote port reset 
-                        // The port comes from column 5, which XL-style replies never fill, so they
-                        // return 0. Any non-numeric text also leaves 0.
+                        // The port comes from column 5, which XL-style replies fill from the port
+                        // of their address. Any non-numeric text leaves 0.
                         ipDiscRes.iFoundRemoteIPport = Convert.ToInt32(lvItem.SubItems[5].Text);
                     }
                     catch (Exception) { ipDiscRes.iFoundRemoteIPport = 0; }

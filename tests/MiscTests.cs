@@ -169,6 +169,7 @@ namespace Tests
             Assert.Equal(2, back.iLanguange);
             Assert.Equal(30, back.iUitBelTijd);
             Assert.Equal(3, back.iProxReaderType);
+            Assert.Equal("COM1", back.strProxReaderComPort);
         }
 
         [Fact]

@@ -73,7 +73,7 @@ namespace Misc
 
         public void readSettings(ResourceManager rm, Settings cfg)
         {
-            StreamReader srAlphatoolCfg;
+            StreamReader srAlphatoolCfg = null;
             string strTemp;
             string strInCrypt;
             string strPath;
@@ -370,6 +370,8 @@ namespace Misc
             }
             catch (System.Exception ex)
             {
+                if (srAlphatoolCfg != null)
+                    srAlphatoolCfg.Close();
                 //  The settings file is not found. Default it and save it.
                 if (ex is FileNotFoundException)
                 {
@@ -386,7 +388,7 @@ namespace Misc
 
         public void saveSettings(ResourceManager rm, Settings cfg)
         {
-            StreamWriter swAlphatoolCfg;
+            StreamWriter swAlphatoolCfg = null;
             string strPath;
 
             strPath = Application.StartupPath;
@@ -442,6 +444,13 @@ namespace Misc
             }
             catch (System.Exception ex)
             {
+                // A writer that never opened is null, and closing writes what is buffered, so it
+                // can fail again; both are ignored here.
+                try
+                {
+                    swAlphatoolCfg.Close();
+                }
+                catch (Exception) { }
                 if (ex is FileNotFoundException)
                 {
                     MessageBox.Show(rm.GetString("warning22"), "AlphaTool",

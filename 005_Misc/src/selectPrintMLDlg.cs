@@ -353,7 +353,7 @@ namespace Misc
 			resources.ApplyResources(this.numKNXstart, "numKNXstart");
 			this.numKNXstart.Font = null;
 			this.numKNXstart.Maximum = new System.Decimal(new int[] {
-																		250,
+																		50,
 																		0,
 																		0,
 																		0});

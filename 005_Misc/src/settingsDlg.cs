@@ -74,8 +74,8 @@ namespace Misc
             {
                 CombRfidComport.Enabled = false;
             }
-            // In a DropDownList, setting Text to an unlisted port leaves it blank. OK saves
-            // CombRfidComport.Text, so the stored reader port is cleared.
+            // In a DropDownList, setting Text to an unlisted port leaves it blank. OK then keeps
+            // the stored reader port, as it does the other ports.
             CombRfidComport.Text = cfg.strProxReaderComPort;
 
             // Set after the values are loaded. The Enter and Leave handlers unmask each field only
@@ -375,7 +375,8 @@ namespace Misc
                 cfg.strLocalIPportIn = mtbLocalInIPport.Text;
                 cfg.strDefaultEncrKey = this.tbDefaultEncryptionKey.Text;
                 cfg.iProxReaderType = combRfIDreaderType.SelectedIndex;
-                cfg.strProxReaderComPort = CombRfidComport.Text;
+                if (CombRfidComport.SelectedItem != null)
+                    cfg.strProxReaderComPort = CombRfidComport.SelectedItem.ToString();
                 // sl refers to the same object as cfg, so the values saved are the ones just
                 // assigned.
                 Settings sl = cfg;

@@ -205,14 +205,39 @@ namespace Tests
             Assert.True(Get<bool>("bProgLoaded"));
             Assert.Equal("1234", Get<MaskedTextBox>("mTBInstallerCode").Text);
             Grid("dataGridViewZones").Rows[0].Cells[1].Value = "HALL";
+            Grid("dataGridViewZones").Rows[1].Cells[1].Value = null;
             Click("saveToolStripButton");
             Assert.False(Get<bool>("bProgChanged"));
 
             DLM600Dlg second = Open(new ClientVals { strClientFilename = client.strClientFilename });
             Assert.Equal(0, second.LoadStartUpProgramming());
             Assert.Equal("HALL", ((DataGridView)Get<DataGridView>("dataGridViewZones", second)).Rows[0].Cells[1].Value);
+            Assert.Equal("", ((DataGridView)Get<DataGridView>("dataGridViewZones", second)).Rows[1].Cells[1].Value);
             Assert.EndsWith(client.strClientFilename, second.Text);
             second.Dispose();
+        }
+
+        [Fact]
+        public void TheLogWalksBackFromItsStoredSlotWithinTheLog()
+        {
+            Click("nieuwToolStripButton");
+            byte[] edit = Get<byte[]>("uchEditProgBuffer");
+            edit[3170] = 250;
+            edit[3182] = edit[3183] = 1;
+            edit[5672] = 1;
+            edit[5673] = 2;
+            Module1.encodeProgramming(edit, Get<byte[]>("uchRawProgBuffer"), 7);
+            dlg.display_programming();
+            Assert.Equal("Power up", Grid("dgvLog").Rows[0].Cells[1].Value);
+            Assert.Equal("Mains failure", Grid("dgvLog").Rows[1].Cells[1].Value);
+        }
+
+        [Fact]
+        public void AStateHandedOverFromAnotherThreadReachesTheDialog()
+        {
+            MethodInfo handle = typeof(DLM600Dlg).GetMethod("handleSerialComm", BindingFlags.NonPublic | BindingFlags.Instance);
+            new Thread(() => handle.Invoke(dlg, new object[] { SERIALPROTSRC.OVERIDESTATE, null, 12 })).Start();
+            Modal.WaitFor(() => Get<byte>("uchSerialCommState") == 12, 5000);
         }
 
         [Fact]
@@ -250,6 +275,8 @@ namespace Tests
             cfg.iLanguange = 1;
             Click("nieuwToolStripButton");
             DataGridView speech = Grid("dvgSpeech");
+            Call("dvgSpeech_CellClick", new DataGridViewCellEventArgs(3, -1));
+            Call("dvgSpeech_CellClick", new DataGridViewCellEventArgs(5, -1));
             speech.Rows[2].Cells[2].Value = Get<DataGridViewComboBoxColumn>("dgv_speech_Text_Alarm").Items[128];
             Call("dvgSpeech_CellClick", new DataGridViewCellEventArgs(3, 2));
             Modal.WaitFor(() => File.Exists(strArgs) && File.ReadAllText(strArgs) == "2 1\n");

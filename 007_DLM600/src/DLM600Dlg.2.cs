@@ -82,8 +82,8 @@ namespace DLM600
 			{
 				//
 				//naam
-				str = fill_Str_Space(dataGridViewZones.Rows[i].Cells[1].Value.ToString(),
-					dataGridViewZones.Rows[i].Cells[1].Value.ToString().Length,16);
+				str = fill_Str_Space(Convert.ToString(dataGridViewZones.Rows[i].Cells[1].Value),
+					Convert.ToString(dataGridViewZones.Rows[i].Cells[1].Value).Length,16);
 			
 				// Name is padded or cut to exactly 16 characters so the copy of 16 bytes never
 				// runs past the converted string.

@@ -143,7 +143,7 @@ namespace DLM600
 
       if (e.ColumnIndex == 3)
       { 
-        if (e.RowIndex <= 7)
+        if (e.RowIndex >= 0 && e.RowIndex <= 7)
         {
           string Dir = Application.StartupPath + @"\DSP_REC\AlphaDSPSpeech.exe";
           New = dgv_speech_Text_Alarm.Items.IndexOf(dvgSpeech.Rows[e.RowIndex].Cells[2].Value);
@@ -155,7 +155,7 @@ namespace DLM600
       }
       else if (e.ColumnIndex == 5)
       {
-        if (e.RowIndex <= 7)
+        if (e.RowIndex >= 0 && e.RowIndex <= 7)
         {
           string Dir = Application.StartupPath + @"\DSP_REC\AlphaDSPSpeech.exe";
           Old = dgv_speech_Text_Alarm.Items.IndexOf(dvgSpeech.Rows[e.RowIndex].Cells[4].Value);
@@ -186,9 +186,7 @@ namespace DLM600
       {
         // It's on a different thread, so use Invoke.
         setRcvSerDataDelegate SetItDelegate = new setRcvSerDataDelegate(handleSerialComm);
-        // The marshalled call passes only the buffer and length while the handler's signature also
-        // has a source, so the argument list must match whatever setRcvSerDataDelegate declares.
-        this.BeginInvoke(SetItDelegate, new object[] { uchBuffer, iLen});
+        this.BeginInvoke(SetItDelegate, new object[] { iSource, uchBuffer, iLen});
       }
       else
       {

@@ -919,9 +919,10 @@ namespace DLM600
                 int		logItemNbrForDisp = 250;
                 UInt16 ui8EventBufferVal;
                 int tempCount;
-                // Byte 3170 points at the log slot the walk begins from. Entries are 10 bytes from
-                // 3176 with the event code high byte first at +6 and +7 and the cause at +8.
-                byte logIndex = uchEditProgBuffer[3170];
+                // Byte 3170 points at the log slot the walk begins from, 250 being slot 0 again.
+                // Entries are 10 bytes from 3176 with the event code high byte first at +6 and +7
+                // and the cause at +8.
+                byte logIndex = (byte)(uchEditProgBuffer[3170] % 250);
 
                 // Walks 250 entries backwards from that slot; the list is numbered 250 down to 1.
                 for(int i = 0; i < 250; i++)

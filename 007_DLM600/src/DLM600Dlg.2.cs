@@ -114,27 +114,27 @@ namespace DLM600
 				try
 				{
 					//front led
-					str = fill_Str_Space(dataGridViewZones.Rows[i].Cells[4].Value.ToString(),
-						dataGridViewZones.Rows[i].Cells[4].Value.ToString().Length,2);
+					str = fill_Str_Space(Convert.ToString(dataGridViewZones.Rows[i].Cells[4].Value),
+						Convert.ToString(dataGridViewZones.Rows[i].Cells[4].Value).Length,2);
 					Array.Copy(Module1.convertToUnsighedChararray(str),0,
 						uchEditProgBuffer,n+20,2);
 		
 					//front rele
-					str = fill_Str_Space(dataGridViewZones.Rows[i].Cells[5].Value.ToString(),
-						dataGridViewZones.Rows[i].Cells[5].Value.ToString().Length,3);
+					str = fill_Str_Space(Convert.ToString(dataGridViewZones.Rows[i].Cells[5].Value),
+						Convert.ToString(dataGridViewZones.Rows[i].Cells[5].Value).Length,3);
 					
 					Array.Copy(Module1.convertToUnsighedChararray(str),0,
 						uchEditProgBuffer,n+24,3);
 		
 					//backdoor led
-					str = fill_Str_Space(dataGridViewZones.Rows[i].Cells[7].Value.ToString(),
-						dataGridViewZones.Rows[i].Cells[7].Value.ToString().Length,2);
+					str = fill_Str_Space(Convert.ToString(dataGridViewZones.Rows[i].Cells[7].Value),
+						Convert.ToString(dataGridViewZones.Rows[i].Cells[7].Value).Length,2);
 					Array.Copy(Module1.convertToUnsighedChararray(str),0,
 						uchEditProgBuffer,n+22,2);
 		
 					//backdoor rele
-					str = fill_Str_Space(dataGridViewZones.Rows[i].Cells[8].Value.ToString(),
-						dataGridViewZones.Rows[i].Cells[8].Value.ToString().Length,3);
+					str = fill_Str_Space(Convert.ToString(dataGridViewZones.Rows[i].Cells[8].Value),
+						Convert.ToString(dataGridViewZones.Rows[i].Cells[8].Value).Length,3);
 					
 					Array.Copy(Module1.convertToUnsighedChararray(str),0,
 						uchEditProgBuffer,n+27,3);
@@ -794,6 +794,7 @@ namespace DLM600
 						pd.Print();
 					}
 				}
+				selectprintdlg.Dispose();
 			}
 			else
 			{

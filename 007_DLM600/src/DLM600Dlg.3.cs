@@ -628,6 +628,7 @@ namespace DLM600
                   // not from a local increment, so the packet the device confirmed decides what is
                   // sent next.
                   uchPacketCntr = (byte) (uchBuffer[4]+ 1);
+                  uchSerRetryCntr = 0;
                   uchSerialCommState = 43;
                   progressDlg.stepProgress();
                   break;

@@ -106,11 +106,11 @@ namespace DLM600
                    intLength = 1500;
             try
             {
-                // Read may return fewer bytes than BytesToRead reported. If it throws, intLength
-                // keeps the BytesToRead count and the buffer is still all zeros.
+                // Read may return fewer bytes than BytesToRead reported. If it throws, no bytes
+                // are handed on.
                 intLength = serialPort.Read(uchBuffer, 0, intLength);
             }
-            catch(Exception){}
+            catch(Exception){ intLength = 0; }
 
 			object[] parameters = new object[2];
 			
@@ -812,7 +812,7 @@ namespace DLM600
                 numLocalPortDailer1.Value = count;// higher byte first
 
                 Array.Copy(uchEditProgBuffer, 1390, textlineIP, 0, 6);
-                mtbAccountNbrDailer1.Text = Encoding.ASCII.GetString(textlineIP);
+                mtbAccountNbrDailer1.Text = Encoding.ASCII.GetString(textlineIP, 0, 6);
 
                 count = uchEditProgBuffer[1396];
                 count = count << 8;
@@ -869,7 +869,7 @@ namespace DLM600
                 numLocalPortDailer2.Value = count;// higher byte first
 
                 Array.Copy(uchEditProgBuffer, 1426, textlineIP, 0, 6);
-                mtbAccountNbrDailer2.Text = Encoding.ASCII.GetString(textlineIP);
+                mtbAccountNbrDailer2.Text = Encoding.ASCII.GetString(textlineIP, 0, 6);
 
                 count = uchEditProgBuffer[1432];
                 count = count << 8;

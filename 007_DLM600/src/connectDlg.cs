@@ -297,10 +297,6 @@ namespace DLM600
 				return;
 			}
 
-            // This is stored before the download code is checked. If that check fails, connectCfg
-            // already holds the new installer code while the dialog stays open.
-            connectCfg.strInstallerCode = mbInstallerCode.Text.Trim();
-
 			i = iCodeLen;
             if (mbDownloadCode.Text.Trim().Length != i)
 			{
@@ -308,6 +304,7 @@ namespace DLM600
 				else MessageBox.Show(this, rm.GetString("warning11"), "AlphaTool", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
+            connectCfg.strInstallerCode = mbInstallerCode.Text.Trim();
             connectCfg.strDownloadCode = mbDownloadCode.Text.Trim();
 
 			

@@ -213,6 +213,22 @@ namespace Tests
             Assert.StartsWith("Armed Owner, Section 1", (string)log.Rows[0].Cells[3].Value);
             Assert.StartsWith("Wrong code entered Keypad", (string)log.Rows[1].Cells[3].Value);
             Assert.Equal(DateTime.Now.ToString("dd-MM-yy"), log.Rows[0].Cells[1].Value);
+
+            byte[] uchProg = Field<byte[]>("uchEditProgBuffer");  // newest record in the last slot, pointer 250
+            Array.Copy(uchProg, 8202, uchProg, 10682, 10);
+            uchProg[0x1FF0] = 250;
+            dlg.display_programming();
+            Assert.StartsWith("Armed Owner, Section 1", (string)log.Rows[0].Cells[3].Value);
+        }
+
+        [Fact]
+        public void DownloadGivesUpWhenThePanelStopsAnswering()
+        {
+            onDialog = f => Press(f, "btnOk");
+            Click("toolStripBtnConnect");
+            Pump(() => Field<byte>("uchIPCommState") == 0x18);
+            stubs[0].Kill();
+            Pump(() => Said("warning34"));
         }
 
         [Fact]
@@ -226,9 +242,13 @@ namespace Tests
             Field<TextBox>("tbPrive1Tel").Text = "0612345678";
             Field<ComboBox>("combPrive1Protocol").SelectedIndex = 2;
             Field<ComboBox>("combPrive1Meldingen").SelectedIndex = 6;
+            Field<TextBox>("tbEmailAddr1").Text = new string('a', 30) + "@example.com";
             DataGridView tsm = Field<DataGridView>("dgvTSM");
             tsm.Rows[1].Cells[1].Value = true;
             tsm.CurrentCell = tsm.Rows[1].Cells[2];  // typed into the cell's masked box
+            tsm.EditingControl.Text = "2530";
+            tsm.CurrentCell = tsm.Rows[2].Cells[2];
+            Assert.True(Said("warning110") && tsm.CurrentCell.RowIndex == 1);
             tsm.EditingControl.Text = "0730";
             tsm.CurrentCell = tsm.Rows[2].Cells[2];
             tsm.Rows[1].Cells[6].Value = true;
@@ -245,6 +265,7 @@ namespace Tests
             Assert.Equal("0612345678", Field<TextBox>("tbPrive1Tel").Text);
             Assert.Equal(2, Field<ComboBox>("combPrive1Protocol").SelectedIndex);
             Assert.Equal(6, Field<ComboBox>("combPrive1Meldingen").SelectedIndex);
+            Assert.Equal(new string('a', 30) + "@e", Field<TextBox>("tbEmailAddr1").Text);
             Assert.Equal(true, tsm.Rows[1].Cells[1].Value);
             Assert.Equal("07:30", tsm.Rows[1].Cells[2].Value);
             Assert.Equal(true, tsm.Rows[1].Cells[6].Value);
@@ -306,8 +327,9 @@ namespace Tests
             cfg.strProxReaderComPort = "ttyUSB21";
             Connect();
             onDialog = f => { };
-            typeof(AvMlDlgLite).GetMethod("dataGridViewUsers_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(dlg, new object[] { Users, new DataGridViewCellEventArgs(2, 5) });
+            foreach (int iRow in new[] { -1, 5 })  // the header first: no read
+                typeof(AvMlDlgLite).GetMethod("dataGridViewUsers_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(dlg, new object[] { Users, new DataGridViewCellEventArgs(2, iRow) });
             Assert.Equal("154010", Users.Rows[5].Cells[2].Value);
         }
 

@@ -255,12 +255,10 @@ namespace LiteML
                         break;
 
                     case Keys.D3:
-                        // This reads the Shift state at release time to choose which button to
-                        // restore.
-                        if (bShiftKey == true)
-                            kbuttonHekje.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
-                        else
-                            kbButton3.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
+                        // Shift may be released first, so both buttons the key can press are
+                        // restored.
+                        kbuttonHekje.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
+                        kbButton3.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
                         break;
                     case Keys.NumPad3:
                         kbButton3.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
@@ -284,10 +282,8 @@ namespace LiteML
                         break;
 
                     case Keys.D8:
-                        if (bShiftKey == true)
-                            kbuttonSter.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
-                        else
-                            kbButton8.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
+                        kbuttonSter.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
+                        kbButton8.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
                         break;
                     case Keys.NumPad8:
                         kbButton8.FlatStyle = System.Windows.Forms.FlatStyle.Standard;

@@ -416,12 +416,10 @@ namespace LiteML
                 {
 
                     // The log is read backwards from the pointer, newest first. A pointer of 0
-                    // wraps to slot 249; for example, pointer 3 reads slots 2, 1, 0, 249, 248 and
-                    // so on.
-                    if (dLogPtr == 0)//Reset LogPtr
+                    // or 250 wraps to slot 249; for example, pointer 3 reads slots 2, 1, 0, 249,
+                    // 248 and so on.
+                    if (dLogPtr == 0 || dLogPtr == 250)//Reset LogPtr
                         dLogPtr = 250;
-                    else if (dLogPtr == 250)
-                        dLogPtr = 0;
 
                     dLogPtr--;
 

@@ -236,8 +236,9 @@ namespace LiteML
 
             if (ilen > str.Length)
                 ilen = str.Length;
+            if (ilen > iTotalLen)
+                ilen = iTotalLen;
 
-            // ilen must not exceed iTotalLen, or Array.Copy throws.
             Array.Copy(str.ToCharArray(), discarray, ilen);
 
             i = 0;

@@ -245,13 +245,13 @@ namespace LiteML
 					{
 						uchSendBuf[0] = 1;
 						uchSendBuf[1] = 0x45;
-						if (this.cfg.strMasterCode.Length == 5)
+						if (this.currentConCfg.strMasterCode.Length == 5)
 						{
-							this.cfg.strMasterCode = this.cfg.strMasterCode + "0";
+							this.currentConCfg.strMasterCode = this.currentConCfg.strMasterCode + "0";
 						}
-						else if (this.cfg.strMasterCode.Length == 4)
+						else if (this.currentConCfg.strMasterCode.Length == 4)
 						{
-							this.cfg.strMasterCode = this.cfg.strMasterCode + "00";
+							this.currentConCfg.strMasterCode = this.currentConCfg.strMasterCode + "00";
 						}
 						Array.Copy(Encoding.UTF8.GetBytes(this.currentConCfg.strMasterCode), 0, uchSendBuf, 2, 6);
 					}
@@ -462,6 +462,7 @@ namespace LiteML
 							this.dlgProgress.initProgress(this.m_nTotalPackages, 0, 1);
 							this.dlgProgress.Owner = this;
 							this.dlgProgress.Show();
+							this.uchIPRetryCnt = 2;
 							this.uchIPCommState = 0x17;
 						}
 						break;
@@ -473,7 +474,6 @@ namespace LiteML
 						uchSendBuf[3] = (byte)this.iPackageCounter;
 						this.ptrIpCom.IPCommSendData(uchSendBuf, 4);
 						this.uchIPCommState = 0x18;
-						this.uchIPRetryCnt = 2;
 						this.uchAliveTimer = 50;
 						break;
 
@@ -573,7 +573,7 @@ namespace LiteML
 							this.dlgProgress.Show();
 							this.iPackageCounter = 1;
 							this.uiProgCounter = 0;
-							this.m_nTotalPackages = 100;
+							this.m_nTotalPackages = this.iProgrammingSize / 0x80;
 							this.iUpDownloading = 2;
 							this.uchIPRetryCnt = 2;
 							this.uchIPCommState = 0x21;

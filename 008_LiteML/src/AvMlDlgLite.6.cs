@@ -39,7 +39,7 @@ namespace LiteML
                         // 0x03 at index 18. Any other frame is ignored, and the reader keeps
                         // waiting.
                         if (       uchBuffer[0] != 0x02
-                                || intLength < 18
+                                || intLength < 19
                                 || uchBuffer[1] != 0x54
                                 || uchBuffer[18] != 0x03) return;
 
@@ -188,7 +188,7 @@ namespace LiteML
         {
             // A double click on the code column starts a read only when a proximity reader type is
             // configured.
-            if (e.ColumnIndex == 2 && cfg.iProxReaderType != 0)
+            if (e.ColumnIndex == 2 && e.RowIndex >= 0 && cfg.iProxReaderType != 0)
             {
                 StartTagReading(0, (UInt16)e.RowIndex);
             }
@@ -325,14 +325,14 @@ namespace LiteML
         private void dgvTSM_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             // Columns 2 to 4 hold "hh:mm" times. Hours up to 24 are accepted and minutes up to 59.
-            // A value that cannot be split into two numbers is rejected through the catch.
+            // An entry that cannot be split into two numbers is rejected through the catch.
             if (e.ColumnIndex >= 2 && e.ColumnIndex <= 4)
             {
                 if (dgvTSM.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == null)
                 {
-                    dgvTSM.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "0000";
+                    dgvTSM.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "00:00";
                 }
-                String[] split = dgvTSM.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString().Split(':');
+                String[] split = e.FormattedValue.ToString().Split(':');
                 try
                 {
                     if (Convert.ToByte(split[0]) > 24 || Convert.ToByte(split[1]) > 59)

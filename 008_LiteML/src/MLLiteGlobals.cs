@@ -101,10 +101,11 @@ namespace LiteML
 
                         sock.Connect(remote);
                         sock.BeginReceive(SockStateMLLite.rcvBuf, 0, SockStateMLLite.rcvBuf.Length, SocketFlags.None, new AsyncCallback(ReceiveCallback), state);
+                        return;
                     }
                 }
 
-                sock.BeginReceiveFrom(SockStateMLLite.rcvBuf, 0, SockStateMLLite.rcvBuf.Length, SocketFlags.None, ref remote, new AsyncCallback(ReceiveCallback), state);
+                sock.BeginReceiveFrom(SockStateMLLite.rcvBuf, 0, SockStateMLLite.rcvBuf.Length, SocketFlags.None, ref remote, new AsyncCallback(ReceiveFromCallback), state);
             }
             catch (Exception)
             {
@@ -228,6 +229,7 @@ namespace LiteML
             byte[] random = new byte[8];
             RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider();
             rng.GetBytes(random);
+            rng.Dispose();
             Array.Copy(random, uchKeyAarr, 8);
         }
 

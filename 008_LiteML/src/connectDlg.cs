@@ -348,6 +348,7 @@ namespace LiteML
 					this.numRemotePort.Value = remport;
 				}
 			}
+			l_DiscDlg.Dispose();
 		}
 		/// <summary>
 		/// The code is readable only while its field has focus, and it is masked again on leave.

@@ -229,7 +229,6 @@ namespace LiteML
             byte[] random = new byte[8];
             RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider();
             rng.GetBytes(random);
-            rng.Dispose();
             Array.Copy(random, uchKeyAarr, 8);
         }
 

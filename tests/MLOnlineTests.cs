@@ -226,6 +226,10 @@ namespace Tests
         public void IpLinkRefusesAWrongCodeKeepsAnUploadedEditAndDisconnects()
         {
             UdpPanel();
+            client.strClientIPAddress = "no-such-panel.invalid";
+            Click("toolStripBtnConnect");
+            Pump(() => Said("warning47"));
+            GlobalVars.strCurrentIPAddress = "127.0.0.1";
             strDownloadCode = "999999";
             Click("toolStripBtnConnect");
             Pump(() => Said("warning1"));
@@ -361,8 +365,18 @@ namespace Tests
         public void ListeningTheProgrammerIsCalledByThePanelAndDownloads()
         {
             int iListen = iNextPort++;
-            cfg.strLocalIPportIn = iListen.ToString();
+            cfg.strLocalIPportIn = "";
             client.iClientCallMethod = 4;
+            Click("toolStripBtnConnect");
+            Pump(() => Said("warning47"));
+            cfg.strLocalIPportIn = iListen.ToString();
+            Process taken = Process.Start("socat", "-u UDP-RECV:" + iListen + " /dev/null");  // the port in use
+            Thread.Sleep(500);
+            messages.Clear();
+            Click("toolStripBtnConnect");
+            Pump(() => Said("warning47"));
+            taken.Kill();
+            taken.WaitForExit();
             UdpPanel("call=" + iListen);
             Connect();
             Transfer("toolStripBtnDownl", "info4");
@@ -448,6 +462,10 @@ namespace Tests
             dlg.loadDefault_Prog();
             typeof(AvMlDlg).GetMethod("dataGridViewUsers_CellDoubleClick", Any).Invoke(dlg, new object[] { Users, new DataGridViewCellEventArgs(2, 5) });
             Assert.Equal("154010", Users.Rows[5].Cells[2].Value);
+            typeof(AvMlDlg).GetField("iClickedUserCode", Any).SetValue(dlg, 6);
+            foreach (string strFrame in new[] { "%01", "%01000101700000" + "0010000" + "00A3F1" + "ZZZZ\r" })  // short, CRC not hex
+                typeof(AvMlDlg).GetMethod("SetSerRfidData", Any).Invoke(dlg, new object[] { Encoding.ASCII.GetBytes(strFrame), strFrame.Length });
+            Assert.NotEqual("154010", Users.Rows[6].Cells[2].Value);
         }
     }
 }

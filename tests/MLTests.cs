@@ -207,7 +207,7 @@ namespace Tests
         {
             byte[] file = DefaultFile();
             file[8 + 10752] = 1; file[8 + 10756] = 0x42;               // PowerG device 0x42 on zone 1
-            byte[] settings = { 1, 0, 2, 30, 0, 2, 0, 1, 5 };             // two settings of it
+            byte[] settings = { 1, 0, 2, 30, 0, 2, 0, 1, 5, 0, 0, 1, 7 }; // three settings of it, the last of type 0
             file[8 + 10759] = (byte)settings.Length;
             Array.Copy(settings, 0, file, 8 + 10760, settings.Length);
             string strPath = Path.Combine(Path.GetTempPath(), "ml-powerg.avm");
@@ -221,11 +221,15 @@ namespace Tests
             Refuses("dataGridViewZones", 3, 15, "XYZ", "AB12");
             Get<TabControl>("tabInputs").SelectedTab = Get<TabPage>("tpInputPowerG");
             Refuses("dvgPowerGZoneCfg", 0, 1, "3x", "3");
+            Refuses("dvgPowerGZoneCfg", 0, 1, "", "3");
+            Assert.True(Edit("dvgPowerGZoneCfg", 1, 1, "70000"));
             Tab("tpSchedules");
             Refuses("dgvTSM", 1, 2, "25:00", "07:30");
             Tab("tpExtentions");
             Refuses("dgvKNXOutputs", 1, 3, "1000", "999");
-            Assert.Equal(Said("warning42", "warning186", "warning13", "warning13", "warning204", "warning110", "warning158"), messages);
+            Assert.Equal(Said("warning42", "warning186", "warning13", "warning13", "warning204", "warning204", "warning110", "warning158"), messages);
+            dlg.read_prog_formSchreen();  // 70000 does not fit: the stored 5 stays, as does the type 0 setting
+            Assert.Equal(new byte[] { 3, 0, 5, 7 }, new[] { 10763, 10764, 10768, 10772 }.Select(i => GlobalVars.uchEditProgBuffer[i]));
         }
 
         [Fact]
@@ -245,6 +249,9 @@ namespace Tests
         public void FieldValidatorsRefuseBadValues()
         {
             Click("nieuwToolStripMenuItem");
+            Assert.True(Enter("tbDC09Key", ""));
+            dlg.read_prog_formSchreen();
+            Assert.Equal(new byte[16], GlobalVars.uchEditProgBuffer.Skip(7841).Take(16));
             Assert.False(Enter("tbPrive1Tel", "012+45"));
             Assert.True(Enter("tbPrive1Tel", "0123w45"));
             Assert.Equal("0123W45", Get<TextBox>("tbPrive1Tel").Text);
@@ -276,10 +283,20 @@ namespace Tests
             Assert.Equal("Garage", Get<DataGridView>("dgvTSM").Columns[6].HeaderText);
             DataGridView keypads = Get<DataGridView>("dgvKeyboardCfg");
             typeof(AvMlDlg).GetMethod("dgvKeyboardCfg_CellClick", Any).Invoke(dlg, new object[] { keypads, new DataGridViewCellEventArgs(1, 3) });
+            typeof(AvMlDlg).GetMethod("dgvKeyboardCfg_CellClick", Any).Invoke(dlg, new object[] { keypads, new DataGridViewCellEventArgs(1, -1) });
             Assert.Equal(new[] { true, true, true, false, false, false, false, false }, keypads.Rows.Cast<DataGridViewRow>().Take(8).Select(r => (bool)r.Cells[1].Value));
             Get<RadioButton>("rbtnIPDHCP").Checked = true;
             Assert.False(Get<Control>("mtbOwnIPaddress").Enabled);
             Assert.Equal(1, GlobalVars.iProgChanged);
+
+            GlobalVars.uchEditProgBuffer[1237] = 255;  // zone 1's name past the list: the walk test shows the last
+            typeof(AvMlDlg).GetMethod("loadWalkTestCfg", Any).Invoke(dlg, new object[] { GlobalVars.uchEditProgBuffer });
+            Assert.Equal(Get<DataGridViewComboBoxColumn>("dataGvZone_Text").Items.Cast<object>().Last(), Get<DataGridView>("dgvWalkTest").Rows[0].Cells[1].Value);
+            Tab("tpZones");
+            DataGridView zones = Get<DataGridView>("dataGridViewZones");
+            zones.CurrentCell = zones.Rows[0].Cells[0];
+            Clipboard.SetText("1");  // pasted on the template row
+            typeof(AvMlDlg).GetMethod("dataGridViewZones_KeyDown", Any).Invoke(dlg, new object[] { zones, new KeyEventArgs(Keys.Control | Keys.V) });
         }
 
         [Fact]

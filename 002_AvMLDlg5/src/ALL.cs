@@ -52,7 +52,8 @@ namespace AvMLDlg5
 
         /// <summary>
         /// Opens a UDP session to strAdr:iRemotePort and starts the first receive. Returns 0 on
-        /// success and 1 if the socket cannot be created, after warning the user.
+        /// success and 1, after warning the user, if the socket cannot be created or strAdr
+        /// cannot be resolved; the caller then closes the socket.
         /// </summary>
         public int ipConnect(string strAdr, int iRemotePort)
         {
@@ -94,7 +95,15 @@ namespace AvMLDlg5
             sState.ipComm = this;
             sState.EndPoint = null;
             init_Encryption();
-            ipCommUdp.Connect(strAdr, iRemotePort);
+            try
+            {
+                ipCommUdp.Connect(strAdr, iRemotePort);
+            }
+            catch
+            {
+                MessageBox.Show(GlobalVars.rm.GetString("warning47"), "AlphaTool", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return 1;
+            }
 
             // The receive buffer is static on SockStateMLLite, so it is shared by every IPCom instance.
             ipCommUdp.BeginReceive(SockStateMLLite.rcvBuf, 0, SockStateMLLite.rcvBuf.Length, 0, new AsyncCallback(Module1.ReceiveCallback), sState);
@@ -169,8 +178,8 @@ namespace AvMLDlg5
 
         /// <summary>
         /// Waits for a panel to call in on local UDP port iLport, on all interfaces. Returns 0 when
-        /// listening and 1 if the socket cannot be created. Bind throws if the port is already in
-        /// use.
+        /// listening and 1, after warning the user, if the socket cannot be created or bound (the
+        /// port already in use); the caller then closes the socket.
         /// </summary>
         public int startListen(int iLport)
         {
@@ -183,8 +192,16 @@ namespace AvMLDlg5
                 MessageBox.Show(GlobalVars.rm.GetString("warning47"), "AlphaTool", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return 1;
             }
-            IPEndPoint ipEndpoint = new IPEndPoint(IPAddress.Any, iLport);
-            ipCommUdp.Bind(ipEndpoint);
+            try
+            {
+                IPEndPoint ipEndpoint = new IPEndPoint(IPAddress.Any, iLport);
+                ipCommUdp.Bind(ipEndpoint);
+            }
+            catch
+            {
+                MessageBox.Show(GlobalVars.rm.GetString("warning47"), "AlphaTool", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return 1;
+            }
 
             sState = new SockStateMLLite();
             sState.sok = ipCommUdp;
@@ -850,7 +867,14 @@ namespace AvMLDlg5
             else if (combConnection.SelectedIndex == 2)		// ip listen
             {
                 GlobalVars.uchConnectionType = 4;
-                iRes = pntrIpComm.startListen(Convert.ToInt32(cfg.strLocalIPportIn));
+                int iLport;
+                if (int.TryParse(cfg.strLocalIPportIn, out iLport))
+                    iRes = pntrIpComm.startListen(iLport);
+                else
+                {
+                    MessageBox.Show(this, GlobalVars.rm.GetString("warning47"), "AlphaTool", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    iRes = 1;
+                }
                 if (iRes != 0)
                    pntrIpComm.IPCommClose();
             }

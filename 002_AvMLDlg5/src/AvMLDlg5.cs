@@ -682,7 +682,7 @@ namespace AvMLDlg5
 
 		private void dvgSpeech_CellClick(object sender, DataGridViewCellEventArgs e)
 		{
-			if (e.ColumnIndex == 2)
+			if (e.ColumnIndex == 2 && e.RowIndex >= 0)
 			{
 				// The row number, starting at 1, and the language are passed to the recorder.
 				System.Diagnostics.Process.Start(Application.StartupPath + "\\DSP_REC\\AlphaDSPSpeech.exe", Convert.ToString(e.RowIndex + 1) + " " + Convert.ToString(cfg.iLanguange));
@@ -841,11 +841,11 @@ namespace AvMLDlg5
 		/// <summary>
 		/// Keeps the enabled rows contiguous from the top. Clicking an unchecked row sets every row
 		/// above it and clears it and all rows below, up to row 7. Clicking a checked row clears it
-		/// and all rows below.
+		/// and all rows below. A click on the column header (row -1) changes nothing.
 		/// </summary>
 		private void dgvKeyboardCfg_CellClick(object sender, DataGridViewCellEventArgs e)
 		{
-			if (e.ColumnIndex == 1)
+			if (e.ColumnIndex == 1 && e.RowIndex >= 0)
 			{
 				if ((bool)dgvKeyboardCfg.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == false)
 				{

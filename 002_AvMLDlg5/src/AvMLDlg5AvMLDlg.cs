@@ -312,10 +312,10 @@ namespace AvMLDlg5
                 walkTestZoneCfg[i] = new WalkTestCfg();
                 //
                 uint ulStartNameOffset = ui32ZoneTxtCfg;
-                // The byte at the name-table offset indexes into strZoneNames. Values above the
-                // array length are clamped to the length itself.
+                // The byte at the name-table offset indexes into strZoneNames. Values past the
+                // end of the array are clamped to its last entry.
                 int iTemp = (int)uchBuf[ulStartNameOffset + i];
-                int iMax = strZoneNames.Length;
+                int iMax = strZoneNames.Length - 1;
                 if (iTemp > iMax)
                 {
                     iTemp = iMax;

@@ -919,9 +919,10 @@ namespace AvMLDlg5
             Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(tbSecIpPassW.Text, tbSecIpPassW.Text.Length, 8)), 0, GlobalVars.uchEditProgBuffer, 1184, 8);
 
             //DC09 Encryptie Key
-            string tbKey = fill_Str_Space(tbDC09Key.Text, tbDC09Key.Text.Length, 32);
-            // The key text is padded to 32 characters and read as 16 hex pairs. For example,
-            // "0A1B..." gives 0x0A, 0x1B. Any pair that is not hex makes Convert.ToByte throw.
+            string tbKey = fill_Str_Space(tbDC09Key.Text, tbDC09Key.Text.Length, 32).Replace(' ', '0');
+            // The key text is padded with '0' to 32 characters and read as 16 hex pairs, so a
+            // blank key is all zeros. For example, "0A1B..." gives 0x0A, 0x1B. Any pair that is
+            // not hex makes Convert.ToByte throw.
             byte[] DC09Key = new byte[16];
             int iBuffCnt = 0;
             if (0 < DC09Key.Length)

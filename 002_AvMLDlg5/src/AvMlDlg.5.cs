@@ -332,7 +332,7 @@ namespace AvMLDlg5
         {
             // A tag can only be read into column 2, and only when a reader type is configured. The
             // clicked row becomes the target of the next valid frame.
-            if ((e.ColumnIndex == 2) && (cfg.iProxReaderType != 0))
+            if ((e.ColumnIndex == 2) && (e.RowIndex >= 0) && (cfg.iProxReaderType != 0))
             {
                 StartTagReading(0, (UInt16)e.RowIndex);
             }
@@ -397,9 +397,9 @@ namespace AvMLDlg5
                                 }
                                 byte[] cardNbrCrc = { 0, 0, 0, 0 };
                                 Array.Copy(uchBuffer, 14, cardNbrCrc, 0, 4);
-                                // Parsing as Int16 and casting back keeps all 16 bits, so "FFFF"
-                                // becomes -1 and then 0xFFFF again.
-                                if ((UInt16)Convert.ToInt16(System.Text.Encoding.ASCII.GetString(cardNbrCrc), 16) == ucCurrentCrc)
+                                // Text that is not hex fails the parse and the frame is ignored.
+                                UInt16 usReceivedCrc;
+                                if (UInt16.TryParse(System.Text.Encoding.ASCII.GetString(cardNbrCrc), System.Globalization.NumberStyles.AllowHexSpecifier, null, out usReceivedCrc) && (usReceivedCrc == ucCurrentCrc))
                                 {
                                     // The card number is the six ASCII hex characters starting at
                                     // byte 7.
@@ -420,12 +420,16 @@ namespace AvMLDlg5
                     case 3: // Omnikey 5427CK serial mode
                     case 4: // Fargo   HID
                         {
-                            if (uchBuffer[0] == 0x25)
+                            // The header, status and record type take bytes 0 to 17 and the
+                            // CRC the last five, so a shorter (split) frame is ignored.
+                            if ((uchBuffer[0] == 0x25) && (intLength >= 23))
                             {
                                 // The last five bytes of the frame hold four ASCII hex CRC
                                 // characters and one more byte. The CRC is computed over
-                                // everything before them.
-                                UInt16 ucReceivedCrc = Convert.ToUInt16(GeneralFunc.fromByteToStr(uchBuffer, (int)intLength - 5, 4), 16);
+                                // everything before them; a frame whose CRC is not hex is ignored.
+                                UInt16 ucReceivedCrc;
+                                if (!UInt16.TryParse(GeneralFunc.fromByteToStr(uchBuffer, (int)intLength - 5, 4), System.Globalization.NumberStyles.AllowHexSpecifier, null, out ucReceivedCrc))
+                                    return;
 
                                 // Besides the CRC, the frame must start with the fixed ASCII
                                 // header '%', "010001017". Byte 10 must be 'E' for types 2 and 4
@@ -636,9 +640,9 @@ namespace AvMLDlg5
             {
                 if (dgvTSM.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == null)
                 {
-                    // An empty cell gets a default value first. Text without ':' has no minutes
-                    // part and ends in the catch with the same warning.
-                    dgvTSM.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "0000";
+                    // An empty cell gets the default time 00:00 first. Text without ':' has no
+                    // minutes part and ends in the catch with the same warning.
+                    dgvTSM.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "00:00";
                 }
                 String tempTimeValue = e.FormattedValue.ToString();
                 String[] splittedTime = tempTimeValue.Split(':');

@@ -158,10 +158,12 @@ namespace AvMLDlg5
 						'\t'
 					});
 					// The grid rows are offset by one from iZoneNameIndex, so grid row r maps to
-					// element r-1. Each pasted line also takes the next name index saved by the
-					// last copy or cut. This means a paste needs a copy or cut first, and pasting
-					// more lines than were copied reads stale entries.
-					this.iZoneNameIndex[currentRow - 1] = this.iZoneNameIndexCopyPaste[copyIndex];
+					// element r-1; row 0, the template row, has no entry. Each pasted line also
+					// takes the next name index saved by the last copy or cut. This means a paste
+					// needs a copy or cut first, and pasting more lines than were copied reads
+					// stale entries.
+					if (currentRow > 0)
+						this.iZoneNameIndex[currentRow - 1] = this.iZoneNameIndexCopyPaste[copyIndex];
 					copyIndex++;
 					for (int col = 0; col < cells.Length && col < dataGridView.ColumnCount; col++)
 					{

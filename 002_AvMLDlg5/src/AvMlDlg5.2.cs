@@ -53,12 +53,13 @@ namespace AvMLDlg5
 		            i++;
 		            byte	bNrBytes = GlobalVars.uchEditProgBuffer[i + iOffset];		// Bytes for this attribute
 		            i++;
+                    // The stored value stays unless the grid row below gives a valid one.
+                    iVal = (bNrBytes == 2) ? (UInt16)(GlobalVars.uchEditProgBuffer[i + iOffset] | (GlobalVars.uchEditProgBuffer[i + iOffset + 1] << 8)) : GlobalVars.uchEditProgBuffer[i + iOffset];
 	
 		            if((UInt16)usDevType != 0)
 		            {
-                        // Types above the table length, and type 0, skip validation, but their
-                        // value bytes are still written from whatever iVal holds from the previous
-                        // attribute.
+                        // Types above the table length, and type 0, skip validation; their value
+                        // bytes are written back unchanged.
                         if(usDevType <= cfgDbPowerG.Length)
                         {
                             // Device types are 1-based, the table is 0-based.
@@ -109,8 +110,8 @@ namespace AvMLDlg5
                                     try
                                     {
                                         // A value larger than a ushort throws and lands in the
-                                        // catch; iVal then keeps its previous value, which gets
-                                        // written.
+                                        // catch; iVal then keeps the stored value, which gets
+                                        // written back.
                                         iVal = Convert.ToUInt16(dvgPowerGZoneCfg.Rows[j].Cells[1].Value.ToString());
                                         if((iVal < cfgDbPowerG[iDevTypeIndex].usMinVal)
                                             || (iVal > cfgDbPowerG[iDevTypeIndex].usMaxVal))
@@ -346,13 +347,18 @@ namespace AvMLDlg5
 					j = 0;
 
 					int len = c.Length;
+					// An empty entry has no digits and is refused too.
+					if(len == 0)
+					{
+						MessageBox.Show(rm.GetString("warning204"),"AlphaTool",MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						e.Cancel=true;
+					}
 					if(j < len)
 					{
 						do
 						{
 							ch = c[j];
-							// Only digits pass, so signs, spaces and decimal points are rejected;
-							// an empty entry has no characters and passes.
+							// Only digits pass, so signs, spaces and decimal points are rejected.
 							if(ch < '0' || ch > '9')
 							{
 								MessageBox.Show(rm.GetString("warning204"),"AlphaTool",MessageBoxButtons.OK, MessageBoxIcon.Hand);

@@ -940,7 +940,7 @@ namespace AvMLDlg5
                     numRemotePort.Value = Nummer;
                 }
             }
-
+            ipSearchDlg.Dispose();
         }
         #endregion 
         #region MaskedText Events

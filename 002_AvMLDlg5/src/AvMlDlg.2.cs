@@ -73,12 +73,12 @@ namespace AvMLDlg5
 			try
 			{
 				// Read may return fewer bytes than requested, so i is replaced with the real
-				// count. If Read throws, i keeps the requested count while b stays zeroed, and the
-				// handler then sees that many zero bytes.
+				// count. If Read throws, i is 0 and the handler sees no bytes.
 				i = serialPort.Read(b,0,i);
 			}
 			catch (Exception)
 			{
+				i = 0;
 			}
 			GlobalVars.bReadSer = true;
 			object[] args = new object[2];
@@ -129,17 +129,16 @@ namespace AvMLDlg5
 							(GlobalVars.uchSerBuffer[j+4] == 'T'))
 						{
 							uchModemConnected = 1;
-                            // uchReceiveLen is reset before the Array.Clear below, so that call
-                            // clears zero elements and the old reply text stays in the buffer.
-                            // Setting it to 0 also ends this loop and skips the later reply
-                            // checks.
+                            // The reply text is cleared from the buffer, then uchReceiveLen is
+                            // reset; setting it to 0 also ends this loop and skips the later
+                            // reply checks.
+                            Array.Clear(GlobalVars.uchSerBuffer,0,uchReceiveLen);
                             uchReceiveLen = 0;
 							dlgConnecting.setStatusTxt(rm.GetString("info8")); 
 
 							// handelProtocol(1) starts the protocol for the modem link that has
 							// just come up. The 1-second timer then drives the connection setup.
 							Module1.handelProtocol(1);
-                            Array.Clear(GlobalVars.uchSerBuffer,0,uchReceiveLen);
 							timer1Sec_initConnection.Start();
 							timer1Sec_initConnection.Enabled = true;
 						}
@@ -711,6 +710,8 @@ namespace AvMLDlg5
 								{
 									GlobalVars.strFileName = saveFileDialog1.FileName;
 								}
+								else
+									return;
 							}
 							else
 							{
@@ -719,9 +720,10 @@ namespace AvMLDlg5
 								{
 									GlobalVars.strFileName = saveFileDialog1.FileName;
 								}
+								else
+									return;
 							}
-							// In this confirmed branch the download starts even if the file dialog
-							// was cancelled, and the file name then stays as it was.
+							// As in the other branch, a cancelled file dialog starts no download.
 							if ((GlobalVars.uchConnectionType != 3) && (GlobalVars.uchConnectionType != 4))
 							{
 								Module1.downloadRequest();

@@ -99,13 +99,20 @@ namespace AvMLDlg5
 					txBuffer[20] = (byte)strCrc[2];
 					txBuffer[21] = (byte)strCrc[3];
 					txBuffer[22] = 13;
-					this.serReaderPort.Write(txBuffer, 0, 23);
-					InfoDlg infoDlg = new InfoDlg(this.rm.GetString("txt5"), this.rm.GetString("txt5"), this.rm.GetString("txt6"));
-					this.waitForTagMsg = infoDlg;
-					// ShowDialog blocks here until the wait dialog closes. Closing the port has to
-					// come after it, or the reader's reply could not be received.
-					infoDlg.ShowDialog(this);
-					this.serReaderPort.Close();
+					try
+					{
+						this.serReaderPort.Write(txBuffer, 0, 23);
+						InfoDlg infoDlg = new InfoDlg(this.rm.GetString("txt5"), this.rm.GetString("txt5"), this.rm.GetString("txt6"));
+						this.waitForTagMsg = infoDlg;
+						// ShowDialog blocks here until the wait dialog closes. Closing the port has
+						// to come after it, or the reader's reply could not be received.
+						infoDlg.ShowDialog(this);
+					}
+					finally
+					{
+						// Closed also when the write fails, so the next read can open it again.
+						this.serReaderPort.Close();
+					}
 					return;
 				}
 			}

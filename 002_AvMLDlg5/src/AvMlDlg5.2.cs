@@ -264,7 +264,7 @@ namespace AvMLDlg5
                     if(uchZoneNr <= 100)
                     {
                     _objRowVals = new object[] {
-                    Convert.ToString(uchZoneNr),
+                    (int)uchZoneNr,
                     strZone,
                     strPowerGDevType,
                     string.Format("{0:X}", ulSerialNrFull),

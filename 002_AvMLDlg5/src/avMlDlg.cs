@@ -221,7 +221,7 @@ namespace AvMLDlg5
                 pictureBoxLockOpen.Image = rm.GetObject("LockOpen_Green_ML") as System.Drawing.Image;
                 pictureBoxLockOpen.Visible = false;
 
-                pictureBoxAtGreen.Image = rm.GetObject("AT_Red_ML") as System.Drawing.Image;
+                pictureBoxAtGreen.Image = rm.GetObject("AT_Green_ML") as System.Drawing.Image;
                 pictureBoxAtGreen.Visible = false;
 
                 pictureBoxAtRed.Image = rm.GetObject("AT_Red_ML") as System.Drawing.Image;

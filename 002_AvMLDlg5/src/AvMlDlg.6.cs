@@ -99,13 +99,20 @@ namespace AvMLDlg5
 					txBuffer[20] = (byte)strCrc[2];
 					txBuffer[21] = (byte)strCrc[3];
 					txBuffer[22] = 13;
-					this.serReaderPort.Write(txBuffer, 0, 23);
-					InfoDlg infoDlg = new InfoDlg(this.rm.GetString("txt5"), this.rm.GetString("txt5"), this.rm.GetString("txt6"));
-					this.waitForTagMsg = infoDlg;
-					// ShowDialog blocks here until the wait dialog closes. Closing the port has to
-					// come after it, or the reader's reply could not be received.
-					infoDlg.ShowDialog(this);
-					this.serReaderPort.Close();
+					try
+					{
+						this.serReaderPort.Write(txBuffer, 0, 23);
+						InfoDlg infoDlg = new InfoDlg(this.rm.GetString("txt5"), this.rm.GetString("txt5"), this.rm.GetString("txt6"));
+						this.waitForTagMsg = infoDlg;
+						// ShowDialog blocks here until the wait dialog closes. Closing the port has
+						// to come after it, or the reader's reply could not be received.
+						infoDlg.ShowDialog(this);
+					}
+					finally
+					{
+						// Closed also when the write fails, so the next read can open it again.
+						this.serReaderPort.Close();
+					}
 					return;
 				}
 			}
@@ -158,10 +165,12 @@ namespace AvMLDlg5
 						'\t'
 					});
 					// The grid rows are offset by one from iZoneNameIndex, so grid row r maps to
-					// element r-1. Each pasted line also takes the next name index saved by the
-					// last copy or cut. This means a paste needs a copy or cut first, and pasting
-					// more lines than were copied reads stale entries.
-					this.iZoneNameIndex[currentRow - 1] = this.iZoneNameIndexCopyPaste[copyIndex];
+					// element r-1; row 0, the template row, has no entry. Each pasted line also
+					// takes the next name index saved by the last copy or cut. This means a paste
+					// needs a copy or cut first, and pasting more lines than were copied reads
+					// stale entries.
+					if (currentRow > 0)
+						this.iZoneNameIndex[currentRow - 1] = this.iZoneNameIndexCopyPaste[copyIndex];
 					copyIndex++;
 					for (int col = 0; col < cells.Length && col < dataGridView.ColumnCount; col++)
 					{

@@ -1015,8 +1015,6 @@ namespace DLM600
                     // the log is running backwards, wrap around at the start.
                     if(logIndex == 0)
                         logIndex = 250;
-                    else if(logIndex == 250)
-                        logIndex = 0;
 
                     logIndex = (byte)(logIndex - 1);
                 }													

@@ -41,7 +41,7 @@ namespace Tests
                 + " && ip -n misc-dlg addr add 10.231.0.1/24 brd + dev misc-a && ip -n misc-dlg link set misc-a up && ip -n misc-dlg link set lo up"
                 + " && ip -n misc-resp addr add 10.231.0.2/24 brd + dev misc-b && ip -n misc-resp link set misc-b up");
             // The ML search lists a reply only when it holds the ML panel type the code filters on.
-            strMlId = Regex.Match(File.ReadAllText(Path.Combine(strRepo, "004_IPDiscovery", "src", "IPDiscovery.cs")), "IndexOf\\(\"([a-z ]+ ml)\"\\)").Groups[1].Value;
+            strMlId = Regex.Match(File.ReadAllText(Path.Combine(strRepo, "IPDiscovery", "src", "IPDiscovery.cs")), "IndexOf\\(\"([a-z ]+ ml)\"\\)").Groups[1].Value;
             responder = Process.Start(PanelsInResp("Discovery name=Hal version=2.3.1.0 port=" + iPanelPort + " \"id=" + strMlId + " 1\""));
             Assert.StartsWith("discovery responder", responder.StandardOutput.ReadLine());
         }

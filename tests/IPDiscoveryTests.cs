@@ -51,7 +51,7 @@ namespace Tests
         public void XlSearchReturnsThePortOfAnXlReplysAddress()
         {
             var res = new IPDiscResult();
-            string strXlId = Regex.Match(File.ReadAllText(StartupDir.PathOf("..", "..", "..", "004_IPDiscovery", "src", "IPDiscovery.cs")), "IndexOf\\(\"([a-z ]+ xl)\"\\)").Groups[1].Value;
+            string strXlId = Regex.Match(File.ReadAllText(StartupDir.PathOf("..", "..", "..", "IPDiscovery", "src", "IPDiscovery.cs")), "IndexOf\\(\"([a-z ]+ xl)\"\\)").Groups[1].Value;
             Assert.Single(Search(SearchType.XL, res, "Hal!http://10.231.0.2:8080/ id:" + strXlId + " 1;"));
             Assert.Equal("10.231.0.2", res.strRemIPAdr);
             Assert.Equal(8080, res.iFoundRemoteIPport);

@@ -1,4 +1,4 @@
-// Stand-in for a panel in terminal mode, the far end of the serial terminal (006_WinTerm): shows a menu,
+// Stand-in for a panel in terminal mode, the far end of the serial terminal (WinTerm): shows a menu,
 // echoes the keys it gets, moves its cursor on the ESC [ sequences, and on a command sends its programming
 // image by XMODEM (128-byte blocks, 8-bit sum) or receives a new one, as the terminal speaks it.
 // Panels.exe Terminal DEVICE [IMAGE] [options]: DEVICE is the far end of a socat pty pair, IMAGE the file

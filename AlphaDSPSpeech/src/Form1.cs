@@ -175,7 +175,7 @@ namespace AlphaDSPSpeech
         {
             int iRetVal = 0;
             int iAverageBytesPerSec =0;
-            int iTmp = 0;
+            int iBlockAlign = 0;
             int iBitsPerSample =16; //RIFF() bits pro sample
             int iChannelsNumb =1; // RIFF() channel
             int iSamplesPerSec = 16000; //RIFF () Frequenz
@@ -205,12 +205,12 @@ namespace AlphaDSPSpeech
             // Example: 16 bits * 1 channel * 16000 Hz / 8 = 32000 bytes per second, and alignment
             // is 16 * 1 / 8 = 2 bytes per frame.
             iAverageBytesPerSec = (((iBitsPerSample * iChannelsNumb) * iSamplesPerSec) / 8);
-            iTmp = (iBitsPerSample * iChannelsNumb) / 8;
+            iBlockAlign = (iBitsPerSample * iChannelsNumb) / 8;
             //WAVE FILE RIFF
             //open wave audio file for recording
             strCommand = "set recsound bitspersample " + Convert.ToString(iBitsPerSample) + 
                         " channels " + Convert.ToString(iChannelsNumb);
-            strCommand = strCommand + " alignment " + Convert.ToString(iTmp) + 
+            strCommand = strCommand + " alignment " + Convert.ToString(iBlockAlign) + 
                         " samplespersec " + Convert.ToString(iSamplesPerSec) +
                         " bytespersec " + Convert.ToString(iAverageBytesPerSec);
             strCommand = strCommand + " format tag pcm wait";            

@@ -310,20 +310,20 @@ namespace AlphaDSPSpeech
         {
             FileStream f;
             int iRetVal = 0;
-            byte[] array = new byte[128];
+            byte[] uchHeader = new byte[128];
 
 
             f = File.OpenRead(strPath);
             // A file shorter than 128 bytes leaves the remaining bytes zero, so the checks below
             // fail.
-            f.Read(array, 0, 128);
+            f.Read(uchHeader, 0, 128);
             f.Close();
 
             // These are the ASCII codes of "WAVE" at bytes 8 to 11.
-            if (((array[8] != 87) ||
-                 (array[9] != 65) ||
-                 (array[10] != 86) ||
-                 (array[11] != 69)))
+            if (((uchHeader[8] != 87) ||
+                 (uchHeader[9] != 65) ||
+                 (uchHeader[10] != 86) ||
+                 (uchHeader[11] != 69)))
             {
                 iRetVal = 1;
                 MessageBox.Show(rm.GetString("Msg10"), rm.GetString("TextAppName"),
@@ -331,14 +331,14 @@ namespace AlphaDSPSpeech
             }
 
             // Only the low byte of the format tag and of the channel count is compared.
-            if (array[20] != 1)
+            if (uchHeader[20] != 1)
             {
                 iRetVal = 1;
                 MessageBox.Show(rm.GetString("Msg11"), rm.GetString("TextAppName"),
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            if(array[22] != 1)
+            if(uchHeader[22] != 1)
             {
                 iRetVal = 1;
                 MessageBox.Show(rm.GetString("Msg12"), rm.GetString("TextAppName"),
@@ -347,7 +347,7 @@ namespace AlphaDSPSpeech
 
             // Byte 25 is the low byte and byte 24 the high byte; for example, bytes 24 = 1 and 25
             // = 2 give 258.
-            int iSampleRate = array[25] | (array[24] << 8);
+            int iSampleRate = uchHeader[25] | (uchHeader[24] << 8);
 
             switch (iSampleRate)
             {

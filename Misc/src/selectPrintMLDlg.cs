@@ -51,7 +51,7 @@ namespace Misc
 		/// <summary>
 		/// Die verwendeten Ressourcen bereinigen.
 		/// </summary>
-		private void du() 
+		private void DisposeComponents() 
 		{
 			if (components != null) 
 			{
@@ -531,7 +531,7 @@ namespace Misc
 				try {
 					// The finally block makes sure base.Dispose still runs if disposing the
 					// designer components throws.
-					du();
+					DisposeComponents();
 				} finally {
 				  base.Dispose( disposing );
 				}

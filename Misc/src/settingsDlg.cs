@@ -36,10 +36,8 @@ namespace Misc
 
             // NumericUpDown.Value throws for values outside its range: 1..99 for this control and
             // 4..99 for numWachtTijdBellen.
-            decimal bla = (decimal)cfg.iUitBelTijd;
-            numUitBelTijd.Value = bla;
-            bla = (decimal)cfg.iWachtTijdBellen;
-            numWachtTijdBellen.Value = bla;
+            numUitBelTijd.Value = cfg.iUitBelTijd;
+            numWachtTijdBellen.Value = cfg.iWachtTijdBellen;
 
             tbDefaultEncryptionKey.Text = cfg.strDefaultEncrKey;
 
@@ -368,19 +366,14 @@ namespace Misc
                 char[] charsToTrim = { };
                 cfg.strModemInit = combstrModemInit.Text.TrimStart(charsToTrim);
                 cfg.iLanguange = combLanguange.SelectedIndex;
-                decimal bla = numUitBelTijd.Value;
-                cfg.iUitBelTijd = Convert.ToInt32(bla);
-                decimal rep = numWachtTijdBellen.Value;
-                cfg.iWachtTijdBellen = Convert.ToInt32(rep);
+                cfg.iUitBelTijd = Convert.ToInt32(numUitBelTijd.Value);
+                cfg.iWachtTijdBellen = Convert.ToInt32(numWachtTijdBellen.Value);
                 cfg.strLocalIPportIn = mtbLocalInIPport.Text;
                 cfg.strDefaultEncrKey = this.tbDefaultEncryptionKey.Text;
                 cfg.iProxReaderType = combRfIDreaderType.SelectedIndex;
                 if (CombRfidComport.SelectedItem != null)
                     cfg.strProxReaderComPort = CombRfidComport.SelectedItem.ToString();
-                // sl refers to the same object as cfg, so the values saved are the ones just
-                // assigned.
-                Settings sl = cfg;
-                sl.saveSettings(rm, sl);
+                cfg.saveSettings(rm, cfg);
                 this.Close();
             }
             else

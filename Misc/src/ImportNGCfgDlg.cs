@@ -178,8 +178,7 @@ namespace Misc
                     this.importZones = zones;
                     if ((zones != null) && (zones.Length > 0))
                     {
-                        int num2 = zones.Length;
-                        if ((num2 > 0) && (MessageBox.Show(Convert.ToString(num2) + " " + this.rm.GetString("warning155"), "AlphaTool", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes))
+                        if ((zones.Length > 0) && (MessageBox.Show(Convert.ToString(zones.Length) + " " + this.rm.GetString("warning155"), "AlphaTool", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes))
                         {
                             base.DialogResult = DialogResult.OK;
                             base.Close();                           
@@ -389,8 +388,7 @@ namespace Misc
                         Array.Resize(ref zones, zones.Length - 1);
                         break;
                     }
-                    // This is the same offset as pointer + 36.
-                    s = this.convertToString(uchBuf, (i * 39) + 36, 3);
+                    s = this.convertToString(uchBuf, pointer + 36, 3);
                     try
                     {
                         zones[i].iExitTime = Convert.ToInt16(s);

@@ -11,7 +11,7 @@ namespace WinTerm
         /// <summary>
         /// Ticks of timerXModem since a transfer was started; the tick handler counts it up.
         /// </summary>
-        public static int bb = 0;
+        public static int iXModemTickCntr = 0;
 
         /// <summary>
         /// winterm.cfg lies beside the suite's settings.cfg: one line each for the port, font name,

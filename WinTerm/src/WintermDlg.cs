@@ -152,7 +152,7 @@ namespace WinTerm
             if (iRes == 1)
             {
                 iDataPntr = 0;
-                Module1.bb = 0;
+                Module1.iXModemTickCntr = 0;
                 uchReceiveState = uchState;
                 timerXModem.Enabled = true;
             }
@@ -922,20 +922,20 @@ namespace WinTerm
         {
             byte[] by = new byte[1];
 
-            Module1.bb++;
+            Module1.iXModemTickCntr++;
             switch (uchReceiveState)
             {
                 case 5:
                     // Keeps sending NAK on each tick until the counter reaches 50, then gives up
                     // with a warning.
-                    if (Module1.bb < 50)
+                    if (Module1.iXModemTickCntr < 50)
                     {
                         by[0] = 0x15;
                         sendComData(by, 1);
                     }
                     else
                     {
-                        Module1.bb = 0;
+                        Module1.iXModemTickCntr = 0;
                         timerXModem.Enabled = false;
                         uchReceiveState = 0;
                         MessageBox.Show(rm.GetString("warningWT2"), rm.GetString("AppNameWT"),
@@ -945,9 +945,9 @@ namespace WinTerm
                     break;
 
                 case 6:
-                    if (Module1.bb >= 100)
+                    if (Module1.iXModemTickCntr >= 100)
                     {
-                        Module1.bb = 0;
+                        Module1.iXModemTickCntr = 0;
                         timerXModem.Enabled = false;
                         uchReceiveState = 0;
                         MessageBox.Show(rm.GetString("warningWT2"), rm.GetString("AppNameWT"),

@@ -970,10 +970,7 @@ namespace WinTerm
                 cfg.strFontName = fontDlg.Font.Name.ToString();
                 cfg.strFontStyle = fontDlg.Font.Style.ToString();
 
-                // Settings is changed through the same reference, so the size set here is the one
-                // saved next.
-                Settings tempSettings = cfg;
-                tempSettings.dbFontSize = fontDlg.Font.Size;                        
+                cfg.dbFontSize = fontDlg.Font.Size;
                 Module1.saveSettings(cfg, rm);
 
             }
@@ -985,10 +982,8 @@ namespace WinTerm
 
         private void WintermDlg_FormClosing(object sender, FormClosingEventArgs e)
         {
-            bool b = true;
-
             // Close the port on exit so it is released for other programs.
-            if (serialPort.IsOpen == b )
+            if (serialPort.IsOpen)
             {
                 serialPort.Close(); 
             }

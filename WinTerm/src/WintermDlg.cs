@@ -384,7 +384,7 @@ namespace WinTerm
             for (byte i = 0; i < uchLen; i++)
             {
                    
-                switch ((int)uchBuf[i])
+                switch (uchBuf[i])
                 {
                     case 134:
                         outBuf[i] = 0xe5;
@@ -888,7 +888,7 @@ namespace WinTerm
             }
 			else if ((int)e.KeyCode >= 32 && (int)e.KeyCode <= 192)
             {
-                if ((int)e.KeyCode >= (int)Keys.A && (int)e.KeyCode <= (int)Keys.Z && e.Shift == false)
+                if (e.KeyCode >= Keys.A && e.KeyCode <= Keys.Z && e.Shift == false)
                 {
                     uchBytesToSend[0] = (byte)(Convert.ToChar(e.KeyCode) + 0x20);
                     sendComData(uchBytesToSend, 1);
@@ -967,7 +967,7 @@ namespace WinTerm
             if (fontDlg.ShowDialog() != DialogResult.Cancel)
             {
                 rtbTerminalWin.Font = fontDlg.Font;
-                cfg.strFontName = fontDlg.Font.Name.ToString();
+                cfg.strFontName = fontDlg.Font.Name;
                 cfg.strFontStyle = fontDlg.Font.Style.ToString();
 
                 cfg.dbFontSize = fontDlg.Font.Size;

@@ -596,29 +596,29 @@ namespace WinTerm
         public int initRestoreProgramming()
         {
             int z;
-            BinaryReader bw = null;
+            BinaryReader br = null;
             if (openFileDlg.ShowDialog() == DialogResult.OK)
             {
                 strFileName = openFileDlg.FileName;
                 try
                 {
                     Array.Clear(uchProgBuf, 0, uchProgBuf.Length);
-                    bw = new BinaryReader(File.Open(strFileName, FileMode.Open));
+                    br = new BinaryReader(File.Open(strFileName, FileMode.Open));
                     z = 0;
                     // Stops at 9000 bytes even if the file is longer.
                     while (z < 9000)
                     {
-                        uchProgBuf[z] = bw.ReadByte();
-                        if (bw.BaseStream.Position == bw.BaseStream.Length) { z++; break; }
+                        uchProgBuf[z] = br.ReadByte();
+                        if (br.BaseStream.Position == br.BaseStream.Length) { z++; break; }
                         z++;
                     }
                     iProgrammingSize = z;
-                    bw.Close();
+                    br.Close();
                     uchXModemState = 0;
                 }
                 catch (Exception exc)
                 {
-                    if (bw != null) bw.Close();
+                    if (br != null) br.Close();
                     if (exc is FileNotFoundException)
                     {
                         MessageBox.Show(rm.GetString("warningWT3"), rm.GetString("AppNameWT"),

@@ -152,7 +152,7 @@ namespace WinTerm
             if (iRes == 1)
             {
                 iDataPntr = 0;
-                Module1.bb = 0;
+                Module1.iXModemTickCntr = 0;
                 uchReceiveState = uchState;
                 timerXModem.Enabled = true;
             }
@@ -384,7 +384,7 @@ namespace WinTerm
             for (byte i = 0; i < uchLen; i++)
             {
                    
-                switch ((int)uchBuf[i])
+                switch (uchBuf[i])
                 {
                     case 134:
                         outBuf[i] = 0xe5;
@@ -596,29 +596,29 @@ namespace WinTerm
         public int initRestoreProgramming()
         {
             int z;
-            BinaryReader bw = null;
+            BinaryReader br = null;
             if (openFileDlg.ShowDialog() == DialogResult.OK)
             {
                 strFileName = openFileDlg.FileName;
                 try
                 {
                     Array.Clear(uchProgBuf, 0, uchProgBuf.Length);
-                    bw = new BinaryReader(File.Open(strFileName, FileMode.Open));
+                    br = new BinaryReader(File.Open(strFileName, FileMode.Open));
                     z = 0;
                     // Stops at 9000 bytes even if the file is longer.
                     while (z < 9000)
                     {
-                        uchProgBuf[z] = bw.ReadByte();
-                        if (bw.BaseStream.Position == bw.BaseStream.Length) { z++; break; }
+                        uchProgBuf[z] = br.ReadByte();
+                        if (br.BaseStream.Position == br.BaseStream.Length) { z++; break; }
                         z++;
                     }
                     iProgrammingSize = z;
-                    bw.Close();
+                    br.Close();
                     uchXModemState = 0;
                 }
                 catch (Exception exc)
                 {
-                    if (bw != null) bw.Close();
+                    if (br != null) br.Close();
                     if (exc is FileNotFoundException)
                     {
                         MessageBox.Show(rm.GetString("warningWT3"), rm.GetString("AppNameWT"),
@@ -888,7 +888,7 @@ namespace WinTerm
             }
 			else if ((int)e.KeyCode >= 32 && (int)e.KeyCode <= 192)
             {
-                if ((int)e.KeyCode >= (int)Keys.A && (int)e.KeyCode <= (int)Keys.Z && e.Shift == false)
+                if (e.KeyCode >= Keys.A && e.KeyCode <= Keys.Z && e.Shift == false)
                 {
                     uchBytesToSend[0] = (byte)(Convert.ToChar(e.KeyCode) + 0x20);
                     sendComData(uchBytesToSend, 1);
@@ -922,20 +922,20 @@ namespace WinTerm
         {
             byte[] by = new byte[1];
 
-            Module1.bb++;
+            Module1.iXModemTickCntr++;
             switch (uchReceiveState)
             {
                 case 5:
                     // Keeps sending NAK on each tick until the counter reaches 50, then gives up
                     // with a warning.
-                    if (Module1.bb < 50)
+                    if (Module1.iXModemTickCntr < 50)
                     {
                         by[0] = 0x15;
                         sendComData(by, 1);
                     }
                     else
                     {
-                        Module1.bb = 0;
+                        Module1.iXModemTickCntr = 0;
                         timerXModem.Enabled = false;
                         uchReceiveState = 0;
                         MessageBox.Show(rm.GetString("warningWT2"), rm.GetString("AppNameWT"),
@@ -945,9 +945,9 @@ namespace WinTerm
                     break;
 
                 case 6:
-                    if (Module1.bb >= 100)
+                    if (Module1.iXModemTickCntr >= 100)
                     {
-                        Module1.bb = 0;
+                        Module1.iXModemTickCntr = 0;
                         timerXModem.Enabled = false;
                         uchReceiveState = 0;
                         MessageBox.Show(rm.GetString("warningWT2"), rm.GetString("AppNameWT"),
@@ -967,13 +967,10 @@ namespace WinTerm
             if (fontDlg.ShowDialog() != DialogResult.Cancel)
             {
                 rtbTerminalWin.Font = fontDlg.Font;
-                cfg.strFontName = fontDlg.Font.Name.ToString();
+                cfg.strFontName = fontDlg.Font.Name;
                 cfg.strFontStyle = fontDlg.Font.Style.ToString();
 
-                // Settings is changed through the same reference, so the size set here is the one
-                // saved next.
-                Settings tempSettings = cfg;
-                tempSettings.dbFontSize = fontDlg.Font.Size;                        
+                cfg.dbFontSize = fontDlg.Font.Size;
                 Module1.saveSettings(cfg, rm);
 
             }
@@ -985,10 +982,8 @@ namespace WinTerm
 
         private void WintermDlg_FormClosing(object sender, FormClosingEventArgs e)
         {
-            bool b = true;
-
             // Close the port on exit so it is released for other programs.
-            if (serialPort.IsOpen == b )
+            if (serialPort.IsOpen)
             {
                 serialPort.Close(); 
             }

@@ -616,11 +616,11 @@ namespace Clients
 		{
 			this.textBoxDeviceNbr.Text = textBoxDeviceNbr.Text.ToUpper();
 			char[] charArray = textBoxDeviceNbr.Text.ToCharArray();
-			char node;
+			char ch;
 			for (int i = 0; i < charArray.Length; i++)
 			{
-				node = charArray[i];
-				if (((node >= '0') && (node <= '9')) || (node == '-') || (node == '*') || (node == '#') || (node == ',') || (node == 'W'))
+				ch = charArray[i];
+				if (((ch >= '0') && (ch <= '9')) || (ch == '-') || (ch == '*') || (ch == '#') || (ch == ',') || (ch == 'W'))
 				{
 				}
 				else

@@ -68,7 +68,7 @@ namespace Clients
 			this.textBoxPhoneNbr.Text = editClientVals.strClientPhoneNbr.Trim();
 			this.textBoxDeviceNbr.Text = editClientVals.strClientDeviceNbr.Trim();
 			this.tbIPAddress.Text = editClientVals.strClientIPAddress.Trim();
-			// Capture the full connection list before line 98 runs: setting the device type fires
+			// Capture the full connection list before the device type is set: setting it fires
 			// combDeveiceType_SelectedIndexChanged, which clears and rebuilds comboBoxConnection
 			// from this array.
 			this.strArrConnTypes = new string[this.comboBoxConnection.Items.Count];

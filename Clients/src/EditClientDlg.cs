@@ -68,7 +68,7 @@ namespace Clients
 			this.textBoxPhoneNbr.Text = editClientVals.strClientPhoneNbr.Trim();
 			this.textBoxDeviceNbr.Text = editClientVals.strClientDeviceNbr.Trim();
 			this.tbIPAddress.Text = editClientVals.strClientIPAddress.Trim();
-			// Capture the full connection list before line 98 runs: setting the device type fires
+			// Capture the full connection list before the device type is set: setting it fires
 			// combDeveiceType_SelectedIndexChanged, which clears and rebuilds comboBoxConnection
 			// from this array.
 			this.strArrConnTypes = new string[this.comboBoxConnection.Items.Count];
@@ -616,11 +616,11 @@ namespace Clients
 		{
 			this.textBoxDeviceNbr.Text = textBoxDeviceNbr.Text.ToUpper();
 			char[] charArray = textBoxDeviceNbr.Text.ToCharArray();
-			char node;
+			char ch;
 			for (int i = 0; i < charArray.Length; i++)
 			{
-				node = charArray[i];
-				if (((node >= '0') && (node <= '9')) || (node == '-') || (node == '*') || (node == '#') || (node == ',') || (node == 'W'))
+				ch = charArray[i];
+				if (((ch >= '0') && (ch <= '9')) || (ch == '-') || (ch == '*') || (ch == '#') || (ch == ',') || (ch == 'W'))
 				{
 				}
 				else

@@ -34,9 +34,8 @@ namespace IPDiscovery
         ALL = 0,
         ML = 1,
         XL = 2,
-        // The programmers' searches return an ML panel's address.
-        middleware = ML,
-        DJLtpAvFind = ML
+        // The lite programmer's search returns an ML panel's address.
+        middleware = ML
     }
 
     /// <summary>

@@ -641,7 +641,7 @@ namespace IPDiscovery
         /// On the finalizer path only the base class cleans up. Components are disposed only when
         /// disposing explicitly.
         /// </summary>
-        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool fDisposing)
+        protected override void Dispose(bool fDisposing)
         {
             if (fDisposing)
             {

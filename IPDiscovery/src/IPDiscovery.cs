@@ -34,9 +34,8 @@ namespace IPDiscovery
         ALL = 0,
         ML = 1,
         XL = 2,
-        // The programmers' searches return an ML panel's address.
-        middleware = ML,
-        DJLtpAvFind = ML
+        // The lite programmer's search returns an ML panel's address.
+        middleware = ML
     }
 
     /// <summary>
@@ -642,7 +641,7 @@ namespace IPDiscovery
         /// On the finalizer path only the base class cleans up. Components are disposed only when
         /// disposing explicitly.
         /// </summary>
-        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool fDisposing)
+        protected override void Dispose(bool fDisposing)
         {
             if (fDisposing)
             {

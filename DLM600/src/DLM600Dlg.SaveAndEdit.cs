@@ -254,23 +254,23 @@ namespace DLM600
 					uchEditProgBuffer,i_start,6);
 				//
 				//Repeater
-				DataGridViewComboBoxCell cmbaprovement =
+				DataGridViewComboBoxCell cmbProtocol =
 					dataGridViewDailer.Rows[i].Cells[3] as DataGridViewComboBoxCell;
 		
 				uchEditProgBuffer[i_start+6 ] 
-					=(byte)(cmbaprovement.Items.IndexOf(dataGridViewDailer.Rows[i].Cells[3].Value));
+					=(byte)(cmbProtocol.Items.IndexOf(dataGridViewDailer.Rows[i].Cells[3].Value));
 				//Answering Machine
-				DataGridViewComboBoxCell cmbapvtpe =
+				DataGridViewComboBoxCell cmbAttempts =
 					dataGridViewDailer.Rows[i].Cells[4] as DataGridViewComboBoxCell;
 		
 				uchEditProgBuffer[i_start+7 ]
-					=(byte)(cmbapvtpe.Items.IndexOf(dataGridViewDailer.Rows[i].Cells[4].Value));
+					=(byte)(cmbAttempts.Items.IndexOf(dataGridViewDailer.Rows[i].Cells[4].Value));
 				//Speach
-				DataGridViewComboBoxCell cmbspeech =
+				DataGridViewComboBoxCell cmbTest =
 					dataGridViewDailer.Rows[i].Cells[5] as DataGridViewComboBoxCell;
 		
 				uchEditProgBuffer[i_start+8 ] 
-					=(byte)(cmbspeech.Items.IndexOf(dataGridViewDailer.Rows[i].Cells[5].Value));
+					=(byte)(cmbTest.Items.IndexOf(dataGridViewDailer.Rows[i].Cells[5].Value));
 				
 				i++;
 				i_start = i_start+26;

@@ -138,38 +138,38 @@ namespace DLM600
     
     private void dvgSpeech_CellClick(object sender, DataGridViewCellEventArgs e)
     {
-      int Old;
-      int New;
+      int iRestoreMsg;
+      int iAlarmMsg;
 
       if (e.ColumnIndex == 3)
       { 
         if (e.RowIndex >= 0 && e.RowIndex <= 7)
         {
-          string Dir = Application.StartupPath + @"\DSP_REC\AlphaDSPSpeech.exe";
-          New = dgv_speech_Text_Alarm.Items.IndexOf(dvgSpeech.Rows[e.RowIndex].Cells[2].Value);
+          string strRecorder = Application.StartupPath + @"\DSP_REC\AlphaDSPSpeech.exe";
+          iAlarmMsg = dgv_speech_Text_Alarm.Items.IndexOf(dvgSpeech.Rows[e.RowIndex].Cells[2].Value);
           // Only list entries at index 127 or above are recorded samples; they are passed to the
           // speech tool as sample number index minus 126, so index 127 becomes sample 1.
-          if (New >= 127)
-            Process.Start(Dir, Convert.ToString(New - 126) + @" " + Convert.ToString(cfg.iLanguange));
+          if (iAlarmMsg >= 127)
+            Process.Start(strRecorder, Convert.ToString(iAlarmMsg - 126) + @" " + Convert.ToString(cfg.iLanguange));
         }
       }
       else if (e.ColumnIndex == 5)
       {
         if (e.RowIndex >= 0 && e.RowIndex <= 7)
         {
-          string Dir = Application.StartupPath + @"\DSP_REC\AlphaDSPSpeech.exe";
-          Old = dgv_speech_Text_Alarm.Items.IndexOf(dvgSpeech.Rows[e.RowIndex].Cells[4].Value);
-          if (Old >= 127)
-            Process.Start(Dir, Convert.ToString(Old - 126) + @" " + Convert.ToString(cfg.iLanguange));
+          string strRecorder = Application.StartupPath + @"\DSP_REC\AlphaDSPSpeech.exe";
+          iRestoreMsg = dgv_speech_Text_Alarm.Items.IndexOf(dvgSpeech.Rows[e.RowIndex].Cells[4].Value);
+          if (iRestoreMsg >= 127)
+            Process.Start(strRecorder, Convert.ToString(iRestoreMsg - 126) + @" " + Convert.ToString(cfg.iLanguange));
         }
       }
     }
 
     private void btnRecDailerID_Click(object sender, EventArgs e)
     {
-      string Dir = Application.StartupPath + @"\DSP_REC\AlphaDSPSpeech.exe";
+      string strRecorder = Application.StartupPath + @"\DSP_REC\AlphaDSPSpeech.exe";
       // Sample number 0 is used for the dialler ID message.
-      Process.Start(Dir, Convert.ToString(0) + @" " + Convert.ToString(cfg.iLanguange));
+      Process.Start(strRecorder, Convert.ToString(0) + @" " + Convert.ToString(cfg.iLanguange));
     }
    
     //===================================================================================================
@@ -180,7 +180,7 @@ namespace DLM600
       byte[] uchStrBuffer = new byte[1500];
       int Temp;
       int num;
-      string strTst;
+      string strModemCmd;
 
       if (this.InvokeRequired)
       {
@@ -692,8 +692,8 @@ namespace DLM600
           //-------------------------- 60 MODEM SEQ START
           case (60):
           {
-            strTst = cfg.strModemInit + "\r";
-            Module1.serialSend(strTst, serialPort);
+            strModemCmd = cfg.strModemInit + "\r";
+            Module1.serialSend(strModemCmd, serialPort);
             uchSerialCommState = 61;
             // Two ticks pass between the init string and the dial command so the modem can handle
             // the init.
@@ -710,8 +710,8 @@ namespace DLM600
             }
             else
             {
-              strTst = "ATDT"+connectCfg.strPhoneNbr+"\r";
-              Module1.serialSend(strTst, serialPort);
+              strModemCmd = "ATDT"+connectCfg.strPhoneNbr+"\r";
+              Module1.serialSend(strModemCmd, serialPort);
               uchSerialCommState = 62;
               // Six hundred ticks, twelve times the normal reply timeout, are allowed for dialling
               // and carrier connect.

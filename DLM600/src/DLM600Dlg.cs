@@ -554,12 +554,12 @@ namespace DLM600
                 // The last name from the resource is the base for 44 numbered entries. The loop
                 // starts at its own slot, so that entry becomes "base 1" and the list holds
                 // count+43 items.
-                string testString = lines[speechCount-1];
+                string strBaseName = lines[speechCount-1];
                 Array.Resize(ref lines, speechCount + 43);
                 for(int i = 0; i < 44; i++ )
                 {
                     int test = i + 1;
-                    lines[myCount + i-1] = testString + " " +  Convert.ToString(test);
+                    lines[myCount + i-1] = strBaseName + " " +  Convert.ToString(test);
                 }
 
                 // voice text's
@@ -640,7 +640,7 @@ namespace DLM600
                 
                     pDataMod = uchEditProgBuffer;
 
-                    byte ui8DataViewVal = pDataMod[addr+709];
+                    byte ui8DataViewProtocolVal = pDataMod[addr+709];
                     byte ui8DataViewAttemptsVal = pDataMod[addr+710];
                     byte ui8DataViewTestVal = pDataMod[addr+711];
 
@@ -649,7 +649,7 @@ namespace DLM600
                         i+1,// dialer ID not part of the struct
                         Module1.convertToString(textline,0, 16).Trim(),
                         Module1.convertToString(arrtextline, 0 , 6).Trim(),
-                        telDataView_Protocoll.Items[ui8DataViewVal].ToString(),
+                        telDataView_Protocoll.Items[ui8DataViewProtocolVal].ToString(),
                         telDataView_Atempts.Items[ui8DataViewAttemptsVal].ToString(),
                         telDataView_Test.Items[ui8DataViewTestVal].ToString()
                     };

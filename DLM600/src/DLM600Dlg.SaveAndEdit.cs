@@ -773,14 +773,13 @@ namespace DLM600
 					printPreviewDlg.PrintPreviewControl.Zoom = 1;
 					
 					//Sel print log style
-					Misc.ConnectCfg tcfg = this.connectCfg;
-					if(tcfg.bPrintClient == bDummy)
+					if(connectCfg.bPrintClient == bDummy)
 					{	
 						//
 					}
 					else
 					{
-						if(tcfg.bPrintInputs == bDummy)
+						if(connectCfg.bPrintInputs == bDummy)
 							pd.DefaultPageSettings.Landscape = true;
 						//
 					}

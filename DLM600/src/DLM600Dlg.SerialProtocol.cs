@@ -176,7 +176,6 @@ namespace DLM600
     private void handleSerialComm(SERIALPROTSRC iSource, byte[] uchBuffer, int iLen)
     //===================================================================================================
     {
-      bool bRet;
       byte[] uchStrBuffer = new byte[1500];
       int Temp;
       int num;
@@ -531,7 +530,7 @@ namespace DLM600
             uchTotalPacketCntr = 64;
             uchStrBuffer[1] = 64;
             uchStrBuffer[2] = uchRawProgBuffer[0x0];
-            bRet = Module1.SendCommand((byte)'W', 3, uchStrBuffer, serialPort);
+            Module1.SendCommand((byte)'W', 3, uchStrBuffer, serialPort);
             uchDataPntr = uchRawProgBuffer;
             uchPacketCntr = 1;
           }

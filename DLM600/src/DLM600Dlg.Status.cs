@@ -297,8 +297,6 @@ namespace DLM600
 
 		public void closeConnection()
 		{
-			bool bRTend = true;
-
 			// The timer is stopped first so no tick drives the serial protocol while the
 			// connection is being torn down.
 			tmrSerComm.Stop();
@@ -318,11 +316,10 @@ namespace DLM600
 			// The unit is told to end the session before the port closes; for connection types 1
 			// and 2 a hang-up command is also sent, with short pauses around it, so the link drops
 			// before the port is released.
-			if (this.serialPort.IsOpen == bRTend) {
+			if (this.serialPort.IsOpen) {
 				Module1.SendCommand(83, 0, null, serialPort);
-				int tmp = connectCfg.iConnectionType;
-				if (tmp == 1 ||
-					tmp == 2) {
+				if (connectCfg.iConnectionType == 1 ||
+					connectCfg.iConnectionType == 2) {
 					System.Threading.Thread.Sleep(20);
 					Module1.serialSend("ATH\r", serialPort);
 					System.Threading.Thread.Sleep(20);
@@ -445,8 +442,7 @@ namespace DLM600
 				gboxDailerName.Enabled = false;
 				gbPrefix.Enabled = false;
 				dataGridViewDailer.Enabled = false;
-				Color clr = System.Drawing.Color.Gray;
-				dataGridViewDailer.ForeColor = clr;
+				dataGridViewDailer.ForeColor = System.Drawing.Color.Gray;
 				lbAnswerSpeech.Enabled = false;
 				combAnswerSpeech.Enabled = false;
 			} else {
@@ -461,8 +457,7 @@ namespace DLM600
 				gboxDailerName.Enabled = true;
 				gbPrefix.Enabled = true;
 				dataGridViewDailer.Enabled = true;
-				Color clr = System.Drawing.Color.Black;
-				dataGridViewDailer.ForeColor = clr;
+				dataGridViewDailer.ForeColor = System.Drawing.Color.Black;
 				lbAnswerSpeech.Enabled = true;
 				combAnswerSpeech.Enabled = true;
 			}

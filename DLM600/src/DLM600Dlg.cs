@@ -421,13 +421,9 @@ namespace DLM600
         /// </summary>
         public void display_programming()
         {
-            byte[] pDataMod;
-
             int		count;
             object[]    textLine;
             string[]    lines = null;
-            string[]    lines1;
-            string[]    lines2;
             string[]    strArrLocalInpEvents;
             string[]    strArrDailerEvents;
             string[]    strArrSysEvents;
@@ -465,19 +461,18 @@ namespace DLM600
                     int addr = i*36;
 
                     Array.Copy(uchEditProgBuffer, addr+1 , arrChar1 ,0, 16);// name
-                    pDataMod = uchEditProgBuffer;
 
                     // Used as an index into the three type items above, so a stored value above 2
                     // throws.
-                    int ui8PropertiesVal = pDataMod[addr+18];
+                    int ui8PropertiesVal = uchEditProgBuffer[addr+18];
 
 
                     // Byte 19 holds flags: bit 0 is shown as the 24 hour column, bit 1 as the
                     // abort alarm column.
-                    byte ui8ActivatedOrDeactivatedVal = (byte)((pDataMod[addr+19]) & 0x01);
-                    byte ui8BypassableVal = (byte)((pDataMod[addr+19]) & 0x02);
+                    byte ui8ActivatedOrDeactivatedVal = (byte)((uchEditProgBuffer[addr+19]) & 0x01);
+                    byte ui8BypassableVal = (byte)((uchEditProgBuffer[addr+19]) & 0x02);
 
-                    Array.Copy(pDataMod, addr + 20, arrChar2, 0, 2);
+                    Array.Copy(uchEditProgBuffer, addr + 20, arrChar2, 0, 2);
 
                     Array.Copy(uchEditProgBuffer, addr + 22, arrChar3, 0, 2);
 
@@ -485,9 +480,8 @@ namespace DLM600
 
                     Array.Copy(uchEditProgBuffer, addr + 27, arrChar5, 0, 3);
 
-                    pDataMod = uchEditProgBuffer;
-                    byte ui8chGroupsVal = pDataMod[addr+34];
-                    byte ui8Acceptance = pDataMod[addr+35];
+                    byte ui8chGroupsVal = uchEditProgBuffer[addr+34];
+                    byte ui8Acceptance = uchEditProgBuffer[addr+35];
 
                     Object[] dataItem =
                         {
@@ -550,7 +544,6 @@ namespace DLM600
                 char[] seperateron = {','};
                 lines = localRm.GetString("SpeechNames").Split(seperateron); 
                 int speechCount = lines.Length;
-                int myCount = speechCount;
                 // The last name from the resource is the base for 44 numbered entries. The loop
                 // starts at its own slot, so that entry becomes "base 1" and the list holds
                 // count+43 items.
@@ -558,8 +551,7 @@ namespace DLM600
                 Array.Resize(ref lines, speechCount + 43);
                 for(int i = 0; i < 44; i++ )
                 {
-                    int test = i + 1;
-                    lines[myCount + i-1] = strBaseName + " " +  Convert.ToString(test);
+                    lines[speechCount + i-1] = strBaseName + " " +  Convert.ToString(i + 1);
                 }
 
                 // voice text's
@@ -573,11 +565,10 @@ namespace DLM600
                 for(int i = 0;i < 7;i++)// only zone 1 up to 7
                 {
                     int addr = i*36;
-                    pDataMod = uchEditProgBuffer;
-                    byte ui8SpeechAlarmActiveVal = pDataMod[addr+30];
-                    int ui8AlarmSpeechMessageIceVal = pDataMod[addr+31];
-                    byte ui8SpeechRestoreActiveVal = pDataMod[addr+32];
-                    int ui8RestoreSpeechMessageIceVal = pDataMod[addr+33];
+                    byte ui8SpeechAlarmActiveVal = uchEditProgBuffer[addr+30];
+                    int ui8AlarmSpeechMessageIceVal = uchEditProgBuffer[addr+31];
+                    byte ui8SpeechRestoreActiveVal = uchEditProgBuffer[addr+32];
+                    int ui8RestoreSpeechMessageIceVal = uchEditProgBuffer[addr+33];
 
                     // alarm speech member 2, ice =126 --> switch case statement would be difficult due to 8 bit.
                     if(ui8SpeechAlarmActiveVal == 1)
@@ -638,11 +629,9 @@ namespace DLM600
                     
                     Array.Copy(uchEditProgBuffer, addr + 703, arrtextline, 0, 6);//1300
                 
-                    pDataMod = uchEditProgBuffer;
-
-                    byte ui8DataViewProtocolVal = pDataMod[addr+709];
-                    byte ui8DataViewAttemptsVal = pDataMod[addr+710];
-                    byte ui8DataViewTestVal = pDataMod[addr+711];
+                    byte ui8DataViewProtocolVal = uchEditProgBuffer[addr+709];
+                    byte ui8DataViewAttemptsVal = uchEditProgBuffer[addr+710];
+                    byte ui8DataViewTestVal = uchEditProgBuffer[addr+711];
 
                     Object[] dialerItem =
                     {
@@ -904,16 +893,11 @@ namespace DLM600
                 dgvLog.Rows.Clear();
 
                 char[] seperators = {','};
-                lines2 = localRm.GetString("strArrSysEvents").Split(seperators); 
-                strArrSysEvents = lines2;
+                strArrSysEvents = localRm.GetString("strArrSysEvents").Split(seperators); 
 
-                char[] seperator = {','};
-                lines = localRm.GetString("strArrLocalInpEvents").Split(seperator); 
-                strArrLocalInpEvents = lines;
+                strArrLocalInpEvents = localRm.GetString("strArrLocalInpEvents").Split(seperators); 
 
-                char[] seperatorensss = {','};
-                lines1 = localRm.GetString("strArrDailerEvents").Split(seperatorensss); 
-                strArrDailerEvents = lines1;
+                strArrDailerEvents = localRm.GetString("strArrDailerEvents").Split(seperators); 
 
                 string	strTempText;
                 int		logItemNbrForDisp = 250;
@@ -929,12 +913,10 @@ namespace DLM600
                 {
                     tempCount = 3176 + (logIndex * 10);
 
-                    pDataMod = uchEditProgBuffer;
-
-                    ui8EventBufferVal = pDataMod[(tempCount + 6)];
+                    ui8EventBufferVal = uchEditProgBuffer[(tempCount + 6)];
                     ui8EventBufferVal = (UInt16)(ui8EventBufferVal << 8);
-                    ui8EventBufferVal = (UInt16)(pDataMod[(tempCount + 6) + 1] | ui8EventBufferVal);
-                    byte causeNbr = pDataMod[(tempCount + 8)]; // for outputs, 0 , for inputs gives zone number
+                    ui8EventBufferVal = (UInt16)(uchEditProgBuffer[(tempCount + 6) + 1] | ui8EventBufferVal);
+                    byte causeNbr = uchEditProgBuffer[(tempCount + 8)]; // for outputs, 0 , for inputs gives zone number
 
                     // Code 0 marks a slot never written.
                     if(ui8EventBufferVal == 0)

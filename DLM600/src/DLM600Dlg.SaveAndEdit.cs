@@ -58,7 +58,6 @@ namespace DLM600
 		private void read_prog_formSchreen()
 		{
 			int i,k,n,c;
-			bool bDummy;
 			int d;
 			int x;
 			int i_start;
@@ -67,7 +66,6 @@ namespace DLM600
 			int itmp;
 			byte[] dtmp;
 			//
-			bDummy = true;
 			//
 			//
 			dataGridViewZones.EndEdit();
@@ -103,10 +101,10 @@ namespace DLM600
 				//acustische	
 				d=0;
 				// Bit 0 holds column 3 and bit 1 holds column 6, so both ticked gives 3.
-				if(((bool)dataGridViewZones.Rows[i].Cells[3].Value)==bDummy)
+				if(((bool)dataGridViewZones.Rows[i].Cells[3].Value)==true)
 					d=1;
 				//
-				if(((bool)dataGridViewZones.Rows[i].Cells[6].Value)==bDummy)
+				if(((bool)dataGridViewZones.Rows[i].Cells[6].Value)==true)
 					d=d|2;
 				//
 				uchEditProgBuffer[n+19] = (byte)d;
@@ -151,7 +149,7 @@ namespace DLM600
 				do
 				{
 				
-					if(((bool)dataGridViewZones.Rows[i].Cells[k+9].Value)==bDummy)
+					if(((bool)dataGridViewZones.Rows[i].Cells[k+9].Value)==true)
 						x=x+(1<<k);
 					k++;
 				}while(k<8);
@@ -214,7 +212,7 @@ namespace DLM600
 			}while(i_start<283);
 			//
 			k=0;
-			if(this.cbSpeechInstalled.Checked == bDummy)
+			if(this.cbSpeechInstalled.Checked == true)
 				k=1;
 			uchEditProgBuffer[1287]=(byte)k;
 			
@@ -341,7 +339,7 @@ namespace DLM600
 			uchEditProgBuffer[1285]=(byte)(c);
 			//
 			//power monitoring
-			if(this.cbEnaMonPower.Checked == bDummy) //  Power monitor disable == 0x01
+			if(this.cbEnaMonPower.Checked == true) //  Power monitor disable == 0x01
 				uchEditProgBuffer[1455]=(byte)0x01;
 			else
 				uchEditProgBuffer[1455]=(byte)0xA1;
@@ -383,7 +381,7 @@ namespace DLM600
 			
 			//
 			c =0;
-			if(this.rbDailer1Active.Checked == bDummy)
+			if(this.rbDailer1Active.Checked == true)
 				c = 1;
 			uchEditProgBuffer[1400]=(byte)(c&0xFF);
 			//
@@ -456,9 +454,9 @@ namespace DLM600
 			c =0;
 			// Active is stored as 1 and the double option as 3; with neither one selected the
 			// value is 0.
-			if(this.rbDailer2Active.Checked == bDummy)
+			if(this.rbDailer2Active.Checked == true)
 				c =1;
-			else if(this.rbDailer2Dubbel.Checked == bDummy)
+			else if(this.rbDailer2Dubbel.Checked == true)
 				c =3;
 			uchEditProgBuffer[1436]=(byte)(c&0xFF);
 			//
@@ -741,9 +739,8 @@ namespace DLM600
 		private void printToolStripButton_Click(object sender, EventArgs e)
 		{
 			//
-			const bool bDummy = true;
 			//
-			if(bProgLoaded==bDummy)
+			if(bProgLoaded==true)
 			{
 				//
 				//Set Print Dialog
@@ -773,13 +770,13 @@ namespace DLM600
 					printPreviewDlg.PrintPreviewControl.Zoom = 1;
 					
 					//Sel print log style
-					if(connectCfg.bPrintClient == bDummy)
+					if(connectCfg.bPrintClient == true)
 					{	
 						//
 					}
 					else
 					{
-						if(connectCfg.bPrintInputs == bDummy)
+						if(connectCfg.bPrintInputs == true)
 							pd.DefaultPageSettings.Landscape = true;
 						//
 					}

@@ -172,20 +172,18 @@ namespace DLM600
 		/// </summary>
 		private void bPrint_Click(object sender, System.EventArgs e)
 		{
-			bool b = true;
-
-			if (checkLogPrint.Checked == b)
+			if (checkLogPrint.Checked == true)
 				cfg.bPrintLog = true;
 			else
 				cfg.bPrintLog = false;
 
-			if (checkClientPrint.Checked == b)
+			if (checkClientPrint.Checked == true)
 				cfg.bPrintClient = true;
 			else
 				cfg.bPrintClient = false;
 
 			// One box controls both the PSTN and the IP dialer flags.
-			if (cbDailer.Checked == b)
+			if (cbDailer.Checked == true)
 			{
 				cfg.bPrintPSTNDailers = true;
 				cfg.bPrintIPDailers = true;
@@ -196,18 +194,18 @@ namespace DLM600
 				cfg.bPrintIPDailers = false;
 			}
 
-			if (cbInputs.Checked == b)
+			if (cbInputs.Checked == true)
 				cfg.bPrintInputs = true;
 			else
 				cfg.bPrintInputs = false;
 
 			// The speech box drives bPrintOutputs.
-			if (cbSpeech.Checked == b)
+			if (cbSpeech.Checked == true)
 				cfg.bPrintOutputs = true;
 			else
 				cfg.bPrintOutputs = false;
 
-			if (cbOverig.Checked == b)
+			if (cbOverig.Checked == true)
 				cfg.bPrintSystem = true;
 			else
 				cfg.bPrintSystem = false;

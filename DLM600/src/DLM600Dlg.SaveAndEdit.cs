@@ -340,9 +340,9 @@ namespace DLM600
 			//
 			//power monitoring
 			if(this.cbEnaMonPower.Checked == true) //  Power monitor disable == 0x01
-				uchEditProgBuffer[1455]=(byte)0x01;
+				uchEditProgBuffer[1455]=0x01;
 			else
-				uchEditProgBuffer[1455]=(byte)0xA1;
+				uchEditProgBuffer[1455]=0xA1;
 			//
 			i = this.comboBLanguage.SelectedIndex;
 			uchEditProgBuffer[1286]= (byte)i;
@@ -554,7 +554,7 @@ namespace DLM600
 					// Control characters, the space itself, and codes 254 and up all become
 					// spaces, so a stored field holds only printable characters or spaces.
 					if((xtr[i]<=32) || (xtr[i]>=254))
-						xtr[i] = (char)' ';
+						xtr[i] = ' ';
 					i++;
 				}while(i<iTotalLen);
 			}
@@ -914,7 +914,7 @@ namespace DLM600
 				{
 					//
 					str =str.ToUpper(); 
-					this.dataGridViewZones.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = (object)str;
+					this.dataGridViewZones.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = str;
 				}
 			}
 			else if(e.ColumnIndex == 4 || e.ColumnIndex==7)
@@ -934,7 +934,7 @@ namespace DLM600
 				{
 					//
 					str3 =str3.ToUpper(); 
-					this.dataGridViewZones.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = (object)str3;
+					this.dataGridViewZones.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = str3;
 				}
 			}
 			//

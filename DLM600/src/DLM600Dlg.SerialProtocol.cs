@@ -429,7 +429,7 @@ namespace DLM600
           {
             uchSerialCommState = 31;
             uchStrBuffer[0] = (byte)'P';
-            uchStrBuffer[1] = (byte)uchPacketCntr;
+            uchStrBuffer[1] = uchPacketCntr;
             Module1.SendCommand((byte)'R', 2, uchStrBuffer, serialPort);
             usSerCommTmr = 50;
           }
@@ -487,7 +487,7 @@ namespace DLM600
                 uchSerRetryCntr = 0;
                 
                 uchStrBuffer[0] = (byte)'P';
-                uchStrBuffer[1] = (byte)uchPacketCntr;
+                uchStrBuffer[1] = uchPacketCntr;
 
                 Module1.SendCommand((byte)'R', 2, uchStrBuffer, serialPort);
                 usSerCommTmr = 50;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Data;
 using System.IO.Ports;
 using System.Resources;
-using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -20,7 +19,7 @@ namespace DLM600
 		/// Managed resources are released only on an explicit dispose; the finally ensures the base
 		/// form is disposed even if that cleanup throws.
 		/// </summary>
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected override void Dispose(bool disposing)
 		{
 			if (disposing) {
 				try {
@@ -89,7 +88,7 @@ namespace DLM600
 
 			/* 230V Voltage */
 
-			double dVoltage = (double)((ushort)((uchData[16] << 8) | uchData[17])) * 0.016210739614994935;
+			double dVoltage = (ushort)((uchData[16] << 8) | uchData[17]) * 0.016210739614994935;
 
 			lb230VVoltage.Text = dVoltage.ToString("0.#") + " V";
 
@@ -107,7 +106,7 @@ namespace DLM600
 				// Battery reading is big-endian from bytes 19 and 20; e.g. 0x02B0 (688) gives
 				// about 12.0 V. It is shown only when the battery status byte is zero, otherwise
 				// the label is blanked.
-				double dAccuVoltage = (double)((ushort)((uchData[19] << 8) | uchData[20])) * 0.017424242424242425;
+				double dAccuVoltage = (ushort)((uchData[19] << 8) | uchData[20]) * 0.017424242424242425;
 				lbAccuVoltage.Text = dAccuVoltage.ToString("0.#") + " V";
 
 			} else {

@@ -326,10 +326,10 @@ namespace DLM600
                             // This is the shared receive buffer itself, so handleSerialComm reads
                             // it before any later byte can be written into it.
                             Byte[] rxMessageData = uchRxData;
-                            if(Module1.calcSerChecksum((int)iSerReceiveLen, rxMessageData) == 0)
+                            if(Module1.calcSerChecksum(iSerReceiveLen, rxMessageData) == 0)
                             {
                                 iChecksumFailCnt = 0;
-                                handleSerialComm(SERIALPROTSRC.INTERUPT, rxMessageData, (int)iSerReceiveLen);
+                                handleSerialComm(SERIALPROTSRC.INTERUPT, rxMessageData, iSerReceiveLen);
                             }
                             else
                             {
@@ -737,7 +737,7 @@ namespace DLM600
 
                 // 0xa1 in byte 1455 means mains power is not monitored; any other value turns
                 // monitoring on.
-                if(((byte)uchEditProgBuffer[1455]) == (byte)0xa1/* no monitor no fail*/)
+                if(uchEditProgBuffer[1455] == 0xa1/* no monitor no fail*/)
                 {
                     cbEnaMonPower.Checked = false;
                     numMainsFail.Enabled = false;
@@ -929,7 +929,7 @@ namespace DLM600
                         // The high byte chooses the event table; the codes in each table start at
                         // 1. Example: 0x0101 is the first system event, 0x0203 the third dialer
                         // event.
-                        type = (UInt16)((UInt16)0xff00 & ui8EventBufferVal);
+                        type = (UInt16)(0xff00 & ui8EventBufferVal);
 
                         if(type == 0x100)// events about app
                         {

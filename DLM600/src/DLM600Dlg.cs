@@ -469,8 +469,8 @@ namespace DLM600
 
                     // Byte 19 holds flags: bit 0 is shown as the 24 hour column, bit 1 as the
                     // abort alarm column.
-                    byte ui8ActivatedOrDeactivatedVal = (byte)((uchEditProgBuffer[addr+19]) & 0x01);
-                    byte ui8BypassableVal = (byte)((uchEditProgBuffer[addr+19]) & 0x02);
+                    byte ui8Hour24Val = (byte)((uchEditProgBuffer[addr+19]) & 0x01);
+                    byte ui8AbortAlarmVal = (byte)((uchEditProgBuffer[addr+19]) & 0x02);
 
                     Array.Copy(uchEditProgBuffer, addr + 20, arrChar2, 0, 2);
 
@@ -512,11 +512,11 @@ namespace DLM600
                     dataGridViewZones.Rows.Add(dataItem);
 
                     // 24 Hour
-                    if(ui8ActivatedOrDeactivatedVal == 1)
+                    if(ui8Hour24Val == 1)
                         dataGridViewZones.Rows[i].Cells[3].Value = true;
 
                     // Inloop
-                    if(ui8BypassableVal == 2)
+                    if(ui8AbortAlarmVal == 2)
                         dataGridViewZones.Rows[i].Cells[6].Value = true;
 
                     // chambre groups
@@ -902,7 +902,7 @@ namespace DLM600
                 string	strTempText;
                 int		logItemNbrForDisp = 250;
                 UInt16 ui8EventBufferVal;
-                int tempCount;
+                int logAddr;
                 // Byte 3170 points at the log slot the walk begins from, 250 being slot 0 again.
                 // Entries are 10 bytes from 3176 with the event code high byte first at +6 and +7
                 // and the cause at +8.
@@ -911,12 +911,12 @@ namespace DLM600
                 // Walks 250 entries backwards from that slot; the list is numbered 250 down to 1.
                 for(int i = 0; i < 250; i++)
                 {
-                    tempCount = 3176 + (logIndex * 10);
+                    logAddr = 3176 + (logIndex * 10);
 
-                    ui8EventBufferVal = uchEditProgBuffer[(tempCount + 6)];
+                    ui8EventBufferVal = uchEditProgBuffer[(logAddr + 6)];
                     ui8EventBufferVal = (UInt16)(ui8EventBufferVal << 8);
-                    ui8EventBufferVal = (UInt16)(uchEditProgBuffer[(tempCount + 6) + 1] | ui8EventBufferVal);
-                    byte causeNbr = uchEditProgBuffer[(tempCount + 8)]; // for outputs, 0 , for inputs gives zone number
+                    ui8EventBufferVal = (UInt16)(uchEditProgBuffer[(logAddr + 6) + 1] | ui8EventBufferVal);
+                    byte causeNbr = uchEditProgBuffer[(logAddr + 8)]; // for outputs, 0 , for inputs gives zone number
 
                     // Code 0 marks a slot never written.
                     if(ui8EventBufferVal == 0)

@@ -326,10 +326,10 @@ namespace DLM600
                             // This is the shared receive buffer itself, so handleSerialComm reads
                             // it before any later byte can be written into it.
                             Byte[] rxMessageData = uchRxData;
-                            if(Module1.calcSerChecksum((int)iSerReceiveLen, rxMessageData) == 0)
+                            if(Module1.calcSerChecksum(iSerReceiveLen, rxMessageData) == 0)
                             {
                                 iChecksumFailCnt = 0;
-                                handleSerialComm(SERIALPROTSRC.INTERUPT, rxMessageData, (int)iSerReceiveLen);
+                                handleSerialComm(SERIALPROTSRC.INTERUPT, rxMessageData, iSerReceiveLen);
                             }
                             else
                             {
@@ -421,13 +421,9 @@ namespace DLM600
         /// </summary>
         public void display_programming()
         {
-            byte[] pDataMod;
-
             int		count;
             object[]    textLine;
             string[]    lines = null;
-            string[]    lines1;
-            string[]    lines2;
             string[]    strArrLocalInpEvents;
             string[]    strArrDailerEvents;
             string[]    strArrSysEvents;
@@ -465,19 +461,18 @@ namespace DLM600
                     int addr = i*36;
 
                     Array.Copy(uchEditProgBuffer, addr+1 , arrChar1 ,0, 16);// name
-                    pDataMod = uchEditProgBuffer;
 
                     // Used as an index into the three type items above, so a stored value above 2
                     // throws.
-                    int ui8PropertiesVal = pDataMod[addr+18];
+                    int ui8PropertiesVal = uchEditProgBuffer[addr+18];
 
 
                     // Byte 19 holds flags: bit 0 is shown as the 24 hour column, bit 1 as the
                     // abort alarm column.
-                    byte ui8ActivatedOrDeactivatedVal = (byte)((pDataMod[addr+19]) & 0x01);
-                    byte ui8BypassableVal = (byte)((pDataMod[addr+19]) & 0x02);
+                    byte ui8Hour24Val = (byte)((uchEditProgBuffer[addr+19]) & 0x01);
+                    byte ui8AbortAlarmVal = (byte)((uchEditProgBuffer[addr+19]) & 0x02);
 
-                    Array.Copy(pDataMod, addr + 20, arrChar2, 0, 2);
+                    Array.Copy(uchEditProgBuffer, addr + 20, arrChar2, 0, 2);
 
                     Array.Copy(uchEditProgBuffer, addr + 22, arrChar3, 0, 2);
 
@@ -485,9 +480,8 @@ namespace DLM600
 
                     Array.Copy(uchEditProgBuffer, addr + 27, arrChar5, 0, 3);
 
-                    pDataMod = uchEditProgBuffer;
-                    byte ui8chGroupsVal = pDataMod[addr+34];
-                    byte ui8Acceptance = pDataMod[addr+35];
+                    byte ui8chGroupsVal = uchEditProgBuffer[addr+34];
+                    byte ui8Acceptance = uchEditProgBuffer[addr+35];
 
                     Object[] dataItem =
                         {
@@ -518,11 +512,11 @@ namespace DLM600
                     dataGridViewZones.Rows.Add(dataItem);
 
                     // 24 Hour
-                    if(ui8ActivatedOrDeactivatedVal == 1)
+                    if(ui8Hour24Val == 1)
                         dataGridViewZones.Rows[i].Cells[3].Value = true;
 
                     // Inloop
-                    if(ui8BypassableVal == 2)
+                    if(ui8AbortAlarmVal == 2)
                         dataGridViewZones.Rows[i].Cells[6].Value = true;
 
                     // chambre groups
@@ -550,16 +544,14 @@ namespace DLM600
                 char[] seperateron = {','};
                 lines = localRm.GetString("SpeechNames").Split(seperateron); 
                 int speechCount = lines.Length;
-                int myCount = speechCount;
                 // The last name from the resource is the base for 44 numbered entries. The loop
                 // starts at its own slot, so that entry becomes "base 1" and the list holds
                 // count+43 items.
-                string testString = lines[speechCount-1];
+                string strBaseName = lines[speechCount-1];
                 Array.Resize(ref lines, speechCount + 43);
                 for(int i = 0; i < 44; i++ )
                 {
-                    int test = i + 1;
-                    lines[myCount + i-1] = testString + " " +  Convert.ToString(test);
+                    lines[speechCount + i-1] = strBaseName + " " +  Convert.ToString(i + 1);
                 }
 
                 // voice text's
@@ -573,11 +565,10 @@ namespace DLM600
                 for(int i = 0;i < 7;i++)// only zone 1 up to 7
                 {
                     int addr = i*36;
-                    pDataMod = uchEditProgBuffer;
-                    byte ui8SpeechAlarmActiveVal = pDataMod[addr+30];
-                    int ui8AlarmSpeechMessageIceVal = pDataMod[addr+31];
-                    byte ui8SpeechRestoreActiveVal = pDataMod[addr+32];
-                    int ui8RestoreSpeechMessageIceVal = pDataMod[addr+33];
+                    byte ui8SpeechAlarmActiveVal = uchEditProgBuffer[addr+30];
+                    int ui8AlarmSpeechMessageIceVal = uchEditProgBuffer[addr+31];
+                    byte ui8SpeechRestoreActiveVal = uchEditProgBuffer[addr+32];
+                    int ui8RestoreSpeechMessageIceVal = uchEditProgBuffer[addr+33];
 
                     // alarm speech member 2, ice =126 --> switch case statement would be difficult due to 8 bit.
                     if(ui8SpeechAlarmActiveVal == 1)
@@ -638,18 +629,16 @@ namespace DLM600
                     
                     Array.Copy(uchEditProgBuffer, addr + 703, arrtextline, 0, 6);//1300
                 
-                    pDataMod = uchEditProgBuffer;
-
-                    byte ui8DataViewVal = pDataMod[addr+709];
-                    byte ui8DataViewAttemptsVal = pDataMod[addr+710];
-                    byte ui8DataViewTestVal = pDataMod[addr+711];
+                    byte ui8DataViewProtocolVal = uchEditProgBuffer[addr+709];
+                    byte ui8DataViewAttemptsVal = uchEditProgBuffer[addr+710];
+                    byte ui8DataViewTestVal = uchEditProgBuffer[addr+711];
 
                     Object[] dialerItem =
                     {
                         i+1,// dialer ID not part of the struct
                         Module1.convertToString(textline,0, 16).Trim(),
                         Module1.convertToString(arrtextline, 0 , 6).Trim(),
-                        telDataView_Protocoll.Items[ui8DataViewVal].ToString(),
+                        telDataView_Protocoll.Items[ui8DataViewProtocolVal].ToString(),
                         telDataView_Atempts.Items[ui8DataViewAttemptsVal].ToString(),
                         telDataView_Test.Items[ui8DataViewTestVal].ToString()
                     };
@@ -748,7 +737,7 @@ namespace DLM600
 
                 // 0xa1 in byte 1455 means mains power is not monitored; any other value turns
                 // monitoring on.
-                if(((byte)uchEditProgBuffer[1455]) == (byte)0xa1/* no monitor no fail*/)
+                if(uchEditProgBuffer[1455] == 0xa1/* no monitor no fail*/)
                 {
                     cbEnaMonPower.Checked = false;
                     numMainsFail.Enabled = false;
@@ -904,21 +893,16 @@ namespace DLM600
                 dgvLog.Rows.Clear();
 
                 char[] seperators = {','};
-                lines2 = localRm.GetString("strArrSysEvents").Split(seperators); 
-                strArrSysEvents = lines2;
+                strArrSysEvents = localRm.GetString("strArrSysEvents").Split(seperators); 
 
-                char[] seperator = {','};
-                lines = localRm.GetString("strArrLocalInpEvents").Split(seperator); 
-                strArrLocalInpEvents = lines;
+                strArrLocalInpEvents = localRm.GetString("strArrLocalInpEvents").Split(seperators); 
 
-                char[] seperatorensss = {','};
-                lines1 = localRm.GetString("strArrDailerEvents").Split(seperatorensss); 
-                strArrDailerEvents = lines1;
+                strArrDailerEvents = localRm.GetString("strArrDailerEvents").Split(seperators); 
 
                 string	strTempText;
                 int		logItemNbrForDisp = 250;
                 UInt16 ui8EventBufferVal;
-                int tempCount;
+                int logAddr;
                 // Byte 3170 points at the log slot the walk begins from, 250 being slot 0 again.
                 // Entries are 10 bytes from 3176 with the event code high byte first at +6 and +7
                 // and the cause at +8.
@@ -927,14 +911,12 @@ namespace DLM600
                 // Walks 250 entries backwards from that slot; the list is numbered 250 down to 1.
                 for(int i = 0; i < 250; i++)
                 {
-                    tempCount = 3176 + (logIndex * 10);
+                    logAddr = 3176 + (logIndex * 10);
 
-                    pDataMod = uchEditProgBuffer;
-
-                    ui8EventBufferVal = pDataMod[(tempCount + 6)];
+                    ui8EventBufferVal = uchEditProgBuffer[(logAddr + 6)];
                     ui8EventBufferVal = (UInt16)(ui8EventBufferVal << 8);
-                    ui8EventBufferVal = (UInt16)(pDataMod[(tempCount + 6) + 1] | ui8EventBufferVal);
-                    byte causeNbr = pDataMod[(tempCount + 8)]; // for outputs, 0 , for inputs gives zone number
+                    ui8EventBufferVal = (UInt16)(uchEditProgBuffer[(logAddr + 6) + 1] | ui8EventBufferVal);
+                    byte causeNbr = uchEditProgBuffer[(logAddr + 8)]; // for outputs, 0 , for inputs gives zone number
 
                     // Code 0 marks a slot never written.
                     if(ui8EventBufferVal == 0)
@@ -947,7 +929,7 @@ namespace DLM600
                         // The high byte chooses the event table; the codes in each table start at
                         // 1. Example: 0x0101 is the first system event, 0x0203 the third dialer
                         // event.
-                        type = (UInt16)((UInt16)0xff00 & ui8EventBufferVal);
+                        type = (UInt16)(0xff00 & ui8EventBufferVal);
 
                         if(type == 0x100)// events about app
                         {

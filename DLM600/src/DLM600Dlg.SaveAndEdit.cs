@@ -58,7 +58,6 @@ namespace DLM600
 		private void read_prog_formSchreen()
 		{
 			int i,k,n,c;
-			bool bDummy;
 			int d;
 			int x;
 			int i_start;
@@ -67,7 +66,6 @@ namespace DLM600
 			int itmp;
 			byte[] dtmp;
 			//
-			bDummy = true;
 			//
 			//
 			dataGridViewZones.EndEdit();
@@ -103,10 +101,10 @@ namespace DLM600
 				//acustische	
 				d=0;
 				// Bit 0 holds column 3 and bit 1 holds column 6, so both ticked gives 3.
-				if(((bool)dataGridViewZones.Rows[i].Cells[3].Value)==bDummy)
+				if(((bool)dataGridViewZones.Rows[i].Cells[3].Value)==true)
 					d=1;
 				//
-				if(((bool)dataGridViewZones.Rows[i].Cells[6].Value)==bDummy)
+				if(((bool)dataGridViewZones.Rows[i].Cells[6].Value)==true)
 					d=d|2;
 				//
 				uchEditProgBuffer[n+19] = (byte)d;
@@ -151,7 +149,7 @@ namespace DLM600
 				do
 				{
 				
-					if(((bool)dataGridViewZones.Rows[i].Cells[k+9].Value)==bDummy)
+					if(((bool)dataGridViewZones.Rows[i].Cells[k+9].Value)==true)
 						x=x+(1<<k);
 					k++;
 				}while(k<8);
@@ -214,7 +212,7 @@ namespace DLM600
 			}while(i_start<283);
 			//
 			k=0;
-			if(this.cbSpeechInstalled.Checked == bDummy)
+			if(this.cbSpeechInstalled.Checked == true)
 				k=1;
 			uchEditProgBuffer[1287]=(byte)k;
 			
@@ -254,23 +252,23 @@ namespace DLM600
 					uchEditProgBuffer,i_start,6);
 				//
 				//Repeater
-				DataGridViewComboBoxCell cmbaprovement =
+				DataGridViewComboBoxCell cmbProtocol =
 					dataGridViewDailer.Rows[i].Cells[3] as DataGridViewComboBoxCell;
 		
 				uchEditProgBuffer[i_start+6 ] 
-					=(byte)(cmbaprovement.Items.IndexOf(dataGridViewDailer.Rows[i].Cells[3].Value));
+					=(byte)(cmbProtocol.Items.IndexOf(dataGridViewDailer.Rows[i].Cells[3].Value));
 				//Answering Machine
-				DataGridViewComboBoxCell cmbapvtpe =
+				DataGridViewComboBoxCell cmbAttempts =
 					dataGridViewDailer.Rows[i].Cells[4] as DataGridViewComboBoxCell;
 		
 				uchEditProgBuffer[i_start+7 ]
-					=(byte)(cmbapvtpe.Items.IndexOf(dataGridViewDailer.Rows[i].Cells[4].Value));
+					=(byte)(cmbAttempts.Items.IndexOf(dataGridViewDailer.Rows[i].Cells[4].Value));
 				//Speach
-				DataGridViewComboBoxCell cmbspeech =
+				DataGridViewComboBoxCell cmbTest =
 					dataGridViewDailer.Rows[i].Cells[5] as DataGridViewComboBoxCell;
 		
 				uchEditProgBuffer[i_start+8 ] 
-					=(byte)(cmbspeech.Items.IndexOf(dataGridViewDailer.Rows[i].Cells[5].Value));
+					=(byte)(cmbTest.Items.IndexOf(dataGridViewDailer.Rows[i].Cells[5].Value));
 				
 				i++;
 				i_start = i_start+26;
@@ -341,10 +339,10 @@ namespace DLM600
 			uchEditProgBuffer[1285]=(byte)(c);
 			//
 			//power monitoring
-			if(this.cbEnaMonPower.Checked == bDummy) //  Power monitor disable == 0x01
-				uchEditProgBuffer[1455]=(byte)0x01;
+			if(this.cbEnaMonPower.Checked == true) //  Power monitor disable == 0x01
+				uchEditProgBuffer[1455]=0x01;
 			else
-				uchEditProgBuffer[1455]=(byte)0xA1;
+				uchEditProgBuffer[1455]=0xA1;
 			//
 			i = this.comboBLanguage.SelectedIndex;
 			uchEditProgBuffer[1286]= (byte)i;
@@ -383,7 +381,7 @@ namespace DLM600
 			
 			//
 			c =0;
-			if(this.rbDailer1Active.Checked == bDummy)
+			if(this.rbDailer1Active.Checked == true)
 				c = 1;
 			uchEditProgBuffer[1400]=(byte)(c&0xFF);
 			//
@@ -456,9 +454,9 @@ namespace DLM600
 			c =0;
 			// Active is stored as 1 and the double option as 3; with neither one selected the
 			// value is 0.
-			if(this.rbDailer2Active.Checked == bDummy)
+			if(this.rbDailer2Active.Checked == true)
 				c =1;
-			else if(this.rbDailer2Dubbel.Checked == bDummy)
+			else if(this.rbDailer2Dubbel.Checked == true)
 				c =3;
 			uchEditProgBuffer[1436]=(byte)(c&0xFF);
 			//
@@ -556,7 +554,7 @@ namespace DLM600
 					// Control characters, the space itself, and codes 254 and up all become
 					// spaces, so a stored field holds only printable characters or spaces.
 					if((xtr[i]<=32) || (xtr[i]>=254))
-						xtr[i] = (char)' ';
+						xtr[i] = ' ';
 					i++;
 				}while(i<iTotalLen);
 			}
@@ -741,9 +739,8 @@ namespace DLM600
 		private void printToolStripButton_Click(object sender, EventArgs e)
 		{
 			//
-			const bool bDummy = true;
 			//
-			if(bProgLoaded==bDummy)
+			if(bProgLoaded==true)
 			{
 				//
 				//Set Print Dialog
@@ -773,14 +770,13 @@ namespace DLM600
 					printPreviewDlg.PrintPreviewControl.Zoom = 1;
 					
 					//Sel print log style
-					Misc.ConnectCfg tcfg = this.connectCfg;
-					if(tcfg.bPrintClient == bDummy)
+					if(connectCfg.bPrintClient == true)
 					{	
 						//
 					}
 					else
 					{
-						if(tcfg.bPrintInputs == bDummy)
+						if(connectCfg.bPrintInputs == true)
 							pd.DefaultPageSettings.Landscape = true;
 						//
 					}
@@ -918,7 +914,7 @@ namespace DLM600
 				{
 					//
 					str =str.ToUpper(); 
-					this.dataGridViewZones.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = (object)str;
+					this.dataGridViewZones.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = str;
 				}
 			}
 			else if(e.ColumnIndex == 4 || e.ColumnIndex==7)
@@ -938,7 +934,7 @@ namespace DLM600
 				{
 					//
 					str3 =str3.ToUpper(); 
-					this.dataGridViewZones.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = (object)str3;
+					this.dataGridViewZones.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = str3;
 				}
 			}
 			//

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Data;
 using System.IO.Ports;
 using System.Resources;
-using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -20,7 +19,7 @@ namespace DLM600
 		/// Managed resources are released only on an explicit dispose; the finally ensures the base
 		/// form is disposed even if that cleanup throws.
 		/// </summary>
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		protected override void Dispose(bool disposing)
 		{
 			if (disposing) {
 				try {
@@ -89,7 +88,7 @@ namespace DLM600
 
 			/* 230V Voltage */
 
-			double dVoltage = (double)((ushort)((uchData[16] << 8) | uchData[17])) * 0.016210739614994935;
+			double dVoltage = (ushort)((uchData[16] << 8) | uchData[17]) * 0.016210739614994935;
 
 			lb230VVoltage.Text = dVoltage.ToString("0.#") + " V";
 
@@ -107,7 +106,7 @@ namespace DLM600
 				// Battery reading is big-endian from bytes 19 and 20; e.g. 0x02B0 (688) gives
 				// about 12.0 V. It is shown only when the battery status byte is zero, otherwise
 				// the label is blanked.
-				double dAccuVoltage = (double)((ushort)((uchData[19] << 8) | uchData[20])) * 0.017424242424242425;
+				double dAccuVoltage = (ushort)((uchData[19] << 8) | uchData[20]) * 0.017424242424242425;
 				lbAccuVoltage.Text = dAccuVoltage.ToString("0.#") + " V";
 
 			} else {
@@ -297,8 +296,6 @@ namespace DLM600
 
 		public void closeConnection()
 		{
-			bool bRTend = true;
-
 			// The timer is stopped first so no tick drives the serial protocol while the
 			// connection is being torn down.
 			tmrSerComm.Stop();
@@ -318,11 +315,10 @@ namespace DLM600
 			// The unit is told to end the session before the port closes; for connection types 1
 			// and 2 a hang-up command is also sent, with short pauses around it, so the link drops
 			// before the port is released.
-			if (this.serialPort.IsOpen == bRTend) {
+			if (this.serialPort.IsOpen) {
 				Module1.SendCommand(83, 0, null, serialPort);
-				int tmp = connectCfg.iConnectionType;
-				if (tmp == 1 ||
-					tmp == 2) {
+				if (connectCfg.iConnectionType == 1 ||
+					connectCfg.iConnectionType == 2) {
 					System.Threading.Thread.Sleep(20);
 					Module1.serialSend("ATH\r", serialPort);
 					System.Threading.Thread.Sleep(20);
@@ -445,8 +441,7 @@ namespace DLM600
 				gboxDailerName.Enabled = false;
 				gbPrefix.Enabled = false;
 				dataGridViewDailer.Enabled = false;
-				Color clr = System.Drawing.Color.Gray;
-				dataGridViewDailer.ForeColor = clr;
+				dataGridViewDailer.ForeColor = System.Drawing.Color.Gray;
 				lbAnswerSpeech.Enabled = false;
 				combAnswerSpeech.Enabled = false;
 			} else {
@@ -461,8 +456,7 @@ namespace DLM600
 				gboxDailerName.Enabled = true;
 				gbPrefix.Enabled = true;
 				dataGridViewDailer.Enabled = true;
-				Color clr = System.Drawing.Color.Black;
-				dataGridViewDailer.ForeColor = clr;
+				dataGridViewDailer.ForeColor = System.Drawing.Color.Black;
 				lbAnswerSpeech.Enabled = true;
 				combAnswerSpeech.Enabled = true;
 			}

@@ -251,19 +251,19 @@ namespace DLM600
 				Array.Copy(Module1.convertToUnsighedChararray(str),0,
 					uchEditProgBuffer,i_start,6);
 				//
-				//Repeater
+				//Protocol
 				DataGridViewComboBoxCell cmbProtocol =
 					dataGridViewDailer.Rows[i].Cells[3] as DataGridViewComboBoxCell;
 		
 				uchEditProgBuffer[i_start+6 ] 
 					=(byte)(cmbProtocol.Items.IndexOf(dataGridViewDailer.Rows[i].Cells[3].Value));
-				//Answering Machine
+				//Attempts
 				DataGridViewComboBoxCell cmbAttempts =
 					dataGridViewDailer.Rows[i].Cells[4] as DataGridViewComboBoxCell;
 		
 				uchEditProgBuffer[i_start+7 ]
 					=(byte)(cmbAttempts.Items.IndexOf(dataGridViewDailer.Rows[i].Cells[4].Value));
-				//Speach
+				//Test report
 				DataGridViewComboBoxCell cmbTest =
 					dataGridViewDailer.Rows[i].Cells[5] as DataGridViewComboBoxCell;
 		

@@ -142,7 +142,7 @@ public partial class IPComMLLite
     {
       // Sends the command as two bytes, high byte first: 0x1234 goes out as 0x12, 0x34.
       byte[] abyIt = new byte[2];
-	  abyIt[0] =  (byte)(uiCommand >> (int)8);
+	  abyIt[0] =  (byte)(uiCommand >> 8);
 	  abyIt[1] =  (byte)uiCommand;
 
       return IPCommSendData( abyIt, 2);
@@ -168,7 +168,7 @@ public partial class IPComMLLite
     public int calcChecksum(byte[] uchPntrData, short usLen)
     {
       int ulSum = 0;
-      short edxCnt = (short)0;
+      short nByteIdx = 0;
       if (0 >= usLen)
       {
         return ulSum;
@@ -176,21 +176,21 @@ public partial class IPComMLLite
 
       do
       {
-        ulSum = (int)(uchPntrData[edxCnt] + ulSum);
-        short nCnt=(short)0;
+        ulSum = uchPntrData[nByteIdx] + ulSum;
+        short nCnt=0;
         do
         {
-          short ecxHighBit = (short)0;
+          short nHighBit = 0;
           if ((ulSum & 0x80000000) != 0)
-            ecxHighBit = 1;
+            nHighBit = 1;
           // Depends on unchecked arithmetic so that doubling drops bit 31 rather than throwing.
-          ulSum = (int)(ulSum*2);
-          if (ecxHighBit!=0)
-            ulSum = (int)(ulSum|1);
+          ulSum = ulSum*2;
+          if (nHighBit!=0)
+            ulSum = ulSum|1;
           ++nCnt;
         }while (nCnt<2);
-        ++edxCnt;
-      }while (edxCnt<usLen);
+        ++nByteIdx;
+      }while (nByteIdx<usLen);
       return ulSum;
     }
     public int startListen(int iLport)
@@ -263,10 +263,10 @@ public partial class IPComMLLite
     {
       // The array is stored in sessionKey before makeKey fills it, and uchEncryptionState turns 1
       // only after the key is complete.
-      uint[] sess = (uint[])new uint[132];
+      uint[] sess = new uint[132];
       this.sessionKey = sess;
       Module1.makeKey(uchRandAB, sess);
-      this.uchEncryptionState = (byte) 1;
+      this.uchEncryptionState = 1;
       return 0;
   }
     

@@ -26,9 +26,9 @@ namespace LiteML
             try
             {
                 // This six-byte buffer is reused below for every user code.
-                byte[] versionNrByte = new byte[6];
-                Array.Copy(uchEditProgBuffer, 534, versionNrByte, 0, 6);
-                String versionNrASCII = System.Text.Encoding.ASCII.GetString(versionNrByte);
+                byte[] codeBytes = new byte[6];
+                Array.Copy(uchEditProgBuffer, 534, codeBytes, 0, 6);
+                String masterCodeASCII = System.Text.Encoding.ASCII.GetString(codeBytes);
                 byte master_code_size = uchEditProgBuffer[812];
                 if (master_code_size == 0)
                     master_code_size = 6;
@@ -38,7 +38,7 @@ namespace LiteML
                 // code slot of user 90 (89 * 6 = 534). Byte 812 chooses the length: 0 means
                 // 6-digit codes, any other value means 4. On a mismatch the method returns before
                 // bProgLoaded is set and before anything is filled.
-                if (String.Compare(currentConCfg.strMasterCode, 0, versionNrASCII, 0, master_code_size) != 0)
+                if (String.Compare(currentConCfg.strMasterCode, 0, masterCodeASCII, 0, master_code_size) != 0)
                 {
                     MessageBox.Show(rm.GetString("warning124"), "AlphaTool Lite", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -99,9 +99,9 @@ namespace LiteML
                     Array.Copy(uchEditProgBuffer, ((169 + i) * 0x10), dataInGridTmp, 0, 16);
                     // User codes are 6 bytes each from offset 0. User 1 is at 0..5 and user 90 at
                     // 534..539.
-                    Array.Copy(uchEditProgBuffer, i * 6, versionNrByte, 0, 6);
+                    Array.Copy(uchEditProgBuffer, i * 6, codeBytes, 0, 6);
                     {
-                        Object[] row = new Object[] { Convert.ToString(i + 1), Module1.convertToString(dataInGridTmp, 0, 16), System.Text.Encoding.ASCII.GetString(versionNrByte) };
+                        Object[] row = new Object[] { Convert.ToString(i + 1), Module1.convertToString(dataInGridTmp, 0, 16), System.Text.Encoding.ASCII.GetString(codeBytes) };
                         dataGridViewUsers.Rows.Add(row);
                     }
 
@@ -148,8 +148,8 @@ namespace LiteML
                 // Priv 1
                 Array.Copy(uchEditProgBuffer, 816, phoneUser, 0, 16);
                 tbPrive1Tel.Text = System.Text.Encoding.ASCII.GetString(phoneUser).Trim();
-                combPrive1Protocol.SelectedIndex = (int)uchEditProgBuffer[1072];
-                combPrive1CallTry.SelectedIndex = (int)uchEditProgBuffer[1088];
+                combPrive1Protocol.SelectedIndex = uchEditProgBuffer[1072];
+                combPrive1CallTry.SelectedIndex = uchEditProgBuffer[1088];
                 byte tmpMes = uchEditProgBuffer[4316];
                 // A message type outside the list falls back to entry 0 instead of throwing on
                 // SelectedIndex.
@@ -159,8 +159,8 @@ namespace LiteML
                 // Priv 2
                 Array.Copy(uchEditProgBuffer, 832, phoneUser, 0, 16);
                 tbPrive2Tel.Text = System.Text.Encoding.ASCII.GetString(phoneUser).Trim();
-                combPrive2Protocol.SelectedIndex = (int)uchEditProgBuffer[1073];
-                combPrive2CallTry.SelectedIndex = (int)uchEditProgBuffer[1089];
+                combPrive2Protocol.SelectedIndex = uchEditProgBuffer[1073];
+                combPrive2CallTry.SelectedIndex = uchEditProgBuffer[1089];
                 tmpMes = uchEditProgBuffer[4317];
                 if (tmpMes >= combPrive1Meldingen.Items.Count)
                     tmpMes = 0;
@@ -168,8 +168,8 @@ namespace LiteML
                 // Priv 3
                 Array.Copy(uchEditProgBuffer, 848, phoneUser, 0, 16);
                 tbPrive3Tel.Text = System.Text.Encoding.ASCII.GetString(phoneUser).Trim();
-                combPrive3Protocol.SelectedIndex = (int)uchEditProgBuffer[1074];
-                combPrive3CallTry.SelectedIndex = (int)uchEditProgBuffer[1090];
+                combPrive3Protocol.SelectedIndex = uchEditProgBuffer[1074];
+                combPrive3CallTry.SelectedIndex = uchEditProgBuffer[1090];
                 tmpMes = uchEditProgBuffer[4318];
                 if (tmpMes >= combPrive1Meldingen.Items.Count)
                     tmpMes = 0;
@@ -177,20 +177,20 @@ namespace LiteML
                 // Priv 4
                 Array.Copy(uchEditProgBuffer, 864, phoneUser, 0, 16);
                 tbPrive4Tel.Text = System.Text.Encoding.ASCII.GetString(phoneUser).Trim();
-                combPrive4Protocol.SelectedIndex = (int)uchEditProgBuffer[1075];
-                combPrive4CallTry.SelectedIndex = (int)uchEditProgBuffer[1091];
+                combPrive4Protocol.SelectedIndex = uchEditProgBuffer[1075];
+                combPrive4CallTry.SelectedIndex = uchEditProgBuffer[1091];
                 tmpMes = uchEditProgBuffer[4319];
                 if (tmpMes >= combPrive1Meldingen.Items.Count)
                     tmpMes = 0;
                 combPrive4Meldingen.SelectedIndex = tmpMes;
 
-                combPriveAccep.SelectedIndex = (int)uchEditProgBuffer[2675];
+                combPriveAccep.SelectedIndex = uchEditProgBuffer[2675];
 
-                combVolume.SelectedIndex = (int)uchEditProgBuffer[1234];
-                combSpraak.SelectedIndex = (int)uchEditProgBuffer[1235];
-                combDeurbel.SelectedIndex = (int)uchEditProgBuffer[1236];
-                CombZomerWinter.SelectedIndex = (int)uchEditProgBuffer[4314];
-                combInstallerAccess.SelectedIndex = (int)uchEditProgBuffer[811];
+                combVolume.SelectedIndex = uchEditProgBuffer[1234];
+                combSpraak.SelectedIndex = uchEditProgBuffer[1235];
+                combDeurbel.SelectedIndex = uchEditProgBuffer[1236];
+                CombZomerWinter.SelectedIndex = uchEditProgBuffer[4314];
+                combInstallerAccess.SelectedIndex = uchEditProgBuffer[811];
                 tmpMes = uchEditProgBuffer[7607];
                 if (tmpMes >= combCloudOnOff.Items.Count)
                     tmpMes = 0;
@@ -200,23 +200,21 @@ namespace LiteML
                 else
                     rbAppAan.Checked = true;
                 tbAppKey.Text = Module1.convertToString(uchEditProgBuffer, 1200, 16).Trim();
-                int i2;
+                int iAppPort;
 
                 // The port is stored little-endian: 4571 is the low byte and 4572 the high byte.
                 // For example, 0x90 and 0x1F give 0x1F90 = 8080.
-                i2 = uchEditProgBuffer[4572];
-                i2 <<= 8;
-                i2 |= uchEditProgBuffer[4571];
+                iAppPort = uchEditProgBuffer[4572];
+                iAppPort <<= 8;
+                iAppPort |= uchEditProgBuffer[4571];
 
                 // The port is clamped to the control's range, because setting NumericUpDown.Value
                 // outside Minimum..Maximum throws.
-                if (i2 > numAppPort.Maximum)
-                    i2 = Convert.ToInt16(numAppPort.Maximum);
-                else if (i2 < numAppPort.Minimum)
-                    i2 = Convert.ToInt16(numAppPort.Minimum);
-                decimal dUS;
-                dUS = i2;
-                numAppPort.Value = dUS;
+                if (iAppPort > numAppPort.Maximum)
+                    iAppPort = Convert.ToInt16(numAppPort.Maximum);
+                else if (iAppPort < numAppPort.Minimum)
+                    iAppPort = Convert.ToInt16(numAppPort.Minimum);
+                numAppPort.Value = iAppPort;
 
                 // An invalid NTP setting is reset to 0 in the buffer itself, not only in the combo
                 // box.
@@ -235,47 +233,47 @@ namespace LiteML
                 int iSig;
                 iSig = 0;
 
-                String[] strSectionName0 = new String[8];
+                String[] strCloudNames = new String[8];
                 for (iSig = 0; iSig < 8; iSig++)
                 {
                     // The eight cloud names are 16 bytes each from 2501. They are used as log
                     // sources 91..98.
                     Array.Copy(uchEditProgBuffer, (iSig * 0x10) + 2501, datain, 0, 16);
-                    strSectionName0[iSig] = Module1.convertToString(datain, 0, 16).Trim();
+                    strCloudNames[iSig] = Module1.convertToString(datain, 0, 16).Trim();
                 }
                 // The zone-name table holds fixed texts at 0..26, the 100 zone names at 27..126,
                 // and a fallback text at 127.
-                String[] strZoneName2 = new String[128];//The number of names.
-                String[] strZoneName1 = new String[27];
-                strZoneName1[0] = rm.GetString("zoneName2");
-                strZoneName1[1] = rm.GetString("zoneName21");
-                strZoneName1[2] = rm.GetString("zoneName8");
-                strZoneName1[3] = rm.GetString("zoneName19");
-                strZoneName1[4] = rm.GetString("zoneName12");
-                strZoneName1[5] = rm.GetString("zoneName4");
-                strZoneName1[6] = rm.GetString("zoneName9");
-                strZoneName1[7] = rm.GetString("zoneName14");
-                strZoneName1[8] = rm.GetString("zoneName15");
-                strZoneName1[9] = rm.GetString("zoneName17");
-                strZoneName1[10] = rm.GetString("zoneName23");
-                strZoneName1[11] = rm.GetString("zoneName7");
-                strZoneName1[12] = rm.GetString("zoneName3");
-                strZoneName1[13] = rm.GetString("zoneName18");
-                strZoneName1[14] = rm.GetString("zoneName6");
-                strZoneName1[15] = rm.GetString("zoneName16");
-                strZoneName1[16] = rm.GetString("zoneName10");
-                strZoneName1[17] = rm.GetString("zoneName11");
-                strZoneName1[18] = rm.GetString("zoneName22");
-                strZoneName1[19] = rm.GetString("zoneName30");
-                strZoneName1[20] = rm.GetString("zoneName31");
-                strZoneName1[21] = rm.GetString("zoneName32");
-                strZoneName1[22] = rm.GetString("zoneName5");
-                strZoneName1[23] = rm.GetString("zoneName24");
-                strZoneName1[24] = rm.GetString("zoneName13");
-                strZoneName1[25] = rm.GetString("zoneName20");
-                strZoneName1[26] = rm.GetString("zoneName1");
+                String[] strZoneNameTable = new String[128];//The number of names.
+                String[] strFixedZoneNames = new String[27];
+                strFixedZoneNames[0] = rm.GetString("zoneName2");
+                strFixedZoneNames[1] = rm.GetString("zoneName21");
+                strFixedZoneNames[2] = rm.GetString("zoneName8");
+                strFixedZoneNames[3] = rm.GetString("zoneName19");
+                strFixedZoneNames[4] = rm.GetString("zoneName12");
+                strFixedZoneNames[5] = rm.GetString("zoneName4");
+                strFixedZoneNames[6] = rm.GetString("zoneName9");
+                strFixedZoneNames[7] = rm.GetString("zoneName14");
+                strFixedZoneNames[8] = rm.GetString("zoneName15");
+                strFixedZoneNames[9] = rm.GetString("zoneName17");
+                strFixedZoneNames[10] = rm.GetString("zoneName23");
+                strFixedZoneNames[11] = rm.GetString("zoneName7");
+                strFixedZoneNames[12] = rm.GetString("zoneName3");
+                strFixedZoneNames[13] = rm.GetString("zoneName18");
+                strFixedZoneNames[14] = rm.GetString("zoneName6");
+                strFixedZoneNames[15] = rm.GetString("zoneName16");
+                strFixedZoneNames[16] = rm.GetString("zoneName10");
+                strFixedZoneNames[17] = rm.GetString("zoneName11");
+                strFixedZoneNames[18] = rm.GetString("zoneName22");
+                strFixedZoneNames[19] = rm.GetString("zoneName30");
+                strFixedZoneNames[20] = rm.GetString("zoneName31");
+                strFixedZoneNames[21] = rm.GetString("zoneName32");
+                strFixedZoneNames[22] = rm.GetString("zoneName5");
+                strFixedZoneNames[23] = rm.GetString("zoneName24");
+                strFixedZoneNames[24] = rm.GetString("zoneName13");
+                strFixedZoneNames[25] = rm.GetString("zoneName20");
+                strFixedZoneNames[26] = rm.GetString("zoneName1");
 
-                Array.Copy(strZoneName1, strZoneName2, 27);
+                Array.Copy(strFixedZoneNames, strZoneNameTable, 27);
                 // Zones 1..44 are stored from 1281 (1281..1984). Zones 45..100 are stored from (44
                 // + 272) * 16 = 5056, so zone 100 sits at 5936..5951.
                 for (iSig = 0; iSig < 100; iSig++)
@@ -283,16 +281,16 @@ namespace LiteML
                     if (iSig < 44)
                     {
                         Array.Copy(uchEditProgBuffer, iSig * 16 + 1281, datain, 0, 16);
-                        strZoneName2[iSig + 27] = Module1.convertToString(datain, 0, 16).Trim();
+                        strZoneNameTable[iSig + 27] = Module1.convertToString(datain, 0, 16).Trim();
                     }
                     else
                     {
                         Array.Copy(uchEditProgBuffer, (iSig + 272) * 0x10, datain, 0, 16);
-                        strZoneName2[iSig + 27] = Module1.convertToString(datain, 0, 16).Trim();
+                        strZoneNameTable[iSig + 27] = Module1.convertToString(datain, 0, 16).Trim();
                     }
                 }
-                strZoneName2[127] = rm.GetString("zoneName29");
-                String[] strZoneName3 = new String[100];
+                strZoneNameTable[127] = rm.GetString("zoneName29");
+                String[] strZoneNames = new String[100];
                 for (iSig = 0; iSig < 100; iSig++)
                 {
                     if (iSig < 44)
@@ -301,18 +299,18 @@ namespace LiteML
                         // 0x04d5 = 1237 + i, and zones 45..100 use 4956 + i (5000..5055). An index
                         // of 128 or more shows the last entry.
                         byte indx = uchEditProgBuffer[iSig + 0x04d5]; 
-                        if (indx >= strZoneName2.Length)
-                            strZoneName3[iSig] = strZoneName2[strZoneName2.Length-1];
+                        if (indx >= strZoneNameTable.Length)
+                            strZoneNames[iSig] = strZoneNameTable[strZoneNameTable.Length-1];
                         else
-                            strZoneName3[iSig] = strZoneName2[indx];
+                            strZoneNames[iSig] = strZoneNameTable[indx];
                     }
                     else
                     {
                         byte indx = uchEditProgBuffer[iSig + 4956];					
-                        if (indx >= strZoneName2.Length)
-                            strZoneName3[iSig] = strZoneName2[strZoneName2.Length - 1];
+                        if (indx >= strZoneNameTable.Length)
+                            strZoneNames[iSig] = strZoneNameTable[strZoneNameTable.Length - 1];
                         else
-                            strZoneName3[iSig] = strZoneName2[indx];
+                            strZoneNames[iSig] = strZoneNameTable[indx];
                     }
                 }
 
@@ -549,13 +547,11 @@ namespace LiteML
                             if (areaId[0] <= iUsers)
                                 strLog2 += " " + dataGridViewUsers.Rows[areaId[0]].Cells[1].Value.ToString().Trim() + ", " + strLog;
                             else if (areaId[0] > 90 && areaId[0] <= (98)) //cloud
-                                strLog2 += " " + strSectionName0[(areaId[0] - 91)].Trim() + ", " + strLog;
+                                strLog2 += " " + strCloudNames[(areaId[0] - 91)].Trim() + ", " + strLog;
                             else if (areaId[0] == (99)) //Keypad
                                 strLog2 += " " + arrTxtLogStr[1] + ", " + strLog;
                             else if (areaId[0] == 100) //Remote control
                                 strLog2 += " " + arrTxtLogStr[29] + ", " + strLog;
-                            else
-                                strLog2 = strLog2;
 
                             // Event 45 gets no zone text. Event 109 gets its section list added
                             // once more here.
@@ -576,8 +572,8 @@ namespace LiteML
                                         // 100..107 are key fobs 1..8, 110..120 are remote controls
                                         // 1..11, and 200 has its own text. Other values add
                                         // nothing.
-                                        if (zoneId[0] < strZoneName3.Length)
-                                            strLog2 += " zone: " + (zoneId[0] + 1) + " " + strZoneName3[zoneId[0]] + ", " + strLog;
+                                        if (zoneId[0] < strZoneNames.Length)
+                                            strLog2 += " zone: " + (zoneId[0] + 1) + " " + strZoneNames[zoneId[0]] + ", " + strLog;
                                         else if (zoneId[0] >= (100) && zoneId[0] < (108))//KeyFob 1-8
                                         {
                                             string logTxt = " ";
@@ -590,8 +586,6 @@ namespace LiteML
                                         }
                                         else if (zoneId[0] == (200))
                                             strLog2 += " " + arrTxtLogStr[4];
-                                        else
-                                            strLog2 = strLog2;
                                         break;
                                     }
                             }
@@ -610,7 +604,6 @@ namespace LiteML
                     }
                     // A text that does not start with a letter or digit loses its first two
                     // characters. An empty text would throw here and end in the outer catch.
-                    char textLog = strLog2[0];
                     if (!char.IsLetter(strLog2[0]) && !char.IsDigit(strLog2[0]))
                         strLog2 = strLog2.Remove(0, 2);
 

@@ -190,20 +190,20 @@ namespace LiteML
                     else
                         uchEditProgBuffer[idx] = 0;
                 }
-                String[] AiAoDiDos;
-                // Each time cell must contain a ':'. Without one, AiAoDiDos[1] throws an
+                String[] strHourMinute;
+                // Each time cell must contain a ':'. Without one, strHourMinute[1] throws an
                 // IndexOutOfRangeException.
-                AiAoDiDos = dgvTSM.Rows[i].Cells[2].Value.ToString().Split(':');
-                uchEditProgBuffer[idx - 7] = (Module1.convertStringToBCD(AiAoDiDos[0])[0]);
-                uchEditProgBuffer[idx - 6] = (Module1.convertStringToBCD(AiAoDiDos[1])[0]);
+                strHourMinute = dgvTSM.Rows[i].Cells[2].Value.ToString().Split(':');
+                uchEditProgBuffer[idx - 7] = (Module1.convertStringToBCD(strHourMinute[0])[0]);
+                uchEditProgBuffer[idx - 6] = (Module1.convertStringToBCD(strHourMinute[1])[0]);
 
-                AiAoDiDos = dgvTSM.Rows[i].Cells[3].Value.ToString().Split(':');
-                uchEditProgBuffer[idx - 5] = (Module1.convertStringToBCD(AiAoDiDos[0])[0]);
-                uchEditProgBuffer[idx - 4] = (Module1.convertStringToBCD(AiAoDiDos[1])[0]);
+                strHourMinute = dgvTSM.Rows[i].Cells[3].Value.ToString().Split(':');
+                uchEditProgBuffer[idx - 5] = (Module1.convertStringToBCD(strHourMinute[0])[0]);
+                uchEditProgBuffer[idx - 4] = (Module1.convertStringToBCD(strHourMinute[1])[0]);
 
-                AiAoDiDos = dgvTSM.Rows[i].Cells[4].Value.ToString().Split(':');
-                uchEditProgBuffer[idx - 3] = (Module1.convertStringToBCD(AiAoDiDos[0])[0]);
-                uchEditProgBuffer[idx - 2] = (Module1.convertStringToBCD(AiAoDiDos[1])[0]);
+                strHourMinute = dgvTSM.Rows[i].Cells[4].Value.ToString().Split(':');
+                uchEditProgBuffer[idx - 3] = (Module1.convertStringToBCD(strHourMinute[0])[0]);
+                uchEditProgBuffer[idx - 2] = (Module1.convertStringToBCD(strHourMinute[1])[0]);
 
                 // day bits
                 propsVal = 0;
@@ -474,9 +474,7 @@ namespace LiteML
                 cfg.bMute = false;
                 btnMute.Image = rm.GetObject("speaker") as Image;
             }
-            Settings saveCfg;
-            saveCfg = cfg;
-            saveCfg.saveSettings(rm, saveCfg);
+            cfg.saveSettings(rm, cfg);
         }
         #region printevents
         private void printToolStripButton_Click(object sender, EventArgs e)
@@ -537,7 +535,7 @@ namespace LiteML
                 }
                 else
                 {
-                    lsv = (byte)(uchLedData[i >> 1] & (byte)0xf);
+                    lsv = (byte)(uchLedData[i >> 1] & 0xf);
                 }
 
                 if (null != keyBoardLogos[i])

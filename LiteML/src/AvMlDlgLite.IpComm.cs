@@ -138,17 +138,15 @@ namespace LiteML
 					if ((uchPntrData != null) && (((ushort)((uchPntrData[30] << 8) | uchPntrData[0x1f])) == 0x124))
 					{
 						Array.Copy(uchPntrData, 0x20, uchRandB, 0, 8);
-						byte[] uchRandA = this.uchRandABarr;
-						IPComMLLite ipCom = this.ptrIpCom;
-						if (ipCom.checkRandA(uchRandA, uchRandB) == 0)
+						if (this.ptrIpCom.checkRandA(this.uchRandABarr, uchRandB) == 0)
 						{
-							ipCom.createSessionKey(uchRandA);
+							this.ptrIpCom.createSessionKey(this.uchRandABarr);
 							this.uchIPCommState = 9;
 							this.uchIPRetryCnt = 2;
 						}
 						else
 						{
-							ipCom.sendIPCommand(0x126);
+							this.ptrIpCom.sendIPCommand(0x126);
 							this.uchIPCommState = 0;
 							this.uchAliveTimer = 50;
 							this.closeConnectingDlg();

@@ -412,7 +412,7 @@ namespace LiteML
                     // bConnected is set before ipConnect is called, so code run during the connect
                     // already sees the link as in use, and a second connect is refused.
                     ptrIpCom.bConnected = true; 
-                    ptrIpCom.ipConnect(currentConCfg.strIPAddr,Convert.ToInt32(currentConCfg.iRemport));
+                    ptrIpCom.ipConnect(currentConCfg.strIPAddr,currentConCfg.iRemport);
                     dlgConnecting = new ConnectingDlg(2, rm, this);
                     dlgConnecting.Owner = this;
                     dlgConnecting.Show(); 
@@ -451,28 +451,24 @@ namespace LiteML
             ML_HandleLeds(); 
             //disconnec from panel
             tmrIpComm.Enabled = false;
-            // The link is read once into a local, so the null check and the calls that follow use
-            // the same object.
-            IPComMLLite pIpCom = ptrIpCom;
-            if(pIpCom != null)
+            if(ptrIpCom != null)
             {
-                if(pIpCom.bConnected == bConnected)
+                if(ptrIpCom.bConnected == bConnected)
                 {
                 
                     
                     // Command 324 is sent before IPCommClose so it goes out while the connection
                     // is still open.
-                    pIpCom.sendIPCommand(324);
+                    ptrIpCom.sendIPCommand(324);
                     ptrIpCom.IPCommClose();
                     tmrIpComm.Enabled = false;
                 }
             }
                 // Any progress dialog is hidden rather than closed, so the same instance remains
                 // in dlgProgress.
-                ProgressDlg pDlgPrg = dlgProgress;
-                if(pDlgPrg != null)
+                if(dlgProgress != null)
                 {
-                    pDlgPrg.Hide();
+                    dlgProgress.Hide();
                 }
                 // bConnected is cleared even when no command was sent, so the next connect is
                 // allowed.

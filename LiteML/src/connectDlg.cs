@@ -328,8 +328,7 @@ namespace LiteML
 					cfg.strMasterCode = "";
 				}
 
-				Misc.Settings l_Settings = cfg;
-				l_Settings.saveSettings(rm, l_Settings);
+				cfg.saveSettings(rm, cfg);
 				this.DialogResult = DialogResult.OK;
 				this.Close();
 			}
@@ -344,8 +343,7 @@ namespace LiteML
 				// A discovered port of 0 leaves the current port unchanged.
 				if (l_results.iFoundRemoteIPport != 0)
 				{
-					decimal remport = (decimal)l_results.iFoundRemoteIPport;
-					this.numRemotePort.Value = remport;
+					this.numRemotePort.Value = l_results.iFoundRemoteIPport;
 				}
 			}
 			l_DiscDlg.Dispose();

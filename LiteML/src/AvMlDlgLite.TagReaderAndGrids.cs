@@ -26,7 +26,7 @@ namespace LiteML
         // ---------------------------------------------------------------------------  
         private void SetSerRfidData(Byte[] uchBuffer, Int32 intLength)
         {
-            Int32 i, ix, temp, intTemp;
+            Int32 i, ix, temp;
             Byte[] uchCode = new Byte[16];
 
             if (iClickedUserCode != 0)
@@ -75,7 +75,7 @@ namespace LiteML
                         // covers every byte before them, so the CRC is computed over intLength - 5
                         // bytes.
                         UInt16 usCrcValue = Convert.ToUInt16(Module1.convertToString(uchBuffer, intLength - 5, 4), 16);
-                        UInt16 usCrcCalc = (UInt16)Misc.CRC16.computeCRCImpro(uchBuffer, (UInt16)(intLength - 5));
+                        UInt16 usCrcCalc = Misc.CRC16.computeCRCImpro(uchBuffer, (UInt16)(intLength - 5));
                         // Bytes 1 to 9 must carry the same fixed ASCII header, "010001017", that
                         // the request sends.
                         if (      usCrcValue != usCrcCalc
@@ -153,8 +153,7 @@ namespace LiteML
                     {
                         if (i < 5)
                         {
-                            intTemp = i + 1;
-                            tempBuf[intTemp]++;
+                            tempBuf[i + 1]++;
                         }
                         temp -= 10;
                     }
@@ -439,15 +438,10 @@ namespace LiteML
                     {
                         do
                         {
-                            Type val;
-                            Int32 ix;
-
-                            ix = k;
                             // Column 0 is never overwritten by a paste.
-                            if (ix != 0)
+                            if (k != 0)
                             {
-                                val = tempGrid[ix, index].ValueType;
-                                tempGrid[ix, index].Value = Convert.ChangeType(cells[ix], val);
+                                tempGrid[k, index].Value = Convert.ChangeType(cells[k], tempGrid[k, index].ValueType);
                             }
 
                             k++;
@@ -730,7 +724,7 @@ namespace LiteML
 
                     // The CRC covers the first 18 bytes and is appended as four ASCII hex
                     // characters. A CR at index 22 ends the request.
-                    UInt16 usCrcResult = (UInt16)Misc.CRC16.computeCRCImpro(uchRfidWriteBuf, 18);
+                    UInt16 usCrcResult = Misc.CRC16.computeCRCImpro(uchRfidWriteBuf, 18);
                     String stemp = String.Format("{0:X4}", usCrcResult);
                     uchRfidWriteBuf[18] = (Byte)stemp[0];
                     uchRfidWriteBuf[19] = (Byte)stemp[1];
@@ -756,10 +750,9 @@ namespace LiteML
                 Clients.ClientsDlg dlgClients = new Clients.ClientsDlg(cfg, cfg.strDbPath, cfg.iLanguange, Clients.DialogType.ESELECT_CLIENT, selectedClient, 0);
                 if (dlgClients.ShowDialog() == DialogResult.OK)
                 {
-                    Clients.ClientVals clients = selectedClient;
                     // Only device type 2 is accepted. For any other type, a warning is shown and
                     // the selected client is reset to empty fields with type 2.
-                    if (clients.iClientDeveiceType != 2)
+                    if (selectedClient.iClientDeveiceType != 2)
                     {
                         MessageBox.Show(this, rm.GetString("warning44"), "AlphaTool", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         selectedClient.strClientName = "";
@@ -780,7 +773,7 @@ namespace LiteML
                     else
                     {
                         // for getting values directly
-                        if (clients.strClientIPAddress != null && selectedClient.strClientIPAddress.Length > 0)
+                        if (selectedClient.strClientIPAddress != null && selectedClient.strClientIPAddress.Length > 0)
                         {
                             this.currentConCfg.strIPAddr = selectedClient.strClientIPAddress;
                         }

@@ -33,9 +33,7 @@ namespace IPDiscovery
     {
         ALL = 0,
         ML = 1,
-        XL = 2,
-        // The lite programmer's search returns an ML panel's address.
-        middleware = ML
+        XL = 2
     }
 
     /// <summary>

@@ -336,7 +336,7 @@ namespace LiteML
 		private void btnIPSearch_Click(object sender, EventArgs e)
 		{
 			IPDiscResult l_results = new IPDiscResult();
-			IPDiscoveryDlg l_DiscDlg = new IPDiscoveryDlg(43726, l_results, this.cfg.iLanguange, SearchType.middleware);
+			IPDiscoveryDlg l_DiscDlg = new IPDiscoveryDlg((int)BroadcastPort.AvFind, l_results, this.cfg.iLanguange, SearchType.ML);
 			if (l_DiscDlg.ShowDialog() == DialogResult.OK)
 			{
 				this.tbIpAddress.Text = l_results.strRemIPAdr;

@@ -89,7 +89,7 @@ namespace AvMLDlg5
 		}
 
 		/// <summary>
-		/// bProgLoaded is set before the load, and the file name is cleared only when Module1.dm
+		/// bProgLoaded is set before the load, and the file name is cleared only when Module1.LoadProgFile
 		/// returns 0.
 		/// </summary>
 		public void loadDefault_Prog()
@@ -99,7 +99,7 @@ namespace AvMLDlg5
 			GlobalVars.iProgrammingSize = 32776;
 			GlobalVars.strFileName = Application.StartupPath + "\\settings\\" + rm.GetString("defaultProgFile_AVML");
 
-			if (Module1.dm(GlobalVars.uchProgBuffer) == 0)
+			if (Module1.LoadProgFile(GlobalVars.uchProgBuffer) == 0)
 			{
 				selectedClient.strClientMastercode = "445566";				
 				display_programming();

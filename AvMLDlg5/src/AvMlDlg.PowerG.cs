@@ -250,7 +250,7 @@ namespace AvMLDlg5
                 {
                     // If no name exists for this group and type, the lookup throws and the generic
                     // unknown-device text is used.
-                    strPowerGDevType = Module1.dr(eventRm, bDevGrp, bDevType);
+                    strPowerGDevType = Module1.GetPowerGDevType(eventRm, bDevGrp, bDevType);
                 }
                 catch (Exception ex)
                 {

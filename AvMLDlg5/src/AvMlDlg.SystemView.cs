@@ -71,10 +71,10 @@ namespace AvMLDlg5
         
         public void load_programmingExt(string strPath)
         {
-            // The path is stored before Module1.dm runs, so it reads the file through
+            // The path is stored before Module1.LoadProgFile runs, so it reads the file through
             // GlobalVars.strFileName and not through strPath.
             GlobalVars.strFileName = strPath;
-            if (Module1.dm(GlobalVars.uchProgBuffer) == 0)
+            if (Module1.LoadProgFile(GlobalVars.uchProgBuffer) == 0)
             {
                 display_programming();
                 // A client without a master code is asked for it; the code checks run when it is the programming's.

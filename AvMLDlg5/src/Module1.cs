@@ -84,7 +84,7 @@ namespace AvMLDlg5
         /// Returns 0 when loaded, 1 (after a warning) when the file is missing or not a
         /// programming file.
         /// </summary>
-        public static int dm(byte[] uchProgBuf)
+        public static int LoadProgFile(byte[] uchProgBuf)
         {
             byte[] uchFile;
             try
@@ -113,7 +113,7 @@ namespace AvMLDlg5
         /// The name of a wireless device type from the event table (strPowerGDev_group_type);
         /// throws when the table has none.
         /// </summary>
-        public static string dr(ResourceManager eventRm, byte bDevGrp, byte bDevType)
+        public static string GetPowerGDevType(ResourceManager eventRm, byte bDevGrp, byte bDevType)
         {
             string strName = eventRm.GetString("strPowerGDev_" + bDevGrp + "_" + bDevType);
             if (strName == null)

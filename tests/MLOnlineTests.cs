@@ -447,7 +447,7 @@ namespace Tests
             Field<TextBox>("tbFirmwarePath").Text = strMot;
             Transfer("btnFirmwareUpdate", "info5");
             Field<TextBox>("tbFirmwarePath").Text = strHex;
-            Transfer("button2", "info5");
+            Transfer("btnIOUWIupdate", "info5");
             Assert.True(Field<Button>("btnFirmwareUpdate").Enabled);
             Assert.False(Field<Button>("btnCancel").Enabled);
         }

@@ -336,7 +336,7 @@ namespace AvMLDlg5
 			this.tbFirmwarePath = new TextBox();
 			this.btnFirmwareBrowse = new Button();
 			this.btnFirmwareUpdate = new Button();
-			this.button2 = new Button();
+			this.btnIOUWIupdate = new Button();
 			this.btnUWIupdate = new Button();
 			this.btnUpdateIOs = new Button();
 			this.btnCancel = new Button();
@@ -736,7 +736,7 @@ namespace AvMLDlg5
 			this.tpData.TabIndex = 10;
 			this.tpData.Text = "Diagnostics";
 			// tpFirmware
-			this.tpFirmware.Controls.AddRange(new Control[] { this.tbFirmwarePath, this.btnFirmwareBrowse, this.btnFirmwareUpdate, this.button2, this.btnUWIupdate, this.btnUpdateIOs, this.btnCancel, this.tbCurrentFirmwareVer });
+			this.tpFirmware.Controls.AddRange(new Control[] { this.tbFirmwarePath, this.btnFirmwareBrowse, this.btnFirmwareUpdate, this.btnIOUWIupdate, this.btnUWIupdate, this.btnUpdateIOs, this.btnCancel, this.tbCurrentFirmwareVer });
 			this.tpFirmware.Name = "tpFirmware";
 			this.tpFirmware.TabIndex = 11;
 			this.tpFirmware.Text = "Firmware";
@@ -2522,12 +2522,12 @@ namespace AvMLDlg5
 			this.btnFirmwareUpdate.Name = "btnFirmwareUpdate";
 			this.btnFirmwareUpdate.Text = "Update panel";
 			this.btnFirmwareUpdate.Click += new System.EventHandler(this.btnFirmwareUpdate_Click);
-			// button2
-			this.button2.Location = new Point(8, 92);
-			this.button2.Size = new Size(210, 24);
-			this.button2.Name = "button2";
-			this.button2.Text = "Update IO/UWI";
-			this.button2.Click += new System.EventHandler(this.button2_Click);
+			// btnIOUWIupdate
+			this.btnIOUWIupdate.Location = new Point(8, 92);
+			this.btnIOUWIupdate.Size = new Size(210, 24);
+			this.btnIOUWIupdate.Name = "btnIOUWIupdate";
+			this.btnIOUWIupdate.Text = "Update IO/UWI";
+			this.btnIOUWIupdate.Click += new System.EventHandler(this.btnIOUWIupdate_Click);
 			// btnUWIupdate
 			this.btnUWIupdate.Location = new Point(8, 120);
 			this.btnUWIupdate.Size = new Size(210, 24);
@@ -3784,7 +3784,7 @@ namespace AvMLDlg5
 		private TextBox tbFirmwarePath;
 		private Button btnFirmwareBrowse;
 		private Button btnFirmwareUpdate;
-		private Button button2;
+		private Button btnIOUWIupdate;
 		private Button btnUWIupdate;
 		private Button btnUpdateIOs;
 		private Button btnCancel;

@@ -704,7 +704,7 @@ namespace AvMLDlg5
             GlobalVars.iProgChanged = 1;
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnIOUWIupdate_Click(object sender, EventArgs e)
         {
             if (File.Exists(tbFirmwarePath.Text))
             {

@@ -919,7 +919,7 @@ namespace AvMLDlg5
             Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(tbSecIpPassW.Text, tbSecIpPassW.Text.Length, 8)), 0, GlobalVars.uchEditProgBuffer, 1184, 8);
 
             //DC09 Encryptie Key
-            string tbKey = fill_Str_Space(tbDC09Key.Text, tbDC09Key.Text.Length, 32).Replace(' ', '0');
+            string sKey = fill_Str_Space(tbDC09Key.Text, tbDC09Key.Text.Length, 32).Replace(' ', '0');
             // The key text is padded with '0' to 32 characters and read as 16 hex pairs, so a
             // blank key is all zeros. For example, "0A1B..." gives 0x0A, 0x1B. Any pair that is
             // not hex makes Convert.ToByte throw.
@@ -929,9 +929,9 @@ namespace AvMLDlg5
             {
                 do
                 {
-                    string hexString = tbKey.Substring(0, 2);
+                    string hexString = sKey.Substring(0, 2);
                     DC09Key[iBuffCnt] = Convert.ToByte(hexString, 16);
-                    tbKey = tbKey.Remove(0, 2);
+                    sKey = sKey.Remove(0, 2);
                     iBuffCnt++;
 
                 }
@@ -1087,12 +1087,12 @@ namespace AvMLDlg5
 
             // The server text is always stored at 1008. Separately, 0x470..0x473 get an IP address
             // only when the text splits into four valid parts.
-            string qt = fill_Str_Space(tbNTPSrv1.Text, tbNTPSrv1.Text.Length, 32);
-            Array.Copy(Module1.convertToUnsighedChararray(qt), 0, GlobalVars.uchEditProgBuffer, 1008, 32);
+            string sServer = fill_Str_Space(tbNTPSrv1.Text, tbNTPSrv1.Text.Length, 32);
+            Array.Copy(Module1.convertToUnsighedChararray(sServer), 0, GlobalVars.uchEditProgBuffer, 1008, 32);
 
 			
             cIPBuff2 = new char[] { '.' };
-            string[] serverIPArray = qt.Split(cIPBuff2);
+            string[] serverIPArray = sServer.Split(cIPBuff2);
 			
             if (serverIPArray.Length == 4) //IP ADDRESS FOUND
             {
@@ -1133,10 +1133,10 @@ namespace AvMLDlg5
                 GlobalVars.uchEditProgBuffer[0x473] = 0;
             }
 
-            qt = fill_Str_Space(tbNTPSrv2.Text, tbNTPSrv2.Text.Length, 32);
-            Array.Copy(Module1.convertToUnsighedChararray(qt), 0, GlobalVars.uchEditProgBuffer, 1040, 32);
+            sServer = fill_Str_Space(tbNTPSrv2.Text, tbNTPSrv2.Text.Length, 32);
+            Array.Copy(Module1.convertToUnsighedChararray(sServer), 0, GlobalVars.uchEditProgBuffer, 1040, 32);
             cIPBuff = new char[] { '.' };
-            serverIPArray = qt.Split(cIPBuff);
+            serverIPArray = sServer.Split(cIPBuff);
 
 
             if (serverIPArray.Length == 4) //IP ADDRESS FOUND
@@ -1198,8 +1198,8 @@ namespace AvMLDlg5
                 ipb2 = bt[0];
                 if (ipb2 <= 0 || ipb2 >= 255 || bt[1] >= 255 || bt[2] >= 255 || bt[3] >= 255)
                 {
-                    qt = fill_Str_Space(tbSmtpServer1.Text, tbSmtpServer1.Text.Length, 32);
-                    Array.Copy(Module1.convertToUnsighedChararray(qt), 0, GlobalVars.uchEditProgBuffer, 880, 32);
+                    sServer = fill_Str_Space(tbSmtpServer1.Text, tbSmtpServer1.Text.Length, 32);
+                    Array.Copy(Module1.convertToUnsighedChararray(sServer), 0, GlobalVars.uchEditProgBuffer, 880, 32);
                 }
                 else
                 {
@@ -1210,8 +1210,8 @@ namespace AvMLDlg5
             }
             else
             {
-                qt = fill_Str_Space(tbSmtpServer1.Text, tbSmtpServer1.Text.Length, 32);
-                Array.Copy(Module1.convertToUnsighedChararray(qt), 0, GlobalVars.uchEditProgBuffer, 880, 32);
+                sServer = fill_Str_Space(tbSmtpServer1.Text, tbSmtpServer1.Text.Length, 32);
+                Array.Copy(Module1.convertToUnsighedChararray(sServer), 0, GlobalVars.uchEditProgBuffer, 880, 32);
 				
                
             }
@@ -1322,7 +1322,7 @@ namespace AvMLDlg5
             // 38 = 6694.
             do
             {
-                string hmm;
+                string sNaam;
                 int iWindIndex;
                 ulong wValue;
                 byte low;
@@ -1330,15 +1330,15 @@ namespace AvMLDlg5
                 unRow = 1;
                
 
-                hmm = "";
+                sNaam = "";
                 if (dgvKNXOutputs.Rows[index3 + unRow].Cells[1].Value != null)
                 {
-                    hmm = dgvKNXOutputs.Rows[index3 + unRow].Cells[1].Value.ToString();
+                    sNaam = dgvKNXOutputs.Rows[index3 + unRow].Cells[1].Value.ToString();
                 }
 
-                hmm = fill_Str_Space(hmm, hmm.Length, 16);
+                sNaam = fill_Str_Space(sNaam, sNaam.Length, 16);
                 uint u3 = (uint)(index3 * 19);
-                Array.Copy(Module1.convertToUnsighedChararray(hmm), 0, GlobalVars.uchEditProgBuffer, (int)u3 + 6656, 16);
+                Array.Copy(Module1.convertToUnsighedChararray(sNaam), 0, GlobalVars.uchEditProgBuffer, (int)u3 + 6656, 16);
 
                 low = (byte)(((DataGridViewComboBoxCell)dgvKNXOutputs.Rows[index3 + unRow].Cells[2]).Items.IndexOf(dgvKNXOutputs.Rows[index3 + unRow].Cells[2].Value));
                 GlobalVars.uchEditProgBuffer[u3 + 6672] = low;

@@ -57,8 +57,8 @@ namespace AvMLDlg5
         /// </summary>
         public int ipConnect(string strAdr, int iRemotePort)
         {
-            string iadr1 = null;
-            byte[] n1 = null;
+            string strIpAdr = null;
+            byte[] uchIpParts = null;
 
             try
             {
@@ -71,18 +71,18 @@ namespace AvMLDlg5
             }
                 try
                 {
-                    n1 = new byte[4];
-                    string[] iscs = strAdr.Split('.');
+                    uchIpParts = new byte[4];
+                    string[] strParts = strAdr.Split('.');
                     for (int i1 = 0; i1 < 4; i1++)
                     {
 
-                        n1[i1] = byte.Parse(iscs[i1], NumberStyles.Integer);
+                        uchIpParts[i1] = byte.Parse(strParts[i1], NumberStyles.Integer);
                     }
-                    iadr1 = String.Format("{00:d}", n1[0]);
-                    iadr1 = iadr1 + String.Format(".{00:d}", n1[1]);
-                    iadr1 = iadr1 + String.Format(".{00:d}", n1[2]);
-                    iadr1 = iadr1 + String.Format(".{00:d}", n1[3]);
-                    strAdr = iadr1;
+                    strIpAdr = String.Format("{00:d}", uchIpParts[0]);
+                    strIpAdr = strIpAdr + String.Format(".{00:d}", uchIpParts[1]);
+                    strIpAdr = strIpAdr + String.Format(".{00:d}", uchIpParts[2]);
+                    strIpAdr = strIpAdr + String.Format(".{00:d}", uchIpParts[3]);
+                    strAdr = strIpAdr;
                 }
                 catch { }
          

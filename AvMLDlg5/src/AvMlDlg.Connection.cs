@@ -368,7 +368,6 @@ namespace AvMLDlg5
 
 		void AvMlDlg_KeyDown(object sender, KeyEventArgs e)
 		{
-            bool bFlag=true;
 			if (tabControl.SelectedTab == tpDiag)
 			{
 				// KeyDown and KeyUp only switch a button between Flat and Standard to show the
@@ -416,7 +415,7 @@ namespace AvMLDlg5
                         // Shift+3 and Shift+8 light the '#' and '*' buttons, which assumes a
                         // keyboard layout where those are the shifted digits. bShiftKey follows
                         // the state of ShiftKey from KeyDown and KeyUp.
-                        if (bShiftKey == bFlag)
+                        if (bShiftKey == true)
                         {
                             kbuttonHekje.FlatStyle = FlatStyle.Flat;
                         }
@@ -442,7 +441,7 @@ namespace AvMLDlg5
                      	kbButton7.FlatStyle = FlatStyle.Flat;
 						break;
 					case Keys.D8:
-                        if (bShiftKey == bFlag)
+                        if (bShiftKey == true)
                         {
                             kbuttonSter.FlatStyle = FlatStyle.Flat;
                         }
@@ -473,7 +472,6 @@ namespace AvMLDlg5
 
 		void AvMlDlg_KeyUp(object sender, KeyEventArgs e)
 		{
-            bool bFlag=true;
 			if (tabControl.SelectedTab == tpDiag)
 			{
 				switch (e.KeyCode)
@@ -509,7 +507,7 @@ namespace AvMLDlg5
 	                    kbButton2.FlatStyle = FlatStyle.Standard;
 						break;
 					case Keys.D3:
-                        if (bShiftKey == bFlag)
+                        if (bShiftKey == true)
                         {
                             kbuttonHekje.FlatStyle = FlatStyle.Standard;
                         }
@@ -535,7 +533,7 @@ namespace AvMLDlg5
 	                    kbButton7.FlatStyle = FlatStyle.Standard;
 						break;
 					case Keys.D8:
-                        if (bShiftKey == bFlag)
+                        if (bShiftKey == true)
                         {
                             kbuttonSter.FlatStyle = FlatStyle.Standard;
                         }
@@ -649,13 +647,11 @@ namespace AvMLDlg5
 
 		void toolStripBtnDownl_Click(object sender, System.EventArgs e)
 		{
-            bool bFlag = true;
-
 			if (GlobalVars.iUpDownloading == 0)
 			{
 				// Both transfers work on a 32768-byte programming image.
 				GlobalVars.iProgrammingSize = 32768;
-				if (GlobalVars.bConnected == bFlag)
+				if (GlobalVars.bConnected == true)
 				{
 					// Any unsaved edits must be confirmed before a download overwrites them.
 					if (GlobalVars.iProgChanged == 0)

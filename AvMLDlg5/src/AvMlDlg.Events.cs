@@ -117,7 +117,6 @@ namespace AvMLDlg5
 		{
 			// Code checks run only when the programming's mastercode equals the selected client's
 			// mastercode.
-			bool bRes = true;
 			String strComp = null;
 			if(GlobalVars.strProgMastercode == selectedClient.strClientMastercode)
 			{
@@ -148,7 +147,7 @@ namespace AvMLDlg5
 
 					// The duplicate check runs even after a format error, so one edit can show
 					// both messages.
-					if (CheckCodeExists(e.RowIndex, dataGridViewUsers.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString()) == bRes) {
+					if (CheckCodeExists(e.RowIndex, dataGridViewUsers.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString()) == true) {
 						MessageBox.Show(this, rm.GetString("warning186"), "AlphaTool", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						e.Cancel = true;
 					}

@@ -277,13 +277,11 @@ namespace AvMLDlg5
 
         private void rbtnIPDHCP_CheckedChanged(object sender, EventArgs e)
         {
-            bool tempBool = true;
-
             GlobalVars.iProgChanged = 1;
 
             // With DHCP the panel gets its addresses from the network, so the fixed address fields
             // are disabled but keep their contents.
-            if (rbtnIPDHCP.Checked == tempBool)
+            if (rbtnIPDHCP.Checked == true)
             {
                 mtbOwnIPaddress.Enabled= false;
                 mtbOwnSubNetMask.Enabled = false;

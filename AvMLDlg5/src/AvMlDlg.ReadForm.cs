@@ -23,8 +23,6 @@ namespace AvMLDlg5
         /// </summary>
         public void read_prog_formSchreen()
         {
-			const bool TRUE = true;
-			
 			dataGridViewUsers.EndEdit();
 
             int Index;
@@ -81,7 +79,7 @@ namespace AvMLDlg5
                     iAttr = 0;
                     for (int i2 = 0; i2 < 8; i2++)
                     {
-                        if ((bool)dataGridViewUsers.Rows[unRow].Cells[i2 + 3].Value == TRUE)
+                        if ((bool)dataGridViewUsers.Rows[unRow].Cells[i2 + 3].Value == true)
                         {
                             iAttr |= (1 << i2);
                         }
@@ -102,7 +100,7 @@ namespace AvMLDlg5
                     iAttr = 0 ;
                     for (int i2 = 0; i2 < 7; i2++)
                     {
-                        if ((bool)dataGridViewUsers.Rows[unRow].Cells[i2 + 12].Value == TRUE)
+                        if ((bool)dataGridViewUsers.Rows[unRow].Cells[i2 + 12].Value == true)
                         {
                             iAttr |= (1<<i2);
                         }
@@ -288,7 +286,7 @@ namespace AvMLDlg5
                 iTemp2 = 0;
                 for (int iBit = 0; iBit < 8; iBit++)
                 {
-                    if ((bool)dataGridViewZones.Rows[Index + 1].Cells[iBit + 3].Value == TRUE)
+                    if ((bool)dataGridViewZones.Rows[Index + 1].Cells[iBit + 3].Value == true)
                     {
                         iTemp2 |= (1 << iBit);
                     }
@@ -452,35 +450,35 @@ namespace AvMLDlg5
 
             // Output checkbox n sets bit n - 1. For example, boxes 1 and 3 give 0x05.
             GlobalVars.uchEditProgBuffer[7988] = 0;
-            if (cbmySCOutput1.Checked == TRUE)
+            if (cbmySCOutput1.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[7988] |= 1;
             }
-            if (cbmySCOutput2.Checked == TRUE)
+            if (cbmySCOutput2.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[7988] |= 2;
             }
-            if (cbmySCOutput3.Checked == TRUE)
+            if (cbmySCOutput3.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[7988] |= 4;
             }
-            if (cbmySCOutput4.Checked == TRUE)
+            if (cbmySCOutput4.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[7988] |= 8;
             }
-            if (cbmySCOutput5.Checked == TRUE)
+            if (cbmySCOutput5.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[7988] |= 16;
             }
-            if (cbmySCOutput6.Checked == TRUE)
+            if (cbmySCOutput6.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[7988] |= 32;
             }
-            if (cbmySCOutput7.Checked == TRUE)
+            if (cbmySCOutput7.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[7988] |= 64;
             }
-            if (cbmySCOutput8.Checked == TRUE)
+            if (cbmySCOutput8.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[7988] |= 128;
             }
@@ -509,70 +507,70 @@ namespace AvMLDlg5
             GlobalVars.uchEditProgBuffer[7873] = (byte)combDoorBellCBD.SelectedIndex;
 
             Index = 0;
-            if (cbPartInSection1.Checked == TRUE)
+            if (cbPartInSection1.Checked == true)
             {
                 Index = 1;
             }
-            if (cbPartInSection2.Checked == TRUE)
+            if (cbPartInSection2.Checked == true)
             {
                 Index |= 2;
             }
-            if (cbPartInSection3.Checked == TRUE)
+            if (cbPartInSection3.Checked == true)
             {
                 Index |= 4;
             }
-            if (cbPartInSection4.Checked == TRUE)
+            if (cbPartInSection4.Checked == true)
             {
                 Index |= 8;
             }
-            if (cbPartInSection5.Checked == TRUE)
+            if (cbPartInSection5.Checked == true)
             {
                 Index |= 0x10;
             }
-            if (cbPartInSection6.Checked == TRUE)
+            if (cbPartInSection6.Checked == true)
             {
                 Index |= 0x20;
             }
-            if (cbPartInSection7.Checked == TRUE)
+            if (cbPartInSection7.Checked == true)
             {
                 Index |= 0x40;
             }
-            if (cbPartInSection8.Checked == TRUE)
+            if (cbPartInSection8.Checked == true)
             {
                 Index |= 0x80;
             }
             GlobalVars.uchEditProgBuffer[2640] = (byte)Index;
 
             Index = 0;
-            if (cbTotalInSection1.Checked == TRUE)
+            if (cbTotalInSection1.Checked == true)
             {
                 Index = 1;
             }
-            if (cbTotalInSection2.Checked == TRUE)
+            if (cbTotalInSection2.Checked == true)
             {
                 Index |= 2;
             }
-            if (cbTotalInSection3.Checked == TRUE)
+            if (cbTotalInSection3.Checked == true)
             {
                 Index |= 4;
             }
-            if (cbTotalInSection4.Checked == TRUE)
+            if (cbTotalInSection4.Checked == true)
             {
                 Index |= 8;
             }
-            if (cbTotalInSection5.Checked == TRUE)
+            if (cbTotalInSection5.Checked == true)
             {
                 Index |= 0x10;
             }
-            if (cbTotalInSection6.Checked == TRUE)
+            if (cbTotalInSection6.Checked == true)
             {
                 Index |= 0x20;
             }
-            if (cbTotalInSection7.Checked == TRUE)
+            if (cbTotalInSection7.Checked == true)
             {
                 Index |= 0x40;
             }
-            if (cbTotalInSection8.Checked == TRUE)
+            if (cbTotalInSection8.Checked == true)
             {
                 Index |= 0x80;
             }
@@ -584,14 +582,14 @@ namespace AvMLDlg5
             dgvKeyboardCfg.EndEdit();
             for (int i2 = 0; i2 < 8; i2++)
             {
-                if ((bool)dgvKeyboardCfg.Rows[i2].Cells[1].Value == TRUE)
+                if ((bool)dgvKeyboardCfg.Rows[i2].Cells[1].Value == true)
                 {
                     iKBPartCfg++;
                 }
                 int iTotAtt = 0;
                 for (j = 0; j < 8; j++)
                 {
-                    if ((bool)dgvKeyboardCfg.Rows[i2].Cells[j + 2].Value == TRUE)
+                    if ((bool)dgvKeyboardCfg.Rows[i2].Cells[j + 2].Value == true)
                     {
                         iTotAtt |= (1 << j);
                     }
@@ -626,69 +624,69 @@ namespace AvMLDlg5
             GlobalVars.uchEditProgBuffer[7607] = (byte)combCloudOnOff.SelectedIndex;
 
             GlobalVars.uchEditProgBuffer[6649] = 0;
-            if (cbLedASection1.Checked == TRUE)
+            if (cbLedASection1.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[6649] |= 0x01;
             }
-            if (cbLedASection2.Checked == TRUE)
+            if (cbLedASection2.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[6649] |= 0x02;
             }
-            if (cbLedASection3.Checked == TRUE)
+            if (cbLedASection3.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[6649] |= 0x04;
             }
-            if (cbLedASection4.Checked == TRUE)
+            if (cbLedASection4.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[6649] |= 0x08;
             }
-            if (cbLedASection5.Checked == TRUE)
+            if (cbLedASection5.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[6649] |= 0x10;
             }
-            if (cbLedASection6.Checked == TRUE)
+            if (cbLedASection6.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[6649] |= 0x20;
             }
-            if (cbLedASection7.Checked == TRUE)
+            if (cbLedASection7.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[6649] |= 0x40;
             }
-            if (cbLedASection8.Checked == TRUE)
+            if (cbLedASection8.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[6649] |= 0x80;
             }
 
             GlobalVars.uchEditProgBuffer[6650] = 0;
-            if (cbLedBSection1.Checked == TRUE)
+            if (cbLedBSection1.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[6650] |= 0x01;
             }
-            if (cbLedBSection2.Checked == TRUE)
+            if (cbLedBSection2.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[6650] |= 0x02;
             }
-            if (cbLedBSection3.Checked == TRUE)
+            if (cbLedBSection3.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[6650] |= 0x04;
             }
-            if (cbLedBSection4.Checked == TRUE)
+            if (cbLedBSection4.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[6650] |= 0x08;
             }
-            if (cbLedBSection5.Checked == TRUE)
+            if (cbLedBSection5.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[6650] |= 0x10;
             }
-            if (cbLedBSection6.Checked == TRUE)
+            if (cbLedBSection6.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[6650] |= 0x20;
             }
-            if (cbLedBSection7.Checked == TRUE)
+            if (cbLedBSection7.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[6650] |= 0x40;
             }
-            if (cbLedBSection8.Checked == TRUE)
+            if (cbLedBSection8.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[6650] |= 0x80;
             }
@@ -767,7 +765,7 @@ namespace AvMLDlg5
             // or 6 bytes before copying them.
             byte[] bt = new byte[32];
             ColIndex = 0;
-            if (rbtnIPDHCP.Checked == TRUE)
+            if (rbtnIPDHCP.Checked == true)
             {
                 ColIndex = 1;
             }
@@ -881,7 +879,7 @@ namespace AvMLDlg5
             }
             Array.Copy(bt, 0, GlobalVars.uchEditProgBuffer, 1156, 4);
 
-            if (rbAppAan.Checked == TRUE)
+            if (rbAppAan.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[4584] = 1;
             }
@@ -1058,7 +1056,7 @@ namespace AvMLDlg5
 
             ColIndex = 0;
             // The stored byte is 1 when the radio button is not checked, and 0 when it is.
-            if (rbRemoteServAan.Checked != TRUE)
+            if (rbRemoteServAan.Checked != true)
             {
                 ColIndex = 1;
             }
@@ -1223,7 +1221,7 @@ namespace AvMLDlg5
 
             Array.Copy(Module1.convertToUnsighedChararray(fill_Str_Space(tbEmailSender.Text, tbEmailSender.Text.Length, 32)), 0, GlobalVars.uchEditProgBuffer, 976, 32);
 
-            if (cbSMPTAuth.Checked == TRUE)
+            if (cbSMPTAuth.Checked == true)
             {
                 GlobalVars.uchEditProgBuffer[6568] = 1;
             }
@@ -1257,7 +1255,7 @@ namespace AvMLDlg5
                 // If the enable cell is null, the byte at MyIndex is left as it was, not cleared.
                 if (dgvTSM.Rows[index2].Cells[1].Value != null)
                 {
-                    if ((bool)dgvTSM.Rows[index2].Cells[1].Value == TRUE)
+                    if ((bool)dgvTSM.Rows[index2].Cells[1].Value == true)
                     {
                         GlobalVars.uchEditProgBuffer[MyIndex] = 1;
                     }
@@ -1300,7 +1298,7 @@ namespace AvMLDlg5
                 byte b5 = 0;
                 for (j2 = 0; j2 < 8; j2++)
                 {
-                    if ((bool)dgvTSM.Rows[index2].Cells[j2 + 5].Value == TRUE)
+                    if ((bool)dgvTSM.Rows[index2].Cells[j2 + 5].Value == true)
                     {
                         b5 = (byte)(b5 | ((byte)(1 << j2)));
                     }
@@ -1362,7 +1360,7 @@ namespace AvMLDlg5
                 low = (byte)hex;
                 u5 = (uint)(index3 * 19);
                 GlobalVars.uchEditProgBuffer[u5 + 6673] = low;
-                if ((bool)dgvKNXOutputs.Rows[index3 + unRow].Cells[4].Value == TRUE)
+                if ((bool)dgvKNXOutputs.Rows[index3 + unRow].Cells[4].Value == true)
                 {
                     GlobalVars.uchEditProgBuffer[index3 + 7888] = 1;
                 }
@@ -1391,7 +1389,7 @@ namespace AvMLDlg5
                     iWindIndex = 1 << index3;
                     wValue = (ulong)iWindIndex << 32;
                 }
-                if ((bool)dgvKNXOutputs.Rows[index3 + unRow].Cells[6].Value == TRUE)
+                if ((bool)dgvKNXOutputs.Rows[index3 + unRow].Cells[6].Value == true)
                 {
                     iTemp |= wValue;
                 }
@@ -1427,7 +1425,7 @@ namespace AvMLDlg5
             do
             {
 
-                if ((bool)dgv_IOModules.Rows[i].Cells[1].Value == TRUE)
+                if ((bool)dgv_IOModules.Rows[i].Cells[1].Value == true)
                 {
                     MyIndex = i + 4144;
                     GlobalVars.uchEditProgBuffer[MyIndex] = 1;
@@ -1439,7 +1437,7 @@ namespace AvMLDlg5
                     GlobalVars.uchEditProgBuffer[MyIndex] = 0;
                     bTemp[i, 0] = 0;
                 }
-                if ((bool)dgv_IOModules.Rows[i].Cells[2].Value == TRUE)
+                if ((bool)dgv_IOModules.Rows[i].Cells[2].Value == true)
                 {
                     GlobalVars.uchEditProgBuffer[MyIndex + 11] = 1;
                 }
@@ -1447,7 +1445,7 @@ namespace AvMLDlg5
                 {
                     GlobalVars.uchEditProgBuffer[MyIndex + 11] = 0;
                 }
-                if ((bool)dgv_IOModules.Rows[i].Cells[3].Value == TRUE)
+                if ((bool)dgv_IOModules.Rows[i].Cells[3].Value == true)
                 {
                     GlobalVars.uchEditProgBuffer[MyIndex + 22] = 1;
                 }

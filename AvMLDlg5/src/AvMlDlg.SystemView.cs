@@ -12,7 +12,6 @@ namespace AvMLDlg5
     {
         public void disconnect_from_panel()
         {
-            bool ar = true;
 	        statusBarL1.Text = rm.GetString("info6"); 
 	
 	        GlobalVars.PNTR_tbLcd.Text="";                       
@@ -32,7 +31,7 @@ namespace AvMLDlg5
                 if ((GlobalVars.uchConnectionType == 3) || (GlobalVars.uchConnectionType == 4))
                 {
                     // Send Disconnect command
-                    if (GlobalVars.bConnected == ar)
+                    if (GlobalVars.bConnected == true)
                         ptrIpCom.sendIPCommand(324);
                     ptrIpCom.IPCommClose();
                     // Disposing the IP comm
@@ -92,7 +91,6 @@ namespace AvMLDlg5
 	
         private void displaySysConfig() 
         {
-            bool br = true;
             dgvSysViewIO.Rows.Clear();
 
             // s is the output row index and moves apart from exp, because an installed expansion
@@ -108,7 +106,7 @@ namespace AvMLDlg5
                 // bytes ending at adr. adr starts at 4214 and steps by 5 while below 4269, so the
                 // loop runs 11 times (4214, 4219 … 4264), and dgv_IOModules needs at least 11
                 // rows.
-                if ((bool)dgv_IOModules.Rows[exp].Cells[1].Value == br) //TB installed when == true
+                if ((bool)dgv_IOModules.Rows[exp].Cells[1].Value == true) //TB installed when == true
                 {
                     //Installed
                     dgvSysViewIO.Rows[s].Cells[3].Value = rm.GetString("yes1");
@@ -212,7 +210,7 @@ namespace AvMLDlg5
             for (int i = 0; i < 8; i++)
             {
                 dgvSysViewOther.Rows.Add(new object[] { Convert.ToString(i + 1), rm.GetString("strDevTKeypad"), Convert.ToString(i + 1) });
-                if ((bool)dgvKeyboardCfg.Rows[i].Cells[1].Value == br) //Keyboard installed when == true
+                if ((bool)dgvKeyboardCfg.Rows[i].Cells[1].Value == true) //Keyboard installed when == true
                 {
                     //Installed
                     dgvSysViewOther.Rows[i].Cells[3].Value = rm.GetString("yes1");

@@ -674,7 +674,7 @@ namespace AvMLDlg5
 								}
 								else
 								{
-									SetIpCommState(20);//downl
+									SetIpCommState((byte)IpCommStates.STATE_DOWNLOAD);
 								}
 							}
 						}
@@ -690,7 +690,7 @@ namespace AvMLDlg5
 								}
 								else
 								{
-									SetIpCommState(20);//downl
+									SetIpCommState((byte)IpCommStates.STATE_DOWNLOAD);
 								}
 							}
 						}
@@ -726,7 +726,7 @@ namespace AvMLDlg5
 							}
 							else
 							{
-								SetIpCommState(20);//downl
+								SetIpCommState((byte)IpCommStates.STATE_DOWNLOAD);
 							}
 						}
 					}
@@ -844,7 +844,7 @@ namespace AvMLDlg5
 							}
 							else
 							{
-								SetIpCommState(30);//upl
+								SetIpCommState((byte)IpCommStates.STATE_UPLOAD);
 							}
 						}
 					}

@@ -186,7 +186,7 @@ namespace AvMLDlg5
         private void tabCDiag_Selecting(object sender, TabControlCancelEventArgs e)
         {
             // Entering tab 1 is refused when the panel is not connected over TCP or UDP.
-            if (e.TabPageIndex == 1)
+            if (e.TabPageIndex == (int)SubTabIndices.tabPageWalk)
             {
                 if (checkWalkTestDiagTab() != 0)
                 {

@@ -503,7 +503,7 @@ namespace AvMLDlg5
 		{
 			if(GlobalVars.iAlliveCnt < 5)
 			{
-				Module1.SendCommand(68, 0, (string)null);
+				Module1.SendCommand(Module1.CMD_ALIVE, 0, null);
 				GlobalVars.iAlliveCnt = GlobalVars.iAlliveCnt + 1;
 			}
 			else
@@ -786,7 +786,7 @@ namespace AvMLDlg5
 						strExtension = strExtension.ToLower();
 						if (strExtension.Contains(".mot"))
 						{
-							SetIpCommState(40); // Download binary mot file in ML
+							SetIpCommState((byte)IpCommStates.STATE_FIRMWARE_UPDATE); // Download binary mot file in ML
 							btnCancel.Enabled = true;
 						}								
 						else
@@ -831,7 +831,7 @@ namespace AvMLDlg5
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
 			// Re-enables the update buttons right away, without waiting for the cancel to finish.
-			SetIpCommState(46); // eIPComm_CANCEL_DOWNLOAD
+			SetIpCommState((byte)IpCommStates.STATE_CANCEL_DOWNLOAD);
 			btnFirmwareUpdate.Enabled = true;
 			btnUWIupdate.Enabled = true;
 			btnUpdateIOs.Enabled = true;

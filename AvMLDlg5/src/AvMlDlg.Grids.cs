@@ -714,10 +714,10 @@ namespace AvMLDlg5
 				// is in state 17. Either action sends the mask by switching to state 50.
 				if (GlobalVars.uchConnectionType == 3 || GlobalVars.uchConnectionType == 4)
 				{
-					if (this.uchIPCommState == 17)
+					if (this.uchIPCommState == (byte)IpCommStates.STATE_CONNECTED)
 					{
 						this.loadDiagMasks();
-						this.SetIpCommState(50);
+						this.SetIpCommState((byte)IpCommStates.STATE_RT_DEBUDER_WRDATA);
 						this.lbRTDState.Text = this.rm.GetString("txtRTD3");
 						return;
 					}
@@ -733,11 +733,11 @@ namespace AvMLDlg5
 			{
 				if (GlobalVars.uchConnectionType == 3 || GlobalVars.uchConnectionType == 4)
 				{
-					if (this.uchIPCommState == 17)
+					if (this.uchIPCommState == (byte)IpCommStates.STATE_CONNECTED)
 					{
 						// A mask of zero tells the panel to stop all diagnostics.
 						this.ulDiagMask = 0u;
-						this.SetIpCommState(50);
+						this.SetIpCommState((byte)IpCommStates.STATE_RT_DEBUDER_WRDATA);
 						this.lbRTDState.Text = this.rm.GetString("txtRTD1");
 						return;
 					}

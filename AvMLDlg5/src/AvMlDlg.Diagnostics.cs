@@ -219,7 +219,7 @@ namespace AvMLDlg5
             else
             {
                 MessageBox.Show(rm.GetString("warning138"), "AlphaTool", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                return (byte)1;
+                return 1;
             }
         }
 
@@ -241,8 +241,7 @@ namespace AvMLDlg5
             object[] rows = new object[] { " ", rm.GetString("ALL") };
             dgvSectionsWalkTest.Rows.Add(rows);
             dgvSectionsWalkTest.Rows[0].Cells[1].ReadOnly = true;
-            Color colorSectionAllRow = Color.GreenYellow;
-            dgvSectionsWalkTest.Rows[0].DefaultCellStyle.BackColor = colorSectionAllRow;
+            dgvSectionsWalkTest.Rows[0].DefaultCellStyle.BackColor = Color.GreenYellow;
             dgvSectionsWalkTest.Rows[0].Cells[2].Value = true;
             //
             byte uchIt = 0;
@@ -314,7 +313,7 @@ namespace AvMLDlg5
                 uint ulStartNameOffset = ui32ZoneTxtCfg;
                 // The byte at the name-table offset indexes into strZoneNames. Values past the
                 // end of the array are clamped to its last entry.
-                int iTemp = (int)uchBuf[ulStartNameOffset + i];
+                int iTemp = uchBuf[ulStartNameOffset + i];
                 int iMax = strZoneNames.Length - 1;
                 if (iTemp > iMax)
                 {

@@ -30,15 +30,13 @@ namespace AvMLDlg5
 			if (ilen > str.Length)
 				ilen = str.Length;
 
-			Array.Copy((Array)str.ToCharArray(), (Array)chsendstring, ilen);
+			Array.Copy(str.ToCharArray(), chsendstring, ilen);
 
 			for (i = 0; i < iTotalLen; ++i)
-				if (chsendstring[i] > 32U && chsendstring[i] < 254U)
-					;
-				else
+				if (!(chsendstring[i] > 32U && chsendstring[i] < 254U))
 					chsendstring[i] = ' ';
 
-			return new String(chsendstring); ;
+			return new String(chsendstring);
 		}
 		/// <summary>
 		/// Returns 1 at the first char that is not a digit, '-', '*', '#' or an uppercase 'W', and
@@ -48,9 +46,6 @@ namespace AvMLDlg5
 		public int check_phoneNbr_valid(string str)
 		{
 			char ch;
-			// Each byte of uchLedData holds two 4-bit LED states: even i reads the low nibble and
-			// odd i the high nibble of byte i >> 1, so 11 bytes cover 22 LEDs. Example: byte 1 =
-			// 0x21 gives LED 2 state 1 and LED 3 state 2.
 			int i;
 			int iMax;
 			char[] chsendstring = str.ToCharArray();
@@ -60,7 +55,7 @@ namespace AvMLDlg5
 			{
 				ch = chsendstring[i];
 
-				if ((ch >= 48U && ch < 58U) || ch == 45 || ch == 42 || ch == 35 || ch == 'W' ? false : true)
+				if (!((ch >= 48U && ch < 58U) || ch == 45 || ch == 42 || ch == 35 || ch == 'W'))
 					return 1;
 			}
 			return 0;
@@ -287,7 +282,7 @@ namespace AvMLDlg5
 					}
 
 
-					ComboboxColumn.Items[iLastSelectedIndexZoneNames] = (Object)e.FormattedValue.ToString();
+					ComboboxColumn.Items[iLastSelectedIndexZoneNames] = e.FormattedValue.ToString();
 
 					// Several zones may use the same name entry, so all 100 zone rows (grid rows 1
 					// to 100) are written again from the renamed item list.
@@ -696,13 +691,16 @@ namespace AvMLDlg5
 
 		private void ML_HandleLeds()
 		{
+			// Each byte of uchLedData holds two 4-bit LED states: even i reads the low nibble and
+			// odd i the high nibble of byte i >> 1, so 11 bytes cover 22 LEDs. Example: byte 1 =
+			// 0x21 gives LED 2 state 1 and LED 3 state 2.
 			int i;
 			byte uchData;
 			for (i = 0; i < 22; i++)
 			{
 				if ((i & 0x01) != 0)
 				{
-					uchData = (byte)GlobalVars.uchLedData[i >> 1];
+					uchData = GlobalVars.uchLedData[i >> 1];
 					uchData = (byte)(uchData >> 4);
 				}
 				else

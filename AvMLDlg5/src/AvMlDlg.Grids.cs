@@ -21,8 +21,8 @@ namespace AvMLDlg5
 			// The clicked tag and user indexes are stored on the form before the dialog opens, so
 			// code that runs while the dialog is shown can find out which cell the read belongs
 			// to.
-			this.iClickedTagCode = (int)usIndexTag;
-			this.iClickedUserCode = (int)usIndexUser;
+			this.iClickedTagCode = usIndexTag;
+			this.iClickedUserCode = usIndexUser;
 			int iProxReaderType = this.cfg.iProxReaderType;
 			if (iProxReaderType != 1)
 			{
@@ -78,9 +78,8 @@ namespace AvMLDlg5
 					txBuffer[14] = (byte)strCounter[3];
 					// The counter is incremented after it is used. A 16-bit overflow would give 0,
 					// so it skips to 1 and the sequence never sends 0000 after 0xFFFF.
-					ushort usProxReaderMsgCntr = (ushort)(this.usProxReaderMsgCntr + 1);
-					this.usProxReaderMsgCntr = usProxReaderMsgCntr;
-					if (usProxReaderMsgCntr == 0)
+					this.usProxReaderMsgCntr++;
+					if (this.usProxReaderMsgCntr == 0)
 					{
 						this.usProxReaderMsgCntr = 1;
 					}
@@ -90,7 +89,7 @@ namespace AvMLDlg5
 					// The CRC covers exactly the first 18 bytes, through byte 17. If a byte is
 					// inserted before index 18, this length and the CRC and terminator offsets
 					// below must all move.
-					ushort usCrc = (ushort)Misc.CRC16.computeCRCImpro(txBuffer, 18);
+					ushort usCrc = Misc.CRC16.computeCRCImpro(txBuffer, 18);
 					// The CRC is written as four uppercase hex digits in the same way as the
 					// counter.
 					string strCrc = string.Format("{0:X4}", usCrc);

@@ -350,8 +350,8 @@ namespace AvMLDlg5
             intKey = serReaderPort.Read(Buffer, 0, intKey);
 
             object[] tempObjects = new object[2];
-            tempObjects[0] = (object)Buffer;
-            tempObjects[1] = (object)intKey;
+            tempObjects[0] = Buffer;
+            tempObjects[1] = intKey;
 
             // Grid and dialog controls may only be touched on the UI thread, so the data is
             // marshalled there. BeginInvoke does not block the serial thread.
@@ -373,9 +373,7 @@ namespace AvMLDlg5
             // reader leave the grid untouched.
             if (iClickedUserCode != 0) //tag has to be read
             {
-                int tempProxReaderType = cfg.iProxReaderType;
-                
-                switch (tempProxReaderType)
+                switch (cfg.iProxReaderType)
                 {
 
                     case 1: // Hid  15 Bit Mini Prox + Fingerprint
@@ -426,14 +424,14 @@ namespace AvMLDlg5
                                 // characters and one more byte. The CRC is computed over
                                 // everything before them; a frame whose CRC is not hex is ignored.
                                 UInt16 ucReceivedCrc;
-                                if (!UInt16.TryParse(GeneralFunc.fromByteToStr(uchBuffer, (int)intLength - 5, 4), System.Globalization.NumberStyles.AllowHexSpecifier, null, out ucReceivedCrc))
+                                if (!UInt16.TryParse(GeneralFunc.fromByteToStr(uchBuffer, intLength - 5, 4), System.Globalization.NumberStyles.AllowHexSpecifier, null, out ucReceivedCrc))
                                     return;
 
                                 // Besides the CRC, the frame must start with the fixed ASCII
                                 // header '%', "010001017". Byte 10 must be 'E' for types 2 and 4
                                 // and 'F' for type 3. Bytes 15 and 16 are joined as two digits
                                 // into one status byte, and none of its 0x6E bits may be set.
-                                if ((ucReceivedCrc == (UInt16)CRC16.computeCRCImpro(uchBuffer, (UInt16)(intLength - 5))) && (uchBuffer[1] == 0x30) && (uchBuffer[2] == 0x31) && (uchBuffer[3] == 0x30) && (uchBuffer[4] == 0x30) &&
+                                if ((ucReceivedCrc == CRC16.computeCRCImpro(uchBuffer, (UInt16)(intLength - 5))) && (uchBuffer[1] == 0x30) && (uchBuffer[2] == 0x31) && (uchBuffer[3] == 0x30) && (uchBuffer[4] == 0x30) &&
                                     (uchBuffer[5] == 0x30) && (uchBuffer[6] == 0x31) && (uchBuffer[7] == 0x30) && (uchBuffer[8] == 0x31) && (uchBuffer[9] == 0x37) &&
                                     (((cfg.iProxReaderType == 2) || (cfg.iProxReaderType == 4)) && (uchBuffer[10] == 0x45) || ((cfg.iProxReaderType == 3) && (uchBuffer[10] == 0x46))) &&
                                     (((byte)(((byte)(((byte)((uchBuffer[15] - 0x30) << 4) | (uchBuffer[16] - 0x30)) & (byte)0x6E))) == 0)))
@@ -502,7 +500,7 @@ namespace AvMLDlg5
 
                 for (intCounter = 0; intCounter < 6; intCounter++)
                 {
-                    i = Buffer[(int)intCounter];
+                    i = Buffer[intCounter];
 
                     // A digit of 10 or more is written as that digit minus 10, and 1 is carried
                     // into the next, more significant digit. A carried digit that reaches 10 is

@@ -49,14 +49,14 @@ namespace AvMLDlg5
 	            {	
 		            usDevType = GlobalVars.uchEditProgBuffer[i + iOffset];
 		            i++;
-		            usDevType |= (UInt16)((UInt16)GlobalVars.uchEditProgBuffer[i + iOffset] << 8);
+		            usDevType |= (UInt16)(GlobalVars.uchEditProgBuffer[i + iOffset] << 8);
 		            i++;
 		            byte	bNrBytes = GlobalVars.uchEditProgBuffer[i + iOffset];		// Bytes for this attribute
 		            i++;
                     // The stored value stays unless the grid row below gives a valid one.
                     iVal = (bNrBytes == 2) ? (UInt16)(GlobalVars.uchEditProgBuffer[i + iOffset] | (GlobalVars.uchEditProgBuffer[i + iOffset + 1] << 8)) : GlobalVars.uchEditProgBuffer[i + iOffset];
 	
-		            if((UInt16)usDevType != 0)
+		            if(usDevType != 0)
 		            {
                         // Types above the table length, and type 0, skip validation; their value
                         // bytes are written back unchanged.
@@ -93,13 +93,12 @@ namespace AvMLDlg5
                                     }
                                     catch (Exception ex)
                                     {
-                                        int t = usDevType - 1;
                                         MessageBox.Show(dvgPowerGZoneCfg.Rows[j].Cells[0].Value.ToString() + "\r\n"
                                                 + rm.GetString("warning205")
                                                 + " "
-                                                + Convert.ToString(cfgDbPowerG[t].usMinVal)
+                                                + Convert.ToString(cfgDbPowerG[iDevTypeIndex].usMinVal)
                                                 + "-"
-                                                + Convert.ToString(cfgDbPowerG[t].usMaxVal),
+                                                + Convert.ToString(cfgDbPowerG[iDevTypeIndex].usMaxVal),
                                                 "AlphaTool",
                                                 MessageBoxButtons.OK,
                                                 MessageBoxIcon.Hand);
@@ -129,13 +128,12 @@ namespace AvMLDlg5
                                     }
                                     catch (Exception ex)
                                     {
-                                        int t = usDevType - 1;
                                         MessageBox.Show(dvgPowerGZoneCfg.Rows[j].Cells[0].Value.ToString() + "\r\n"
                                                 + rm.GetString("warning205")
                                                 + " "
-                                                + Convert.ToString(cfgDbPowerG[t].usMinVal)
+                                                + Convert.ToString(cfgDbPowerG[iDevTypeIndex].usMinVal)
                                                 + "-"
-                                                + Convert.ToString(cfgDbPowerG[t].usMaxVal),
+                                                + Convert.ToString(cfgDbPowerG[iDevTypeIndex].usMaxVal),
                                                 "AlphaTool",
                                                 MessageBoxButtons.OK,
                                                 MessageBoxIcon.Hand);
@@ -194,7 +192,7 @@ namespace AvMLDlg5
                         iDevTypeIndex = (byte)iVal;
                         GlobalVars.uchEditProgBuffer[i + iOffset] = (byte)iDevTypeIndex;
                         i++;
-                        iDevTypeIndex = (byte)((UInt16)iVal >> 8);
+                        iDevTypeIndex = (byte)(iVal >> 8);
                         GlobalVars.uchEditProgBuffer[i + iOffset] = (byte)iDevTypeIndex;
                         i++;
                     }
@@ -244,7 +242,7 @@ namespace AvMLDlg5
                 bDevGrp = GlobalVars.uchEditProgBuffer[iOffset + 10757];
                 bDevType = GlobalVars.uchEditProgBuffer[iOffset + 10758];
 
-                strZone = dataGridViewZones.Rows[(int)uchZoneNr].Cells[1].Value.ToString();
+                strZone = dataGridViewZones.Rows[uchZoneNr].Cells[1].Value.ToString();
 
                 try
                 {
@@ -303,7 +301,7 @@ namespace AvMLDlg5
                     // to 0.
                     if(zone <= 100)
                     {
-                        dgvPowerGZones.Rows[iRow].Cells[1].Value = dataGridViewZones.Rows[(int)zone].Cells[1].Value.ToString();
+                        dgvPowerGZones.Rows[iRow].Cells[1].Value = dataGridViewZones.Rows[zone].Cells[1].Value.ToString();
                     }
 
 

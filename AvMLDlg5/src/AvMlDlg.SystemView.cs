@@ -145,8 +145,7 @@ namespace AvMLDlg5
                     dgvSysViewIO.Rows[s].Cells[2].Value = rm.GetString("strNA");
                     dgvSysViewIO.Rows[s].Cells[4].Value = "";
                     dgvSysViewIO.Rows[s].Cells[5].Value = "";
-                    System.Drawing.Color c = System.Drawing.Color.LightGray;
-                    dgvSysViewIO.Rows[s].DefaultCellStyle.BackColor = c;
+                    dgvSysViewIO.Rows[s].DefaultCellStyle.BackColor = System.Drawing.Color.LightGray;
                 }
                 s++;        //adds a row for the expansion module
                 // Bit 7 of byte adr-2 is the expansion flag. It is read even when the module is
@@ -162,8 +161,7 @@ namespace AvMLDlg5
                     if ((byte)((DataGridViewComboBoxCell)dgv_IOModules.Rows[exp].Cells[4]).Items.IndexOf(dgv_IOModules.Rows[exp].Cells[4].Value) == 0)
                     {
                         dgvSysViewIO.Rows[s].Cells[2].Value = rm.GetString("strNA");
-                        System.Drawing.Color c = System.Drawing.Color.LightGray;
-                        dgvSysViewIO.Rows[s].DefaultCellStyle.BackColor = c;
+                        dgvSysViewIO.Rows[s].DefaultCellStyle.BackColor = System.Drawing.Color.LightGray;
                     }
                     else
                     {
@@ -175,8 +173,7 @@ namespace AvMLDlg5
                     if ((byte)((DataGridViewComboBoxCell)dgv_IOModules.Rows[exp].Cells[5]).Items.IndexOf(dgv_IOModules.Rows[exp].Cells[5].Value) == 0)
                     {
                         dgvSysViewIO.Rows[s].Cells[2].Value = rm.GetString("strNA");
-                        System.Drawing.Color c = System.Drawing.Color.LightGray;
-                        dgvSysViewIO.Rows[s].DefaultCellStyle.BackColor = c;
+                        dgvSysViewIO.Rows[s].DefaultCellStyle.BackColor = System.Drawing.Color.LightGray;
                     }
                     else
                     {
@@ -188,8 +185,7 @@ namespace AvMLDlg5
                     if ((byte)((DataGridViewComboBoxCell)dgv_IOModules.Rows[exp].Cells[6]).Items.IndexOf(dgv_IOModules.Rows[exp].Cells[6].Value) == 0)
                     {
                         dgvSysViewIO.Rows[s].Cells[2].Value = rm.GetString("strNA");
-                        System.Drawing.Color c = System.Drawing.Color.LightGray;
-                        dgvSysViewIO.Rows[s].DefaultCellStyle.BackColor = c;
+                        dgvSysViewIO.Rows[s].DefaultCellStyle.BackColor = System.Drawing.Color.LightGray;
                     }
                     else
                     {
@@ -218,8 +214,7 @@ namespace AvMLDlg5
                 else
                 {
                     dgvSysViewOther.Rows[i].Cells[3].Value = rm.GetString("no1");
-                    System.Drawing.Color c = System.Drawing.Color.LightGray;
-                    dgvSysViewOther.Rows[i].DefaultCellStyle.BackColor = c;
+                    dgvSysViewOther.Rows[i].DefaultCellStyle.BackColor = System.Drawing.Color.LightGray;
                 }
             }
                 // Rows 8 to 11 are fixed by the order of these Adds, after the eight keypad rows 0
@@ -231,8 +226,7 @@ namespace AvMLDlg5
                 }
                 else
                 {
-                    System.Drawing.Color c = System.Drawing.Color.LightGray;
-                    dgvSysViewOther.Rows[8].DefaultCellStyle.BackColor = c;
+                    dgvSysViewOther.Rows[8].DefaultCellStyle.BackColor = System.Drawing.Color.LightGray;
                 }
                 dgvSysViewOther.Rows.Add(new object[] { Convert.ToString(1), rm.GetString("strDevTProxReader"), Convert.ToString(1), rm.GetString("no1") });
                 // Unlike the other bus devices, the proximity reader counts as present at index 0,
@@ -243,8 +237,7 @@ namespace AvMLDlg5
                 }
                 else
                 {
-                    System.Drawing.Color c = System.Drawing.Color.LightGray;
-                    dgvSysViewOther.Rows[9].DefaultCellStyle.BackColor = c;
+                    dgvSysViewOther.Rows[9].DefaultCellStyle.BackColor = System.Drawing.Color.LightGray;
                 }
                 dgvSysViewOther.Rows.Add(new object[] { Convert.ToString(1), rm.GetString("strDevTAlphaCom"), Convert.ToString(1), rm.GetString("no1") });
                 if (combAVIPGRPS.SelectedIndex == 1)
@@ -253,8 +246,7 @@ namespace AvMLDlg5
                 }
                 else
                 {
-                    System.Drawing.Color c = System.Drawing.Color.LightGray;
-                    dgvSysViewOther.Rows[10].DefaultCellStyle.BackColor = c;
+                    dgvSysViewOther.Rows[10].DefaultCellStyle.BackColor = System.Drawing.Color.LightGray;
                 }
                 dgvSysViewOther.Rows.Add(new object[] { Convert.ToString(1), rm.GetString("strDevTKNX"), Convert.ToString(1), rm.GetString("no1") });
                 if (combKnxMod.SelectedIndex == 1)
@@ -263,8 +255,7 @@ namespace AvMLDlg5
                 }
                 else
                 {
-                    System.Drawing.Color c = System.Drawing.Color.LightGray;
-                    dgvSysViewOther.Rows[11].DefaultCellStyle.BackColor = c;
+                    dgvSysViewOther.Rows[11].DefaultCellStyle.BackColor = System.Drawing.Color.LightGray;
                 }
         }
 
@@ -290,8 +281,7 @@ namespace AvMLDlg5
                     // works on that buffer with the software version, and Module1.SaveProgFile writes
                     // uchProgBuffer, so this order must stay.
                     read_prog_formSchreen();
-                    ushort usEnd = GlobalVars.usMLSWVersion;
-                    Module1.PrepareProgBuffer(GlobalVars.uchEditProgBuffer,usEnd);
+                    Module1.PrepareProgBuffer(GlobalVars.uchEditProgBuffer, GlobalVars.usMLSWVersion);
 
                     Module1.SaveProgFile(GlobalVars.uchProgBuffer);
                     // The modified flag is cleared only after the write calls return.

@@ -44,8 +44,7 @@ namespace AvMLDlg5
                 GlobalVars.iCurrentRemotePort = 0;
                 connectCfg = new ConnectCfg();
 
-                Color myColor = Color.FromArgb(217, 255, 160);
-                rowSepColor = myColor;
+                rowSepColor = Color.FromArgb(217, 255, 160);
 
                 // Double buffering reduces flicker when these large grids are redrawn.
                 DoubleBuffered(dataGridViewZones, true);

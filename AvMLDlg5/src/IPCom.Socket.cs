@@ -126,7 +126,7 @@ namespace AvMLDlg5
             data[0] = (byte)(nCmd >> 8);
             data[1] = (byte)nCmd;
 
-            return IPCommSendData(data, (ushort)2);
+            return IPCommSendData(data, 2);
         }
 
 

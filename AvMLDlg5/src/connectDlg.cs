@@ -146,14 +146,12 @@ namespace AvMLDlg5
                 else
                     if (selectedClient.strClientIPAddress != "")
                         tbIPaddress.Text = selectedClient.strClientIPAddress;
-                decimal decTmp;
                 // NumericUpDown throws outside 1..65535, so stored ports are clamped to 6900
                 // before they are assigned. A port that does not parse stays 0 and also becomes
                 // 6900.
                 if (GlobalVars.iCurrentRemotePort != 0)
                 {
-                    decTmp = (decimal)GlobalVars.iCurrentRemotePort;
-                    numRemotePort.Value = decTmp;
+                    numRemotePort.Value = GlobalVars.iCurrentRemotePort;
                 }
                 else
                     if (selectedClient.strClientRemPort != "")
@@ -166,8 +164,7 @@ namespace AvMLDlg5
                         catch { }
                         if (iTempPort <= 0 || iTempPort > 65535)
                             iTempPort = 6900;
-                        decTmp = (decimal)iTempPort;
-                        numRemotePort.Value = decTmp;
+                        numRemotePort.Value = iTempPort;
                     }
                     else
                         if (cfg.strLocalIPportIn != "")
@@ -180,8 +177,7 @@ namespace AvMLDlg5
                             catch { }
                             if (iTempPort <= 0 || iTempPort > 65535)
                                 iTempPort = 6900;
-                            decTmp = (decimal)iTempPort;
-                            numRemotePort.Value = decTmp;
+                            numRemotePort.Value = iTempPort;
                         }
 
             }
@@ -459,8 +455,7 @@ namespace AvMLDlg5
                 GlobalVars.strCurrentIPAddress = tbIPaddress.Text;
                 GlobalVars.iCurrentRemotePort = Convert.ToInt32( numRemotePort.Value);
                 GlobalVars.uchConnectionType = 3;
-                decimal decRemPort = numRemotePort.Value;
-                iRes = pntrIpComm.ipConnect(tbIPaddress.Text, Convert.ToInt32(decRemPort));
+                iRes = pntrIpComm.ipConnect(tbIPaddress.Text, Convert.ToInt32(numRemotePort.Value));
                 if (iRes != 0)
                     pntrIpComm.IPCommClose();
             }
@@ -536,8 +531,7 @@ namespace AvMLDlg5
                 // A port of 0 from discovery means none was found, so the current value is kept.
                 if (iTemp != 0)
                 {
-                    Decimal Nummer = (decimal)iTemp;
-                    numRemotePort.Value = Nummer;
+                    numRemotePort.Value = iTemp;
                 }
             }
             ipSearchDlg.Dispose();

@@ -1160,7 +1160,7 @@ namespace AvMLDlg5
 			this.dataGridViewZones.Dock = DockStyle.Fill;
 			this.dataGridViewZones.Name = "dataGridViewZones";
 			this.dataGridViewZones.CellEnter += new DataGridViewCellEventHandler(this.dataGridViewZones_CellEnter);
-			this.dataGridViewZones.CellValidating += new DataGridViewCellValidatingEventHandler(this.dataGridViewZonesWirelessID_CellValidating);
+			this.dataGridViewZones.CellValidating += new DataGridViewCellValidatingEventHandler(this.dataGridViewZones_CellValidating);
 			this.dataGridViewZones.CellValueChanged += new DataGridViewCellEventHandler(this.dataGridViewZones_CellValueChanged);
 			this.dataGridViewZones.CurrentCellDirtyStateChanged += new System.EventHandler(this.dataGridViewZones_CurrentCellDirtyStateChanged);
 			this.dataGridViewZones.DataError += new DataGridViewDataErrorEventHandler(this.dataGridViewZones_DataError);

@@ -229,7 +229,7 @@ namespace AvMLDlg5
 			GlobalVars.iProgChanged = 1;
 		}
 	
-		private void dataGridViewZonesWirelessID_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+		private void dataGridViewZones_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
 		{
 			String strComp = null;
 			if(e.ColumnIndex == 15 && e.RowIndex != 0)

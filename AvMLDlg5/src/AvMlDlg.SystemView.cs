@@ -12,7 +12,6 @@ namespace AvMLDlg5
     {
         public void disconnect_from_panel()
         {
-            bool ar = true;
 	        statusBarL1.Text = rm.GetString("info6"); 
 	
 	        GlobalVars.PNTR_tbLcd.Text="";                       
@@ -32,7 +31,7 @@ namespace AvMLDlg5
                 if ((GlobalVars.uchConnectionType == 3) || (GlobalVars.uchConnectionType == 4))
                 {
                     // Send Disconnect command
-                    if (GlobalVars.bConnected == ar)
+                    if (GlobalVars.bConnected == true)
                         ptrIpCom.sendIPCommand(324);
                     ptrIpCom.IPCommClose();
                     // Disposing the IP comm
@@ -71,10 +70,10 @@ namespace AvMLDlg5
         
         public void load_programmingExt(string strPath)
         {
-            // The path is stored before Module1.dm runs, so it reads the file through
+            // The path is stored before Module1.LoadProgFile runs, so it reads the file through
             // GlobalVars.strFileName and not through strPath.
             GlobalVars.strFileName = strPath;
-            if (Module1.dm(GlobalVars.uchProgBuffer) == 0)
+            if (Module1.LoadProgFile(GlobalVars.uchProgBuffer) == 0)
             {
                 display_programming();
                 // A client without a master code is asked for it; the code checks run when it is the programming's.
@@ -92,7 +91,6 @@ namespace AvMLDlg5
 	
         private void displaySysConfig() 
         {
-            bool br = true;
             dgvSysViewIO.Rows.Clear();
 
             // s is the output row index and moves apart from exp, because an installed expansion
@@ -108,7 +106,7 @@ namespace AvMLDlg5
                 // bytes ending at adr. adr starts at 4214 and steps by 5 while below 4269, so the
                 // loop runs 11 times (4214, 4219 … 4264), and dgv_IOModules needs at least 11
                 // rows.
-                if ((bool)dgv_IOModules.Rows[exp].Cells[1].Value == br) //TB installed when == true
+                if ((bool)dgv_IOModules.Rows[exp].Cells[1].Value == true) //TB installed when == true
                 {
                     //Installed
                     dgvSysViewIO.Rows[s].Cells[3].Value = rm.GetString("yes1");
@@ -147,8 +145,7 @@ namespace AvMLDlg5
                     dgvSysViewIO.Rows[s].Cells[2].Value = rm.GetString("strNA");
                     dgvSysViewIO.Rows[s].Cells[4].Value = "";
                     dgvSysViewIO.Rows[s].Cells[5].Value = "";
-                    System.Drawing.Color c = System.Drawing.Color.LightGray;
-                    dgvSysViewIO.Rows[s].DefaultCellStyle.BackColor = c;
+                    dgvSysViewIO.Rows[s].DefaultCellStyle.BackColor = System.Drawing.Color.LightGray;
                 }
                 s++;        //adds a row for the expansion module
                 // Bit 7 of byte adr-2 is the expansion flag. It is read even when the module is
@@ -164,8 +161,7 @@ namespace AvMLDlg5
                     if ((byte)((DataGridViewComboBoxCell)dgv_IOModules.Rows[exp].Cells[4]).Items.IndexOf(dgv_IOModules.Rows[exp].Cells[4].Value) == 0)
                     {
                         dgvSysViewIO.Rows[s].Cells[2].Value = rm.GetString("strNA");
-                        System.Drawing.Color c = System.Drawing.Color.LightGray;
-                        dgvSysViewIO.Rows[s].DefaultCellStyle.BackColor = c;
+                        dgvSysViewIO.Rows[s].DefaultCellStyle.BackColor = System.Drawing.Color.LightGray;
                     }
                     else
                     {
@@ -177,8 +173,7 @@ namespace AvMLDlg5
                     if ((byte)((DataGridViewComboBoxCell)dgv_IOModules.Rows[exp].Cells[5]).Items.IndexOf(dgv_IOModules.Rows[exp].Cells[5].Value) == 0)
                     {
                         dgvSysViewIO.Rows[s].Cells[2].Value = rm.GetString("strNA");
-                        System.Drawing.Color c = System.Drawing.Color.LightGray;
-                        dgvSysViewIO.Rows[s].DefaultCellStyle.BackColor = c;
+                        dgvSysViewIO.Rows[s].DefaultCellStyle.BackColor = System.Drawing.Color.LightGray;
                     }
                     else
                     {
@@ -190,8 +185,7 @@ namespace AvMLDlg5
                     if ((byte)((DataGridViewComboBoxCell)dgv_IOModules.Rows[exp].Cells[6]).Items.IndexOf(dgv_IOModules.Rows[exp].Cells[6].Value) == 0)
                     {
                         dgvSysViewIO.Rows[s].Cells[2].Value = rm.GetString("strNA");
-                        System.Drawing.Color c = System.Drawing.Color.LightGray;
-                        dgvSysViewIO.Rows[s].DefaultCellStyle.BackColor = c;
+                        dgvSysViewIO.Rows[s].DefaultCellStyle.BackColor = System.Drawing.Color.LightGray;
                     }
                     else
                     {
@@ -212,7 +206,7 @@ namespace AvMLDlg5
             for (int i = 0; i < 8; i++)
             {
                 dgvSysViewOther.Rows.Add(new object[] { Convert.ToString(i + 1), rm.GetString("strDevTKeypad"), Convert.ToString(i + 1) });
-                if ((bool)dgvKeyboardCfg.Rows[i].Cells[1].Value == br) //Keyboard installed when == true
+                if ((bool)dgvKeyboardCfg.Rows[i].Cells[1].Value == true) //Keyboard installed when == true
                 {
                     //Installed
                     dgvSysViewOther.Rows[i].Cells[3].Value = rm.GetString("yes1");
@@ -220,8 +214,7 @@ namespace AvMLDlg5
                 else
                 {
                     dgvSysViewOther.Rows[i].Cells[3].Value = rm.GetString("no1");
-                    System.Drawing.Color c = System.Drawing.Color.LightGray;
-                    dgvSysViewOther.Rows[i].DefaultCellStyle.BackColor = c;
+                    dgvSysViewOther.Rows[i].DefaultCellStyle.BackColor = System.Drawing.Color.LightGray;
                 }
             }
                 // Rows 8 to 11 are fixed by the order of these Adds, after the eight keypad rows 0
@@ -233,8 +226,7 @@ namespace AvMLDlg5
                 }
                 else
                 {
-                    System.Drawing.Color c = System.Drawing.Color.LightGray;
-                    dgvSysViewOther.Rows[8].DefaultCellStyle.BackColor = c;
+                    dgvSysViewOther.Rows[8].DefaultCellStyle.BackColor = System.Drawing.Color.LightGray;
                 }
                 dgvSysViewOther.Rows.Add(new object[] { Convert.ToString(1), rm.GetString("strDevTProxReader"), Convert.ToString(1), rm.GetString("no1") });
                 // Unlike the other bus devices, the proximity reader counts as present at index 0,
@@ -245,8 +237,7 @@ namespace AvMLDlg5
                 }
                 else
                 {
-                    System.Drawing.Color c = System.Drawing.Color.LightGray;
-                    dgvSysViewOther.Rows[9].DefaultCellStyle.BackColor = c;
+                    dgvSysViewOther.Rows[9].DefaultCellStyle.BackColor = System.Drawing.Color.LightGray;
                 }
                 dgvSysViewOther.Rows.Add(new object[] { Convert.ToString(1), rm.GetString("strDevTAlphaCom"), Convert.ToString(1), rm.GetString("no1") });
                 if (combAVIPGRPS.SelectedIndex == 1)
@@ -255,8 +246,7 @@ namespace AvMLDlg5
                 }
                 else
                 {
-                    System.Drawing.Color c = System.Drawing.Color.LightGray;
-                    dgvSysViewOther.Rows[10].DefaultCellStyle.BackColor = c;
+                    dgvSysViewOther.Rows[10].DefaultCellStyle.BackColor = System.Drawing.Color.LightGray;
                 }
                 dgvSysViewOther.Rows.Add(new object[] { Convert.ToString(1), rm.GetString("strDevTKNX"), Convert.ToString(1), rm.GetString("no1") });
                 if (combKnxMod.SelectedIndex == 1)
@@ -265,8 +255,7 @@ namespace AvMLDlg5
                 }
                 else
                 {
-                    System.Drawing.Color c = System.Drawing.Color.LightGray;
-                    dgvSysViewOther.Rows[11].DefaultCellStyle.BackColor = c;
+                    dgvSysViewOther.Rows[11].DefaultCellStyle.BackColor = System.Drawing.Color.LightGray;
                 }
         }
 
@@ -292,8 +281,7 @@ namespace AvMLDlg5
                     // works on that buffer with the software version, and Module1.SaveProgFile writes
                     // uchProgBuffer, so this order must stay.
                     read_prog_formSchreen();
-                    ushort usEnd = GlobalVars.usMLSWVersion;
-                    Module1.PrepareProgBuffer(GlobalVars.uchEditProgBuffer,usEnd);
+                    Module1.PrepareProgBuffer(GlobalVars.uchEditProgBuffer, GlobalVars.usMLSWVersion);
 
                     Module1.SaveProgFile(GlobalVars.uchProgBuffer);
                     // The modified flag is cleared only after the write calls return.

@@ -30,15 +30,13 @@ namespace AvMLDlg5
 			if (ilen > str.Length)
 				ilen = str.Length;
 
-			Array.Copy((Array)str.ToCharArray(), (Array)chsendstring, ilen);
+			Array.Copy(str.ToCharArray(), chsendstring, ilen);
 
 			for (i = 0; i < iTotalLen; ++i)
-				if (chsendstring[i] > 32U && chsendstring[i] < 254U)
-					;
-				else
+				if (!(chsendstring[i] > 32U && chsendstring[i] < 254U))
 					chsendstring[i] = ' ';
 
-			return new String(chsendstring); ;
+			return new String(chsendstring);
 		}
 		/// <summary>
 		/// Returns 1 at the first char that is not a digit, '-', '*', '#' or an uppercase 'W', and
@@ -48,9 +46,6 @@ namespace AvMLDlg5
 		public int check_phoneNbr_valid(string str)
 		{
 			char ch;
-			// Each byte of uchLedData holds two 4-bit LED states: even i reads the low nibble and
-			// odd i the high nibble of byte i >> 1, so 11 bytes cover 22 LEDs. Example: byte 1 =
-			// 0x21 gives LED 2 state 1 and LED 3 state 2.
 			int i;
 			int iMax;
 			char[] chsendstring = str.ToCharArray();
@@ -60,7 +55,7 @@ namespace AvMLDlg5
 			{
 				ch = chsendstring[i];
 
-				if ((ch >= 48U && ch < 58U) || ch == 45 || ch == 42 || ch == 35 || ch == 'W' ? false : true)
+				if (!((ch >= 48U && ch < 58U) || ch == 45 || ch == 42 || ch == 35 || ch == 'W'))
 					return 1;
 			}
 			return 0;
@@ -89,7 +84,7 @@ namespace AvMLDlg5
 		}
 
 		/// <summary>
-		/// bProgLoaded is set before the load, and the file name is cleared only when Module1.dm
+		/// bProgLoaded is set before the load, and the file name is cleared only when Module1.LoadProgFile
 		/// returns 0.
 		/// </summary>
 		public void loadDefault_Prog()
@@ -99,7 +94,7 @@ namespace AvMLDlg5
 			GlobalVars.iProgrammingSize = 32776;
 			GlobalVars.strFileName = Application.StartupPath + "\\settings\\" + rm.GetString("defaultProgFile_AVML");
 
-			if (Module1.dm(GlobalVars.uchProgBuffer) == 0)
+			if (Module1.LoadProgFile(GlobalVars.uchProgBuffer) == 0)
 			{
 				selectedClient.strClientMastercode = "445566";				
 				display_programming();
@@ -117,7 +112,6 @@ namespace AvMLDlg5
 		{
 			// Code checks run only when the programming's mastercode equals the selected client's
 			// mastercode.
-			bool bRes = true;
 			String strComp = null;
 			if(GlobalVars.strProgMastercode == selectedClient.strClientMastercode)
 			{
@@ -148,7 +142,7 @@ namespace AvMLDlg5
 
 					// The duplicate check runs even after a format error, so one edit can show
 					// both messages.
-					if (CheckCodeExists(e.RowIndex, dataGridViewUsers.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString()) == bRes) {
+					if (CheckCodeExists(e.RowIndex, dataGridViewUsers.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString()) == true) {
 						MessageBox.Show(this, rm.GetString("warning186"), "AlphaTool", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						e.Cancel = true;
 					}
@@ -235,7 +229,7 @@ namespace AvMLDlg5
 			GlobalVars.iProgChanged = 1;
 		}
 	
-		private void dataGridViewZonesWirelessID_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+		private void dataGridViewZones_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
 		{
 			String strComp = null;
 			if(e.ColumnIndex == 15 && e.RowIndex != 0)
@@ -288,7 +282,7 @@ namespace AvMLDlg5
 					}
 
 
-					ComboboxColumn.Items[iLastSelectedIndexZoneNames] = (Object)e.FormattedValue.ToString();
+					ComboboxColumn.Items[iLastSelectedIndexZoneNames] = e.FormattedValue.ToString();
 
 					// Several zones may use the same name entry, so all 100 zone rows (grid rows 1
 					// to 100) are written again from the renamed item list.
@@ -504,7 +498,7 @@ namespace AvMLDlg5
 		{
 			if(GlobalVars.iAlliveCnt < 5)
 			{
-				Module1.SendCommand(68, 0, (string)null);
+				Module1.SendCommand(Module1.CMD_ALIVE, 0, null);
 				GlobalVars.iAlliveCnt = GlobalVars.iAlliveCnt + 1;
 			}
 			else
@@ -697,13 +691,16 @@ namespace AvMLDlg5
 
 		private void ML_HandleLeds()
 		{
+			// Each byte of uchLedData holds two 4-bit LED states: even i reads the low nibble and
+			// odd i the high nibble of byte i >> 1, so 11 bytes cover 22 LEDs. Example: byte 1 =
+			// 0x21 gives LED 2 state 1 and LED 3 state 2.
 			int i;
 			byte uchData;
 			for (i = 0; i < 22; i++)
 			{
 				if ((i & 0x01) != 0)
 				{
-					uchData = (byte)GlobalVars.uchLedData[i >> 1];
+					uchData = GlobalVars.uchLedData[i >> 1];
 					uchData = (byte)(uchData >> 4);
 				}
 				else
@@ -787,7 +784,7 @@ namespace AvMLDlg5
 						strExtension = strExtension.ToLower();
 						if (strExtension.Contains(".mot"))
 						{
-							SetIpCommState(40); // Download binary mot file in ML
+							SetIpCommState((byte)IpCommStates.STATE_FIRMWARE_UPDATE); // Download binary mot file in ML
 							btnCancel.Enabled = true;
 						}								
 						else
@@ -832,7 +829,7 @@ namespace AvMLDlg5
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
 			// Re-enables the update buttons right away, without waiting for the cancel to finish.
-			SetIpCommState(46); // eIPComm_CANCEL_DOWNLOAD
+			SetIpCommState((byte)IpCommStates.STATE_CANCEL_DOWNLOAD);
 			btnFirmwareUpdate.Enabled = true;
 			btnUWIupdate.Enabled = true;
 			btnUpdateIOs.Enabled = true;
